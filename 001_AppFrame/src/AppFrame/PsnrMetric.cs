@@ -1,0 +1,44 @@
+using TelriTix;
+using DalviRia;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace AppFrame
+{
+	public class PsnrMetric : HKCPSFunc
+	{
+		/// <summary>
+		/// Returns whatever Module1.cee yields for the two matrices. Both pointers go straight
+		/// through unchecked.
+		/// </summary>
+		public unsafe override double Compute(cv.Mat* _m1, cv.Mat* _m2)
+		{
+			return Module1.cee(_m1, _m2);
+		}
+
+		/// <summary>
+		/// This name is what the metric shows as in lists.
+		/// </summary>
+		public override string ToString()
+		{
+			return "PSNR";
+		}
+
+		/// <summary>
+		/// Adds nothing to the base cleanup. It only forwards the disposing flag.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				base.Dispose(true);
+			}
+			else
+			{
+				base.Dispose(false);
+			}
+		}
+	}
+}
