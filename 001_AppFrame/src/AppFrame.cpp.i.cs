@@ -1,4 +1,5 @@
 using System;
+using NativeInterop = std;
 using System.Runtime.InteropServices;
 
 internal partial class Module1

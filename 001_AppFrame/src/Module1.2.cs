@@ -484,6 +484,14 @@ internal partial class Module1
 	}
 
 	/// <summary>
+	/// A window position on the near plane; the object coordinates go to e, f and g.
+	/// </summary>
+	internal unsafe static void UnprojectPoint(HKUtils.HKCOGLProjector* a, double b, double c, double* e, double* f, double* g)
+	{
+		UnprojectPoint(a, b, c, 0.0, e, f, g);
+	}
+
+	/// <summary>
 	/// The input is a window position plus depth. The object coordinates are written to e[0] to
 	/// e[2].
 	/// </summary>

@@ -9,7 +9,7 @@ using System.Security;
 /// synchronizes access to its fields, so callers that touch them from more than one thread must
 /// coordinate among themselves.
 /// </summary>
-internal class Module1
+internal partial class Module1
 {
     /// <summary>
     /// FixedAddressValueType keeps this static at one address for the life of the domain. Native

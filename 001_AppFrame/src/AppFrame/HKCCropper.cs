@@ -14,6 +14,11 @@ namespace AppFrame
 	{
 		protected HKCCropProp mp_CropProp;
 
+		public HKCCropper(string label) : base(label, new HKCCropProp())
+		{
+			mp_CropProp = (HKCCropProp)mp_Prop;
+		}
+
 		private void ReleaseResources()
 		{
 		}

@@ -13,6 +13,11 @@ namespace AppFrame
 	{
 		protected HKCMPlyrProp mp_MPlyrProp;
 
+		public HKCMPlayer(string label) : base(label, new HKCMPlyrProp())
+		{
+			mp_MPlyrProp = (HKCMPlyrProp)mp_Prop;
+		}
+
 		private void ReleaseResources()
 		{
 		}

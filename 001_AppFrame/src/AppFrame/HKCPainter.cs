@@ -20,6 +20,20 @@ namespace AppFrame
 
 		protected HKCPntrProp mp_PntrProp;
 
+		public HKCPainter(string label) : this(label, new HKCPntrProp())
+		{
+		}
+
+		/// <summary>
+		/// The cursor is a native point pair (x, y doubles) so the stroke code can read it.
+		/// </summary>
+		public unsafe HKCPainter(string label, HKCToolProp prop) : base(label, prop)
+		{
+			mp_PntrProp = (HKCPntrProp)prop;
+			mp_Cursor = (cv.DoublePoint*)Module1.@new(16u);
+			Module1.ZeroDoublePoint(mp_Cursor);
+		}
+
 		/// <summary>
 		/// The stroke is disposed and the cursor deleted here, so both are nulled to prevent reuse
 		/// after release.

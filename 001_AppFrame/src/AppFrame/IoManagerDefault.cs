@@ -38,6 +38,22 @@ namespace AppFrame
 			}
 		}
 
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Save(string filePath, string label, HKCAppItem appItem)
+		{
+			throw new NotImplementedException("IoManagerDefault::Save()");
+		}
+
+		private unsafe HKCMedia* Read_Image(string filePath)
+		{
+			throw new NotImplementedException("IoManagerDefault::Read_Image()");
+		}
+
+		private unsafe HKCMedia* Read_Video(string filePath)
+		{
+			throw new NotImplementedException("IoManagerDefault::Read_Video()");
+		}
+
 		private void ReleaseResources()
 		{
 		}

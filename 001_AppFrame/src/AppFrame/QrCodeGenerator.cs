@@ -22,6 +22,12 @@ namespace AppFrame
 			}
 		}
 
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Execute(HKCAppItem item)
+		{
+			throw new System.NotImplementedException("QrCodeGenerator::Execute()");
+		}
+
 		public override string ToString()
 		{
 			return "Default QR code generator";

@@ -32,6 +32,11 @@ namespace TelriTix
         /// </summary>
         unsafe protected HKCVIOParam* mp_VParam;
 
+        unsafe public HKCVIOProp()
+        {
+            mp_VParam = Module1.InitVideoIOParams((HKCVIOParam*)Module1.@new(0x3C));
+        }
+
         [Category("Saving Info")]
         [Description("Video codec")]
         unsafe public int FOURCC
@@ -87,6 +92,11 @@ namespace TelriTix
         {
             if (a)
             {
+                unsafe
+                {
+                    Module1.delete(mp_VParam);
+                    mp_VParam = null;
+                }
                 base.Dispose(true);
             }
             else

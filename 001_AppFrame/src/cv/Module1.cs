@@ -272,12 +272,6 @@ namespace AppFrame
     {
     }
 
-    public struct HKCOptmParam
-    {
-        public double WeightR;
-
-        public double SigmaM;
-    }
 }
 
 internal partial class Module1

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using TelriTix;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;

@@ -1,0 +1,228 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using AppFrame;
+using cv;
+using std;
+using HKUtils;
+
+/// <summary>
+/// The dialog and tool state singletons with their native tables, and the native helpers the
+/// other parts call. A state's first word holds the address of its table of handlers.
+/// Helpers declared extern with no DllImport were linked into the original native code and get
+/// their bodies as the jobs that call them are finished; until then a call throws.
+/// </summary>
+internal partial class Module1
+{
+    [FixedAddressValueType]
+    internal static unsafe HKCOGLProjector* akk;
+
+    [FixedAddressValueType]
+    internal static unsafe HKCColorTable_GRAY* agp;
+
+    [FixedAddressValueType]
+    internal static unsafe HKCStateCrop* avx;
+
+    [FixedAddressValueType]
+    internal static unsafe HKCStatePaint* awc;
+
+    [FixedAddressValueType]
+    internal static unsafe HKCStateGC* avz;
+
+    [FixedAddressValueType]
+    internal static unsafe HKCStateIdle* aqi;
+
+    [FixedAddressValueType]
+    internal static unsafe HKCDlgState* aqa;
+
+    [FixedAddressValueType]
+    internal static unsafe HKCDlgState* aqb;
+
+    [FixedAddressValueType]
+    internal static unsafe HKCDlgState* aqc;
+
+    [FixedAddressValueType]
+    internal static unsafe HKCDlgState* aqd;
+
+    /// <summary>A native table of the given handlers, one 8-byte slot each.</summary>
+    internal static unsafe int MakeStateTable(params IntPtr[] handlers)
+    {
+        IntPtr* table = (IntPtr*)Module1.@new((uint)(handlers.Length * 8));
+        for (int i = 0; i < handlers.Length; i++)
+        {
+            table[i] = handlers[i];
+        }
+        return (int)table;
+    }
+
+    /// <summary>A 4-byte dialog state whose table's one slot is its dialog handler.</summary>
+    internal static unsafe HKCDlgState* MakeDialogState(IntPtr onDialog)
+    {
+        HKCDlgState* state = (HKCDlgState*)Module1.@new(4U);
+        *(int*)state = MakeStateTable(onDialog);
+        return state;
+    }
+
+    internal static unsafe HKCDlgState* eeo()
+    {
+        if (Module1.aqa == null)
+            Module1.aqa = MakeDialogState((IntPtr)(delegate*<HKCStateInput*, object, HKCDialogArgs, void>)&InputStateOnDialog);
+        return Module1.aqa;
+    }
+
+    internal static unsafe HKCDlgState* edj()
+    {
+        if (Module1.aqb == null)
+            Module1.aqb = MakeDialogState((IntPtr)(delegate*<HKCStateQRC*, object, HKCDialogArgs, void>)&QrcStateOnDialog);
+        return Module1.aqb;
+    }
+
+    internal static unsafe HKCDlgState* ehl()
+    {
+        if (Module1.aqc == null)
+            Module1.aqc = MakeDialogState((IntPtr)(delegate*<HKCStateEdit*, object, HKCDialogArgs, void>)&EditStateOnDialog);
+        return Module1.aqc;
+    }
+
+    internal static unsafe HKCDlgState* egg()
+    {
+        if (Module1.aqd == null)
+            Module1.aqd = MakeDialogState((IntPtr)(delegate*<HKCStateCam*, object, HKCDialogArgs, void>)&CamStateOnDialog);
+        return Module1.aqd;
+    }
+
+    /// <summary>
+    /// Tool state layout: table at 0, key-held flag at 4, key code at 8, modifiers at 12, the
+    /// pressed mouse buttons at 16; the crop, paint and GC states keep their drag flag at 20.
+    /// Table slots: key down, key up, mouse down, mouse move, mouse up, mouse wheel.
+    /// </summary>
+    internal static unsafe HKCToolState* InitToolState(HKCToolState* state, uint size, IntPtr mouseDown, IntPtr mouseMove, IntPtr mouseUp)
+    {
+        for (uint i = 4; i < size; i += 4)
+        {
+            *(int*)((byte*)state + i) = 0;
+        }
+        *(int*)state = MakeStateTable(
+            (IntPtr)(delegate*<HKCToolState*, object, DalviRia.DalviRiaControl, KeyEventArgs, void>)&ToolStateKeyDown,
+            (IntPtr)(delegate*<HKCToolState*, object, DalviRia.DalviRiaControl, KeyEventArgs, void>)&ToolStateKeyUp,
+            mouseDown, mouseMove, mouseUp,
+            (IntPtr)(delegate*<HKCToolState*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&ToolStateNoOpMouse);
+        return state;
+    }
+
+    internal static unsafe HKCStateIdle* GetDefaultStateSingleton()
+    {
+        if (Module1.aqi == null)
+        {
+            HKCStateIdle* allocated = (HKCStateIdle*)Module1.@new(20U);
+            Module1.aqi = (HKCStateIdle*)InitToolState((HKCToolState*)allocated, 20U,
+                (IntPtr)(delegate*<HKCToolState*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&ehw,
+                (IntPtr)(delegate*<HKCStateIdle*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&IdleStateMouseMove,
+                (IntPtr)(delegate*<HKCToolState*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&ehy);
+        }
+        return Module1.aqi;
+    }
+
+    internal static unsafe HKCStateCrop* edv(HKCStateCrop* state)
+    {
+        return (HKCStateCrop*)InitToolState((HKCToolState*)state, 32U,
+            (IntPtr)(delegate*<HKCToolState*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&ehw,
+            (IntPtr)(delegate*<HKCToolState*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&ehw,
+            (IntPtr)(delegate*<HKCStateCrop*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&CropStateMouseUp);
+    }
+
+    internal static unsafe HKCStatePaint* egr(HKCStatePaint* state)
+    {
+        return (HKCStatePaint*)InitToolState((HKCToolState*)state, 24U,
+            (IntPtr)(delegate*<HKCStatePaint*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&PaintStateMouseDown,
+            (IntPtr)(delegate*<HKCToolState*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&ehw,
+            (IntPtr)(delegate*<HKCStatePaint*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&PaintStateMouseUp);
+    }
+
+    internal static unsafe HKCStateGC* eez(HKCStateGC* state)
+    {
+        return (HKCStateGC*)InitToolState((HKCToolState*)state, 24U,
+            (IntPtr)(delegate*<HKCStateGC*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&GcStateMouseDown,
+            (IntPtr)(delegate*<HKCToolState*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&ehw,
+            (IntPtr)(delegate*<HKCStateGC*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&GcStateMouseUp);
+    }
+
+    /// <summary>The shared mouse handler: records the pressed buttons at 16.</summary>
+    internal static unsafe void ehw(HKCToolState* state, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)
+    {
+        *(int*)((byte*)state + 16) = (int)Control.MouseButtons;
+    }
+
+    /// <summary>The shared release handler: clears the released buttons at 16.</summary>
+    internal static unsafe void ehy(HKCToolState* state, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)
+    {
+        *(int*)((byte*)state + 16) &= ~(int)e.Button;
+    }
+
+    /// <summary>Calls slot <paramref name="slot"/> of a tool state's table with a key event.</summary>
+    internal static unsafe void CallToolState(HKCToolState* state, int slot, object sender, DalviRia.DalviRiaControl panel, KeyEventArgs e)
+    {
+        IntPtr* table = (IntPtr*)*(int*)state;
+        ((delegate*<HKCToolState*, object, DalviRia.DalviRiaControl, KeyEventArgs, void>)table[slot])(state, sender, panel, e);
+    }
+
+    /// <summary>Calls slot <paramref name="slot"/> of a tool state's table with a mouse event.</summary>
+    internal static unsafe void CallToolState(HKCToolState* state, int slot, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)
+    {
+        IntPtr* table = (IntPtr*)*(int*)state;
+        ((delegate*<HKCToolState*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)table[slot])(state, sender, panel, e);
+    }
+
+    /// <summary>Placement delete: the storage belongs to its container, so nothing is freed.</summary>
+    internal static unsafe void delete(void* p0, void* p1)
+    {
+    }
+
+    internal static unsafe void gke(uint p0)
+    {
+        Module1.gke((void*)p0);
+    }
+
+    internal static extern unsafe HKCOGLProjector* cuo(HKCOGLProjector* a);
+    internal static extern unsafe HKCColorTable_GRAY* cqu(HKCColorTable_GRAY* a);
+    internal static extern unsafe std.ByteString* cbz(std.ByteString* a, std.ByteString* b, uint pos, uint count);
+    internal static extern unsafe std.ByteString* cbz(std.ByteString* a, sbyte* b, uint count);
+    internal static extern unsafe void cdh(cv.Mat* a);
+    internal static extern unsafe cv.Mat* ccu(cv.Mat* a, cv.Mat* b);
+    internal static extern unsafe double cqh(cv.Mat* src1, cv.Mat* src2, int dimension, int maxpixel, cv.Mat* mask, double K1, double K2, int L, int levels, int window_size, double window_sigma, cv.Mat* ssim_map);
+    internal static extern unsafe osg.ColorBytes* csf(osg.ColorBytes* first, osg.ColorBytes* last, osg.ColorBytes* dest, std.Allocator2* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
+    internal static extern unsafe void cul(std.ByteBuffer* a);
+    internal static extern unsafe void cyd(AppFrame.HKCPattern* a);
+    internal static extern unsafe void czg(std.PatternVector* a);
+    internal static extern unsafe void dao(std.PatternVector* a);
+    internal static extern unsafe void czr(std.PatternVector* a, uint count);
+    internal static extern unsafe AppFrame.HKCPattern** dbk(uint count, void* hint);
+    internal static extern unsafe int* dek(uint count, void* hint);
+    internal static extern unsafe Vector3* emi(uint count, int hint);
+    internal static extern unsafe void ddx(std.IntRange* a, uint count);
+    internal static extern unsafe void dgt(std.MatVector* a, uint count);
+    internal static extern unsafe void dhd(std.CodeWordPointerVector* a, uint count);
+    internal static extern unsafe void dgv(boost.ScopedHandleBase* a);
+    internal static extern unsafe void elj(IntVector* a, uint count);
+    internal static extern unsafe Vector3* ems(Vector3* first, Vector3* last, Vector3* dest, ByteAllocator* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
+    internal static extern unsafe AppFrame.HKCModule** AllocateModuleArray(uint count, void* hint);
+    internal static extern unsafe AppFrame.HKCRSBlock** AllocateRSBlockArray(uint count, void* hint);
+    internal static extern unsafe void ConstructMat(cv.Mat* a);
+    internal static extern unsafe void DestroyCodeWordMembers(AppFrame.HKCCodeWord* a);
+    internal static extern unsafe void DestroyVertexRange(stored_vertex* first, stored_vertex* last, std.CopyAssignableTag* al, std._Nonscalar_ptr_iterator_tag tag);
+    internal static extern unsafe void InitFlagVector(std.PatternVector* a);
+    internal static extern unsafe void InitPointVector(std.PatternVector* a);
+    internal static extern unsafe void ReleaseImageMats(AppFrame.HKCImgData* a);
+    internal static extern unsafe void ReleaseQRCData(AppFrame.HKCQRCData* a);
+    internal static extern unsafe TelriTix.HKCImage* gbp(TelriTix.HKCImage* a, cv.Mat* mat);
+}
+
+internal partial class Module1
+{
+    /// <summary>The frame a media shows: the Mat at offset 28 of a picture or movie block.</summary>
+    internal static unsafe cv.Mat* GetMediaFrame(TelriTix.HKCMedia* media)
+    {
+        return (cv.Mat*)((byte*)media + 28);
+    }
+}
