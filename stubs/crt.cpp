@@ -14,6 +14,7 @@
 #include <sys/mman.h>
 #include <time.h>
 #include <unistd.h>
+#include "arena.h"
 
 // EXPORT(return type, exported symbol, C++ name, (parameters)) { body }
 #define EXPORT(ret, sym, name, params) extern "C" ret name params __asm__(sym); extern "C" ret name params
@@ -112,6 +113,10 @@ static void arenaFree(void* p)
     }
     pthread_mutex_unlock(&lock);
 }
+
+// For the other stubs/*.cpp (arena.h); hidden, so they never reach libc's malloc by mistake.
+void* hkArenaAlloc(uint64_t n) { return arenaAlloc(n); }
+void hkArenaFree(void* p) { arenaFree(p); }
 
 // ---- CRT: memory ----
 EXPORT(void*, "malloc", crt_malloc, (uint32_t n)) { return arenaAlloc(n); }

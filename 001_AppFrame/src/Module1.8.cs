@@ -179,6 +179,56 @@ internal partial class Module1
     {
     }
 
+    /// <summary>
+    /// Mat::release on the 32-bit header: the last reference (refcount at 12 of the block at 36)
+    /// deallocates; the header is left empty.
+    /// </summary>
+    internal static unsafe void cdh(cv.Mat* a)
+    {
+        int u = *(int*)((byte*)a + 36);
+        if (u != 0 && Module1.gkc((int*)(u + 12), -1) == 1)
+        {
+            Module1.gkd(a);
+        }
+        for (int offset = 8; offset <= 36; offset += 4)
+        {
+            *(int*)((byte*)a + offset) = 0;
+        }
+    }
+
+    /// <summary>Mat's copy constructor: the header is copied and the data gains a reference.</summary>
+    internal static unsafe cv.Mat* ccu(cv.Mat* a, cv.Mat* b)
+    {
+        for (int offset = 0; offset < 56; offset += 4)
+        {
+            *(int*)((byte*)a + offset) = *(int*)((byte*)b + offset);
+        }
+        int u = *(int*)((byte*)a + 36);
+        if (u != 0)
+        {
+            Module1.gkc((int*)(u + 12), 1);
+        }
+        *(int*)((byte*)a + 40) = (int)((byte*)a + 8);
+        *(int*)((byte*)a + 44) = (int)((byte*)a + 48);
+        return a;
+    }
+
+    /// <summary>
+    /// QR code data: version at 0, width in modules at 4, level at 8, the code image at 96
+    /// (one byte a cell, 0 dark and 255 light, PSize cells a module).
+    /// </summary>
+    internal static unsafe void ReleaseQRCData(AppFrame.HKCQRCData* a)
+    {
+        Module1.cdh((cv.Mat*)((byte*)a + 96));
+        for (int offset = 0; offset < 96; offset += 4)
+        {
+            *(int*)((byte*)a + offset) = 0;
+        }
+    }
+
+    [DllImport("libqrencode.so.4")]
+    internal static extern unsafe void QRcode_free(QRcode* qrcode);
+
     internal static unsafe void gke(uint p0)
     {
         Module1.gke((void*)p0);
@@ -188,8 +238,6 @@ internal partial class Module1
     internal static extern unsafe HKCColorTable_GRAY* cqu(HKCColorTable_GRAY* a);
     internal static extern unsafe std.ByteString* cbz(std.ByteString* a, std.ByteString* b, uint pos, uint count);
     internal static extern unsafe std.ByteString* cbz(std.ByteString* a, sbyte* b, uint count);
-    internal static extern unsafe void cdh(cv.Mat* a);
-    internal static extern unsafe cv.Mat* ccu(cv.Mat* a, cv.Mat* b);
     internal static extern unsafe double cqh(cv.Mat* src1, cv.Mat* src2, int dimension, int maxpixel, cv.Mat* mask, double K1, double K2, int L, int levels, int window_size, double window_sigma, cv.Mat* ssim_map);
     internal static extern unsafe osg.ColorBytes* csf(osg.ColorBytes* first, osg.ColorBytes* last, osg.ColorBytes* dest, std.Allocator2* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
     internal static extern unsafe void cul(std.ByteBuffer* a);
@@ -214,7 +262,6 @@ internal partial class Module1
     internal static extern unsafe void InitFlagVector(std.PatternVector* a);
     internal static extern unsafe void InitPointVector(std.PatternVector* a);
     internal static extern unsafe void ReleaseImageMats(AppFrame.HKCImgData* a);
-    internal static extern unsafe void ReleaseQRCData(AppFrame.HKCQRCData* a);
     internal static extern unsafe TelriTix.HKCImage* gbp(TelriTix.HKCImage* a, cv.Mat* mat);
 }
 

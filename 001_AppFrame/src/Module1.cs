@@ -976,6 +976,7 @@ internal partial class Module1
     /// <summary>
     /// Writes a five-int error-correction spec into p2, so the array needs at least five elements.
     /// </summary>
+    [DllImport("libhkstub.so", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void QRspec_getEccSpec(int p0, QRecLevel p1, int* p2);
@@ -984,6 +985,7 @@ internal partial class Module1
     /// A version of 0 lets the library choose the smallest fitting size. A null return means
     /// encoding failed. The library releases results with QRcode_free.
     /// </summary>
+    [DllImport("libqrencode.so.4", CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe QRcode* QRcode_encodeString(sbyte* p0, int p1, QRecLevel p2, QRencodeMode p3, int p4);
