@@ -16,6 +16,7 @@ namespace AppFrame
             }
             if (mp_AppIOMgr.Read(file, mp_AppItem, GLPanel))
             {
+                Module1.CopyMat(Module1.GetMediaFrame(mp_AppItem.Item.Media), (cv.Mat*)mp_AppItem.Data);
                 GLPanel_Focus();
                 Filter_Action("");
             }
@@ -34,7 +35,10 @@ namespace AppFrame
             GLPanel.Look_At(0, 0, *(int*)((byte*)frame + 12), *(int*)((byte*)frame + 8));
         }
 
-        /// <summary>CONTRAST and USM switch their filter; every call re-filters the shown picture.</summary>
+        /// <summary>
+        /// CONTRAST and USM switch their filter; every call filters the original frame (the first
+        /// Mat of the app data) into the shown one by HKCAppParam.Filter and shows it.
+        /// </summary>
         private void Filter_Action(string actn)
         {
             if (mp_AppItem == null)
@@ -50,7 +54,13 @@ namespace AppFrame
             {
                 filter.USM.Enabled = USMBtn.Checked;
             }
-            throw new NotImplementedException("FormEdit::Filter_Action()");
+            HKCMediaItem item = mp_AppItem.Find(AppGlobal.g_SrcLabel);
+            if (item == null || item.Media == null)
+            {
+                return;
+            }
+            Module1.FilterImage((cv.Mat*)mp_AppItem.Data, Module1.GetMediaFrame(item.Media), filter);
+            item.Update(1);
         }
 
         private void Algorithm_Execute(string abbrev, int type)

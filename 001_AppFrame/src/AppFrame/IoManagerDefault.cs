@@ -44,9 +44,30 @@ namespace AppFrame
 			throw new NotImplementedException("IoManagerDefault::Save()");
 		}
 
+		/// <summary>
+		/// Reads the picture with the colour type of the IO parameters (the imread flag at 28 of
+		/// the image block); null when it cannot be read.
+		/// </summary>
 		private unsafe HKCMedia* Read_Image(string filePath)
 		{
-			throw new NotImplementedException("IoManagerDefault::Read_Image()");
+			std.ByteString* path = Module1.MakeString(filePath);
+			cv.Mat* mat = (cv.Mat*)Module1.calloc(1u, 56u);
+			HKCMedia* media = null;
+			try
+			{
+				Module1.gmg(mat, path, *(int*)((byte*)((HKCIIOProp)mp_Prop).Param + 28));
+				if (*(int*)((byte*)mat + 16) != 0)
+				{
+					media = (HKCMedia*)Module1.gbp((HKCImage*)Module1.@new(104u), mat);
+				}
+			}
+			finally
+			{
+				Module1.cdh(mat);
+				Module1.free(mat);
+				Module1.FreeString(path);
+			}
+			return media;
 		}
 
 		private unsafe HKCMedia* Read_Video(string filePath)

@@ -24,6 +24,17 @@ namespace TelriTix
         {
            
         }        
+
+        /// <summary>
+        /// Over a media's parameter block: its texture parameters at offset 0, and render
+        /// parameters of its own.
+        /// </summary>
+        public HKCImageProp(HKCImageParam* param)
+        {
+            mp_IParam = param;
+            mp_Texture = new HKCTexProp((HKCTexParam*)param);
+            mp_Render = new HKCIRndrProp();
+        }
         #region Properties
         [Category("Texture Parameters")]
         public HKCTexProp Texture { get { return mp_Texture; } }

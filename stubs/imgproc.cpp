@@ -1,0 +1,17 @@
+// Stand-in for the OpenCV world DLL's image processing entries that the jobs call, handed on to
+// Debian's OpenCV over the 32-bit Mat headers (mat.h).
+#include <cstdio>
+#include <opencv2/imgproc.hpp>
+#include "mat.h"
+
+// gkg: cv::GaussianBlur(src, dst, ksize, sigmaX, sigmaY, borderType)
+extern "C" void gkg(const HkArray* src, const HkArray* dst, const int32_t* ksize, double sigmaX, double sigmaY, int borderType)
+{
+    try {
+        cv::Mat out = hkMatWrap(hkArrayMat(dst));
+        cv::GaussianBlur(hkInput(src), out, cv::Size(ksize[0], ksize[1]), sigmaX, sigmaY, borderType);
+        hkMatStore(hkArrayMat(dst), out);
+    } catch (const cv::Exception& e) {
+        std::fprintf(stderr, "hkstub: gkg: %s\n", e.what());
+    }
+}
