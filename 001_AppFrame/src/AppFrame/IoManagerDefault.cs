@@ -49,9 +49,41 @@ namespace AppFrame
 			throw new NotImplementedException("IoManagerDefault::Read_Image()");
 		}
 
+		/// <summary>
+		/// A movie block with frame 0 read; null, with everything freed, when the file does not
+		/// open or has no frame.
+		/// </summary>
 		private unsafe HKCMedia* Read_Video(string filePath)
 		{
-			throw new NotImplementedException("IoManagerDefault::Read_Video()");
+			HKCMedia* ptr = (HKCMedia*)Module1.@new(104U);
+			bool constructed = false;
+			HKCMedia* movie;
+			try
+			{
+				if (ptr != null)
+				{
+					movie = Module1.ConstructMovie(ptr);
+				}
+				else
+				{
+					movie = null;
+				}
+				constructed = true;
+			}
+			finally
+			{
+				if (!constructed)
+				{
+					Module1.delete(ptr);
+				}
+			}
+			if (movie != null && !Module1.OpenMovie(movie, filePath))
+			{
+				Module1.DestroyMovie(movie);
+				Module1.delete(movie);
+				movie = null;
+			}
+			return movie;
 		}
 
 		private void ReleaseResources()
