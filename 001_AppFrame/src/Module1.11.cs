@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using System.Text;
 
 /// <summary>
 /// The movie media block, 104 bytes like a picture's: its table at 0 (slot 0 the destructor),
@@ -85,7 +84,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool OpenMovie(TelriTix.HKCMedia* a, string path)
     {
-        std.ByteString* name = NewByteString(path);
+        std.ByteString* name = MakeString(path);
         bool opened;
         try
         {
@@ -93,7 +92,7 @@ internal partial class Module1
         }
         finally
         {
-            DeleteByteString(name);
+            FreeString(name);
         }
         if (!opened)
         {
@@ -140,42 +139,6 @@ internal partial class Module1
             Module1.cdh(frame);
             Module1.delete(frame);
         }
-    }
-
-    /// <summary>A deep copy of the media's frame into <paramref name="dst"/> (Mat::copyTo).</summary>
-    internal static unsafe void CopyMediaFrame(TelriTix.HKCMedia* a, cv.Mat* dst)
-    {
-        byte* output = stackalloc byte[16];
-        Module1.gjr((cv._OutputArray*)output, dst);
-        Module1.gjv(GetMediaFrame(a), (cv._OutputArray*)output);
-    }
-
-    /// <summary>A 32-bit MSVC std::string of the UTF-8 text: inline under 16 bytes, else in its own block.</summary>
-    internal static unsafe std.ByteString* NewByteString(string text)
-    {
-        byte[] bytes = Encoding.UTF8.GetBytes(text);
-        std.ByteString* s = (std.ByteString*)Module1.@new(24U);
-        byte* chars = (byte*)s;
-        s->_Myres = 15u;
-        if (bytes.Length >= 16)
-        {
-            chars = (byte*)Module1.@new((uint)bytes.Length + 1u);
-            s->_Bx._Ptr = (sbyte*)chars;
-            s->_Myres = (uint)bytes.Length;
-        }
-        Marshal.Copy(bytes, 0, (IntPtr)chars, bytes.Length);
-        chars[bytes.Length] = 0;
-        s->_Mysize = (uint)bytes.Length;
-        return s;
-    }
-
-    internal static unsafe void DeleteByteString(std.ByteString* s)
-    {
-        if (s->_Myres >= 16u)
-        {
-            Module1.delete(s->_Bx._Ptr);
-        }
-        Module1.delete(s);
     }
 
     // VideoCapture's members are virtual in OpenCV 4: the stub library exports them under plain

@@ -59,20 +59,13 @@ internal partial class Module1
         Module1.free(text);
     }
 
-    /// <summary>Deep copy of src into dst, created with src's size and type.</summary>
+    /// <summary>A deep copy of src into dst (Mat::copyTo).</summary>
     internal static unsafe void CopyMat(cv.Mat* src, cv.Mat* dst)
     {
-        int* sizes = stackalloc int[2];
-        sizes[0] = *(int*)((byte*)src + 8);
-        sizes[1] = *(int*)((byte*)src + 12);
-        Module1.cdg(dst, 2, sizes, *(int*)src & 0xFFF);
-        int rowBytes = *(int*)((byte*)src + 52) * sizes[1];
-        byte* from = (byte*)*(int*)((byte*)src + 16);
-        byte* to = (byte*)*(int*)((byte*)dst + 16);
-        for (int y = 0; y < sizes[0]; y++)
-        {
-            Module1.memmove(to + y * *(int*)((byte*)dst + 48), from + y * *(int*)((byte*)src + 48), (uint)rowBytes);
-        }
+        cv._OutputArray* output = (cv._OutputArray*)Module1.calloc(1u, 16u);
+        Module1.gjr(output, dst);
+        Module1.gjv(src, output);
+        Module1.free(output);
     }
 
     /// <summary>Builds a picture media over a copy of the Mat's header (the pixels are shared).</summary>

@@ -11,12 +11,12 @@ namespace AppFrame.Tests
 {
     public class DialogTests
     {
-        private static void Invoke(object target, string method, params object[] args)
+        internal static void Invoke(object target, string method, params object[] args)
         {
             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
         }
 
-        private static void DropFile(FormInput input, string path)
+        internal static void DropFile(FormInput input, string path)
         {
             DataObject data = new DataObject(DataFormats.FileDrop, new[] { path });
             Invoke(input, "OpenFileBtn_DragDrop", input, new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));

@@ -17,8 +17,10 @@ namespace AppFrame
             if (mp_AppIOMgr.Read(file, mp_AppItem, GLPanel))
             {
                 Module1.CopyMat(Module1.GetMediaFrame(mp_AppItem.Item.Media), (cv.Mat*)mp_AppItem.Data);
+                // A movie starts at its first frame at its own rate; START filters and shows it.
+                MPlayer_Action("START");
+                SpeedTrack_ValueChanged(SpeedTrack, EventArgs.Empty);
                 GLPanel_Focus();
-                Filter_Action("");
             }
         }
 

@@ -109,7 +109,7 @@ namespace AppFrame
 				return false;
 			}
 			mp_MPlyrProp.Frame = index;
-			Module1.CopyMediaFrame(media, (cv.Mat*)item.Data);
+			Module1.CopyMat(Module1.GetMediaFrame(media), (cv.Mat*)item.Data);
 			return item.Item.Update();
 		}
 
