@@ -4,8 +4,10 @@
 #include <opencv2/imgproc.hpp>
 #include "mat.h"
 
+#define ENTRY extern "C" __attribute__((visibility("default")))
+
 // gkg: cv::GaussianBlur(src, dst, ksize, sigmaX, sigmaY, borderType)
-extern "C" void gkg(const HkArray* src, const HkArray* dst, const int32_t* ksize, double sigmaX, double sigmaY, int borderType)
+ENTRY void gkg(const HkArray* src, const HkArray* dst, const int32_t* ksize, double sigmaX, double sigmaY, int borderType)
 {
     try {
         cv::Mat out = hkMatWrap(hkArrayMat(dst));
