@@ -196,9 +196,9 @@ namespace AppFrame
 		{
 			get
 			{
-				// Counts in bytes because the pointer is bool*: sizeof(int) + 12*sizeof(int) = 4 +
-				// 48 = 52 bytes into the video block.
-				return (*((bool*)mp_VParam + sizeof(int) + 12*sizeof(int)) != false);
+				// Counts in bytes because the pointer is bool*: 2*sizeof(int) + 12*sizeof(int) = 8 +
+				// 48 = 56 bytes into the video block, past the frame size at 48.
+				return (*((bool*)mp_VParam + 2*sizeof(int) + 12*sizeof(int)) != false);
 			}
 		}
 		[HandleProcessCorruptedStateExceptions]

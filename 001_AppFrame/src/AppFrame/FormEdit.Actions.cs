@@ -1,5 +1,7 @@
 using System;
 using System.ComponentModel;
+using System.IO;
+using TelriTix;
 using System.Windows.Forms;
 using DalviRia;
 
@@ -65,14 +67,68 @@ namespace AppFrame
             item.Update(1);
         }
 
+        /// <summary>
+        /// HQRC: makes the halftone QR code of the shown picture (type NULL) or of every frame of
+        /// the movie (MOVIE) in the background, with the progress dialog.
+        /// </summary>
         private void Algorithm_Execute(string abbrev, int type)
         {
-            throw new NotImplementedException("FormEdit::Algorithm_Execute()");
+            mp_DlgPrgrs = new FormProgress();
+            mp_DlgPrgrs.Show(this);
+            BasicTools.Enabled = false;
+            PntrTools.Enabled = false;
+            GCTools.Enabled = false;
+            GLPanel.Enabled = false;
+            EditorBgWorker.RunWorkerAsync(type);
         }
 
+        /// <summary>
+        /// Each frame's code goes to the IO manager under the label "Result": into the chosen
+        /// file, one numbered file a frame with Save_As_Images, or as the next video frame.
+        /// </summary>
         private void EditorBgWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            throw new NotImplementedException("FormEdit::EditorBgWorker_DoWork()");
+            HKCAppIOProp io = (HKCAppIOProp)mp_AppIOMgr.Prop;
+            HKCMedia* media = mp_AppItem.Find(AppGlobal.g_SrcLabel).Media;
+            bool movie = (int)e.Argument == (int)HKCAppItem.TYPE.MOVIE;
+            int frames = movie ? *Module1.GetMovieCount(media) : 1;
+            int current = movie ? *Module1.GetMovieIndex(media) : 0;
+            ProgressBar_Init("Generating the halftone QR code", 1, 1, frames);
+            cv.Mat* result = (cv.Mat*)Module1.calloc(1u, 56u);
+            try
+            {
+                for (int frame = 0; frame < frames; frame++)
+                {
+                    if (movie)
+                    {
+                        Module1.ReadMovieFrame(media, frame);
+                        Module1.CopyMat(Module1.GetMediaFrame(media), (cv.Mat*)mp_AppItem.Data);
+                    }
+                    Module1.MakeHalftoneQR(mp_AppItem, io, result);
+                    mp_AppItem.New(result, "Result", null);
+                    string file = io.File;
+                    if (movie && io.Save_As_Images)
+                    {
+                        file = Path.Combine(Path.GetDirectoryName(file), Path.GetFileNameWithoutExtension(file) + "_" + frame.ToString("D4") + Path.GetExtension(file));
+                    }
+                    mp_AppIOMgr.Save(file, "Result", mp_AppItem);
+                    mp_AppItem.Find("Result").Dispose();
+                    mp_AppItem.Delete("Result");
+                    ProgressBar_Update("Frame " + (frame + 1) + " of " + frames, 1);
+                    EditorBgWorker.ReportProgress((frame + 1) * 100 / frames);
+                }
+                mp_AppIOMgr.Save(io.File, null, mp_AppItem);
+            }
+            finally
+            {
+                Module1.cdh(result);
+                Module1.free(result);
+                if (movie)
+                {
+                    Module1.ReadMovieFrame(media, current);
+                    Module1.CopyMat(Module1.GetMediaFrame(media), (cv.Mat*)mp_AppItem.Data);
+                }
+            }
         }
 
         // The panel's events go to the current tool state's table: key down, key up, mouse

@@ -38,10 +38,72 @@ namespace AppFrame
 			}
 		}
 
+		private unsafe cv.VideoWriter* mp_Writer;
+
+		private string m_WriterFile;
+
+		/// <summary>
+		/// Writes the frame of the item under label: a picture file with imwrite, or one more
+		/// frame of a video file (AVI/WMV) opened on its first frame with the IO properties'
+		/// FOURCC, FPS and isColor. A null label closes the video.
+		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
-		public override bool Save(string filePath, string label, HKCAppItem appItem)
+		public unsafe override bool Save(string filePath, string label, HKCAppItem appItem)
 		{
-			throw new NotImplementedException("IoManagerDefault::Save()");
+			HKCMediaItem item = (label != null && appItem != null) ? appItem.Find(label) : null;
+			string extension = Path.GetExtension(filePath ?? "").ToLowerInvariant();
+			bool video = extension.Length > 1 && m_VideoExts.Contains(extension);
+			if (mp_Writer != null && (item == null || !video || m_WriterFile != filePath))
+			{
+				Module1.glg(mp_Writer);
+				Module1.free(mp_Writer);
+				mp_Writer = null;
+			}
+			if (item == null || item.Media == null)
+			{
+				return label == null;
+			}
+			cv.Mat* frame = Module1.GetMediaFrame(item.Media);
+			std.ByteString* path = Module1.MakeString(filePath);
+			cv._InputArray* input = (cv._InputArray*)Module1.calloc(1u, 16u);
+			cv.Mat* colour = (cv.Mat*)Module1.calloc(1u, 56u);
+			std.IntRange* noParams = (std.IntRange*)Module1.calloc(1u, 12u);
+			try
+			{
+				if (!video)
+				{
+					Module1.cda(input, frame);
+					return Module1.gme(path, input, noParams);
+				}
+				HKCAppIOProp io = (HKCAppIOProp)mp_Prop;
+				if (io.isColor && (*(int*)frame & 0xFF8) == 0)
+				{
+					Module1.GreyToColour(frame, colour);
+					frame = colour;
+				}
+				if (mp_Writer == null)
+				{
+					mp_Writer = (cv.VideoWriter*)Module1.calloc(1u, 4u);
+					Module1.glf(mp_Writer);
+					m_WriterFile = filePath;
+					if (!Module1.hkcv_VideoWriter_open(mp_Writer, path, io.FOURCC, io.FPS, *(int*)((byte*)frame + 12), *(int*)((byte*)frame + 8), io.isColor))
+					{
+						Console.WriteLine("IoManagerDefault::Save() : Open video failed");
+						return false;
+					}
+				}
+				Module1.cda(input, frame);
+				Module1.hkcv_VideoWriter_write(mp_Writer, input);
+				return true;
+			}
+			finally
+			{
+				Module1.cdh(colour);
+				Module1.free(colour);
+				Module1.free(noParams);
+				Module1.free(input);
+				Module1.FreeString(path);
+			}
 		}
 
 		/// <summary>
@@ -109,6 +171,7 @@ namespace AppFrame
 
 		private void ReleaseResources()
 		{
+			Save(null, null, null);
 		}
 
 		/// <summary>

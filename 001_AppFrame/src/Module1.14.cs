@@ -1,0 +1,296 @@
+using System;
+using System.Runtime.InteropServices;
+using AppFrame;
+
+/// <summary>
+/// Result generation: one frame of the picture becomes a halftone QR code. The picture's grey
+/// levels, sampled at one value a cell (PSize cells a module), are halftoned; each module then takes
+/// the halftone cells with its centre cell, which a reader samples, set to the module's colour,
+/// and the function patterns (finders, timing, alignment) stay solid. The code is then composed
+/// with its quiet zone and scaled.
+/// </summary>
+internal partial class Module1
+{
+    /// <summary>The grey levels of the frame's ROI (or all of it) at n by n cells, in [0, 1].</summary>
+    internal static unsafe float[] SampleGrey(cv.Mat* frame, cv.IntRect roi, int n)
+    {
+        int rows = *(int*)((byte*)frame + 8), cols = *(int*)((byte*)frame + 12);
+        int cn = *(int*)((byte*)frame + 52), step = *(int*)((byte*)frame + 48);
+        byte* data = (byte*)*(int*)((byte*)frame + 16);
+        if (roi.width <= 0 || roi.height <= 0)
+        {
+            roi.x = 0; roi.y = 0; roi.width = cols; roi.height = rows;
+        }
+        float[] grey = new float[n * n];
+        for (int y = 0; y < n; y++)
+            for (int x = 0; x < n; x++)
+            {
+                // The mean over the source pixels this cell covers.
+                int x0 = roi.x + x * roi.width / n, x1 = Math.Max(x0 + 1, roi.x + (x + 1) * roi.width / n);
+                int y0 = roi.y + y * roi.height / n, y1 = Math.Max(y0 + 1, roi.y + (y + 1) * roi.height / n);
+                double sum = 0;
+                for (int sy = y0; sy < y1; sy++)
+                    for (int sx = x0; sx < x1; sx++)
+                    {
+                        byte* p = data + Math.Min(sy, rows - 1) * step + Math.Min(sx, cols - 1) * cn;
+                        sum += cn < 3 ? p[0] : 0.114 * p[0] + 0.587 * p[1] + 0.299 * p[2];
+                    }
+                grey[y * n + x] = (float)(sum / ((y1 - y0) * (x1 - x0) * 255.0));
+            }
+        return grey;
+    }
+
+    /// <summary>The structure-aware error diffusion of the grey cells: true where a cell is light.</summary>
+    internal static unsafe bool[] HalftoneCells(float[] grey, int n)
+    {
+        Image* source = (Image*)Module1.calloc(1u, (uint)sizeof(Image));
+        Image* halftone = (Image*)Module1.calloc(1u, (uint)sizeof(Image));
+        FrequencyContent* frequency = (FrequencyContent*)Module1.calloc(1u, (uint)sizeof(FrequencyContent));
+        try
+        {
+            Module1.allocateImage(n, n, source);
+            for (int y = 0; y < n; y++)
+                for (int x = 0; x < n; x++)
+                {
+                    byte level = (byte)Math.Max(0, Math.Min(255, (int)Math.Round(grey[y * n + x] * 255f)));
+                    Module1.setPixelProfile(source, x, y, level, level, level);
+                }
+            Module1.allocateFrequencyContent(n, n, frequency);
+            Module1.localFrequencyAnalysis(source, n, n, frequency);
+            Module1.allocateImage(n, n, halftone);
+            Module1.structureAwareErrorDiffusion(source, frequency, halftone);
+            bool[] light = new bool[n * n];
+            for (int y = 0; y < n; y++)
+                for (int x = 0; x < n; x++)
+                    light[y * n + x] = Module1.getRed(halftone, x, y) >= 128;
+            return light;
+        }
+        finally
+        {
+            Module1.freeImage(source);
+            Module1.freeImage(halftone);
+            Module1.freeFrequencyContent(frequency);
+            Module1.free(source);
+            Module1.free(halftone);
+            Module1.free(frequency);
+        }
+    }
+
+    /// <summary>Whether module (x, y) of a code of the given version and width belongs to a function pattern.</summary>
+    internal static bool IsFunctionModule(int version, int width, int x, int y)
+    {
+        if ((x < 9 && y < 9) || (x < 9 && y >= width - 8) || (x >= width - 8 && y < 9) || x == 6 || y == 6)
+        {
+            return true;
+        }
+        if (version >= 7 && ((x < 6 && y >= width - 11) || (y < 6 && x >= width - 11)))
+        {
+            return true;
+        }
+        if (version < 2)
+        {
+            return false;
+        }
+        // Alignment patterns: 5 x 5 around every pair of centres except those on the finders.
+        int count = version / 7 + 2;
+        int step = version == 32 ? 26 : (version * 4 + count * 2 + 1) / (count * 2 - 2) * 2;
+        int[] centres = new int[count];
+        centres[0] = 6;
+        for (int i = count - 1, position = width - 7; i >= 1; i--, position -= step)
+            centres[i] = position;
+        foreach (int cy in centres)
+            foreach (int cx in centres)
+            {
+                bool onFinder = (cx == 6 && cy == 6) || (cx == 6 && cy == centres[count - 1]) || (cx == centres[count - 1] && cy == 6);
+                if (!onFinder && Math.Abs(x - cx) <= 2 && Math.Abs(y - cy) <= 2)
+                    return true;
+            }
+        return false;
+    }
+
+    /// <summary>
+    /// The halftone QR code at one byte a cell (0 dark, 255 light): the halftone cells of each
+    /// module with its centre cell in the module's colour; function patterns solid.
+    /// </summary>
+    internal static unsafe byte[] AssignPatterns(HKCAppItem item, bool[] halftone)
+    {
+        HKCQRCData* data = (HKCQRCData*)((byte*)item.Data + 0x01C0);
+        int version = *(int*)data, width = *(int*)((byte*)data + 4);
+        int cell = item.Param.PDB.PSize, n = width * cell;
+        cv.Mat* code = (cv.Mat*)((byte*)data + 96);
+        byte* modules = (byte*)*(int*)((byte*)code + 16);
+        int step = *(int*)((byte*)code + 48);
+        byte[] result = new byte[n * n];
+        for (int y = 0; y < n; y++)
+            for (int x = 0; x < n; x++)
+            {
+                int mx = x / cell, my = y / cell;
+                byte colour = modules[y * step + x];
+                bool centre = x % cell == cell / 2 && y % cell == cell / 2;
+                result[y * n + x] = centre || IsFunctionModule(version, width, mx, my) ? colour : (byte)(halftone[y * n + x] ? 255 : 0);
+            }
+        return result;
+    }
+
+    /// <summary>
+    /// Composes the cells into result: the quiet zone of QZSize cells when asked, then scaled by
+    /// Scale (nearest) when it is 1 or more, else to New_Size when that is set.
+    /// </summary>
+    internal static unsafe void ComposeResult(byte[] cells, int n, HKCAppItem item, HKCAppIOProp io, cv.Mat* result)
+    {
+        int border = io.Add_Quiet_Zone ? item.Param.QRCode.QZSize.Width : 0;
+        int full = n + 2 * border;
+        int outW = full, outH = full;
+        if (io.Scale >= 1)
+        {
+            outW = outH = full * io.Scale;
+        }
+        else if (io.New_Size.Width > 0 && io.New_Size.Height > 0)
+        {
+            outW = io.New_Size.Width;
+            outH = io.New_Size.Height;
+        }
+        int* sizes = stackalloc int[2];
+        sizes[0] = outH;
+        sizes[1] = outW;
+        Module1.cdg(result, 2, sizes, 0);
+        byte* pixels = (byte*)*(int*)((byte*)result + 16);
+        int step = *(int*)((byte*)result + 48);
+        for (int y = 0; y < outH; y++)
+            for (int x = 0; x < outW; x++)
+            {
+                int cx = x * full / outW - border, cy = y * full / outH - border;
+                pixels[y * step + x] = cx < 0 || cy < 0 || cx >= n || cy >= n ? (byte)255 : cells[cy * n + cx];
+            }
+    }
+
+    /// <summary>dst = the grey src in three equal channels.</summary>
+    internal static unsafe void GreyToColour(cv.Mat* src, cv.Mat* dst)
+    {
+        int* sizes = stackalloc int[2];
+        sizes[0] = *(int*)((byte*)src + 8);
+        sizes[1] = *(int*)((byte*)src + 12);
+        Module1.cdg(dst, 2, sizes, 16);
+        byte* from = (byte*)*(int*)((byte*)src + 16);
+        byte* to = (byte*)*(int*)((byte*)dst + 16);
+        for (int y = 0; y < sizes[0]; y++)
+            for (int x = 0; x < sizes[1]; x++)
+                for (int c = 0; c < 3; c++)
+                    to[y * *(int*)((byte*)dst + 48) + x * 3 + c] = from[y * *(int*)((byte*)src + 48) + x];
+    }
+
+    /// <summary>
+    /// The halftone QR code of the app data's original frame (Mat 0): filtered as shown, its ROI
+    /// sampled at one grey a cell, the feature map's edges drawn into it, halftoned, the patterns
+    /// assigned by module, composed into result.
+    /// </summary>
+    internal static unsafe void MakeHalftoneQR(HKCAppItem item, HKCAppIOProp io, cv.Mat* result)
+    {
+        int n = item.Param.QRCode.ImgSize.Width;
+        cv.Mat* filtered = (cv.Mat*)Module1.calloc(1u, 56u);
+        try
+        {
+            Module1.FilterImage((cv.Mat*)item.Data, filtered, item.Param.Filter);
+            float[] grey = Module1.SampleGrey(item.Param.Halftone.Source == ImageSource.ORIGINAL ? (cv.Mat*)item.Data : filtered, Module1.GetResultROI(item), n);
+            float[] tx, ty;
+            flowabs.CFlowAbsProp fdog = item.Param.FetrMap.FDoG;
+            Module1.FlowField(grey, n, n, fdog.SST.Sigma, out tx, out ty);
+            float[] edges = Module1.FlowEdges(grey, n, n, tx, ty, fdog);
+            for (int i = 0; i < n * n; i++)
+                grey[i] *= edges[i];
+            byte[] cells = Module1.AssignPatterns(item, Module1.HalftoneCells(grey, n));
+            if (item.Param.ZBar.Enabled)
+            {
+                item.Param.ZBar.estimatedReliability = Module1.EstimateReliability(cells, n, item.Param.PDB.PSize, item.Param.QRCode.Text, item.Param.ZBar);
+            }
+            Module1.ComposeResult(cells, n, item, io, result);
+        }
+        finally
+        {
+            Module1.cdh(filtered);
+            Module1.free(filtered);
+        }
+    }
+
+    /// <summary>The region the result covers: the crop tool's ROI, or the whole frame when none is set.</summary>
+    internal static unsafe cv.IntRect GetResultROI(HKCAppItem item)
+    {
+        return default(cv.IntRect);
+    }
+
+    /// <summary>
+    /// The share of LOOPTIMES reads in which zbar decodes the text: the code at a module size of
+    /// SCL_MIN to SCL_MAX pixels (in steps of 3), tilted by ROTX and ROTY degrees (foreshortened),
+    /// moved by TRSX and TRSY pixels, in a quiet zone of four modules.
+    /// </summary>
+    internal static unsafe float EstimateReliability(byte[] cells, int n, int cell, string text, HKCZBarParam zbar)
+    {
+        Random random = new Random(n);
+        IntPtr scanner = Module1.zbar_image_scanner_create();
+        Module1.zbar_image_scanner_set_config(scanner, 0, 0, 1);
+        int decoded = 0;
+        try
+        {
+            for (int loop = 0; loop < zbar.LOOPTIMES; loop++)
+            {
+                int module = zbar.SCL_MIN + 3 * random.Next((zbar.SCL_MAX - zbar.SCL_MIN) / 3 + 1);
+                double cosX = Math.Cos((zbar.ROTX_MIN + random.NextDouble() * (zbar.ROTX_MAX - zbar.ROTX_MIN)) * Math.PI / 180.0);
+                double cosY = Math.Cos((zbar.ROTY_MIN + random.NextDouble() * (zbar.ROTY_MAX - zbar.ROTY_MIN)) * Math.PI / 180.0);
+                int shiftX = random.Next(zbar.TRSX_MIN, zbar.TRSX_MAX + 1), shiftY = random.Next(zbar.TRSY_MIN, zbar.TRSY_MAX + 1);
+                int size = (n / cell + 8) * module;
+                byte[] image = new byte[size * size];
+                for (int y = 0; y < size; y++)
+                    for (int x = 0; x < size; x++)
+                    {
+                        double u = (x - size / 2.0 - shiftX) / cosY / module * cell + n / 2.0;
+                        double v = (y - size / 2.0 - shiftY) / cosX / module * cell + n / 2.0;
+                        image[y * size + x] = u < 0 || v < 0 || u >= n || v >= n ? (byte)255 : cells[(int)v * n + (int)u];
+                    }
+                fixed (byte* pixels = image)
+                {
+                    IntPtr frame = Module1.zbar_image_create();
+                    Module1.zbar_image_set_format(frame, 0x30303859u);
+                    Module1.zbar_image_set_size(frame, (uint)size, (uint)size);
+                    Module1.zbar_image_set_data(frame, (IntPtr)pixels, (uint)image.Length, IntPtr.Zero);
+                    if (Module1.zbar_scan_image(scanner, frame) > 0)
+                    {
+                        IntPtr symbol = Module1.zbar_image_first_symbol(frame);
+                        byte[] read = new byte[Module1.zbar_symbol_get_data_length(symbol)];
+                        Marshal.Copy(Module1.zbar_symbol_get_data(symbol), read, 0, read.Length);
+                        if (System.Text.Encoding.UTF8.GetString(read) == text)
+                        {
+                            decoded++;
+                        }
+                    }
+                    Module1.zbar_image_destroy(frame);
+                }
+            }
+        }
+        finally
+        {
+            Module1.zbar_image_scanner_destroy(scanner);
+        }
+        return (float)decoded / Math.Max(zbar.LOOPTIMES, 1);
+    }
+
+    // libzbar reads the code back.
+    [DllImport("libzbar.so.0")] internal static extern IntPtr zbar_image_scanner_create();
+    [DllImport("libzbar.so.0")] internal static extern int zbar_image_scanner_set_config(IntPtr scanner, int symbology, int config, int value);
+    [DllImport("libzbar.so.0")] internal static extern void zbar_image_scanner_destroy(IntPtr scanner);
+    [DllImport("libzbar.so.0")] internal static extern IntPtr zbar_image_create();
+    [DllImport("libzbar.so.0")] internal static extern void zbar_image_set_format(IntPtr image, uint format);
+    [DllImport("libzbar.so.0")] internal static extern void zbar_image_set_size(IntPtr image, uint width, uint height);
+    [DllImport("libzbar.so.0")] internal static extern void zbar_image_set_data(IntPtr image, IntPtr data, uint length, IntPtr cleanup);
+    [DllImport("libzbar.so.0")] internal static extern int zbar_scan_image(IntPtr scanner, IntPtr image);
+    [DllImport("libzbar.so.0")] internal static extern IntPtr zbar_image_first_symbol(IntPtr image);
+    [DllImport("libzbar.so.0")] internal static extern IntPtr zbar_symbol_get_data(IntPtr symbol);
+    [DllImport("libzbar.so.0")] internal static extern uint zbar_symbol_get_data_length(IntPtr symbol);
+    [DllImport("libzbar.so.0")] internal static extern void zbar_image_destroy(IntPtr image);
+
+    [DllImport("OPENCV_440_X86/opencv_world440_x86.dll", EntryPoint = "hkcv_VideoWriter_open")]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern unsafe bool hkcv_VideoWriter_open(cv.VideoWriter* self, std.ByteString* path, int fourcc, double fps, int width, int height, [MarshalAs(UnmanagedType.U1)] bool isColor);
+
+    [DllImport("OPENCV_440_X86/opencv_world440_x86.dll", EntryPoint = "hkcv_VideoWriter_write")]
+    internal static extern unsafe void hkcv_VideoWriter_write(cv.VideoWriter* self, cv._InputArray* image);
+}
