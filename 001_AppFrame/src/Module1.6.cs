@@ -158,11 +158,6 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.ValueNode* ForwardValueArg(std.ValueNode* value)
-    {
-        return value;
-    }
-
     internal static unsafe std.ValueNode* ForwardValueArgTwo(std.ValueNode* value)
     {
         return value;

@@ -238,7 +238,6 @@ internal partial class Module1
     internal static extern unsafe HKCColorTable_GRAY* cqu(HKCColorTable_GRAY* a);
     internal static extern unsafe std.ByteString* cbz(std.ByteString* a, std.ByteString* b, uint pos, uint count);
     internal static extern unsafe std.ByteString* cbz(std.ByteString* a, sbyte* b, uint count);
-    internal static extern unsafe double cqh(cv.Mat* src1, cv.Mat* src2, int dimension, int maxpixel, cv.Mat* mask, double K1, double K2, int L, int levels, int window_size, double window_sigma, cv.Mat* ssim_map);
     internal static extern unsafe osg.ColorBytes* csf(osg.ColorBytes* first, osg.ColorBytes* last, osg.ColorBytes* dest, std.Allocator2* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
     internal static extern unsafe void cul(std.ByteBuffer* a);
     internal static extern unsafe void cyd(AppFrame.HKCPattern* a);
@@ -261,7 +260,6 @@ internal partial class Module1
     internal static extern unsafe void DestroyVertexRange(stored_vertex* first, stored_vertex* last, std.CopyAssignableTag* al, std._Nonscalar_ptr_iterator_tag tag);
     internal static extern unsafe void InitFlagVector(std.PatternVector* a);
     internal static extern unsafe void InitPointVector(std.PatternVector* a);
-    internal static extern unsafe void ReleaseImageMats(AppFrame.HKCImgData* a);
     internal static extern unsafe TelriTix.HKCImage* gbp(TelriTix.HKCImage* a, cv.Mat* mat);
 }
 

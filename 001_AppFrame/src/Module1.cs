@@ -511,7 +511,11 @@ internal partial class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern int cvRound(double p0);
+    internal static int cvRound(double p0)
+    {
+        // Halves go to the even neighbour, as the SSE2 conversion cvRound uses: 2.5 gives 2.
+        return (int)System.Math.Round(p0);
+    }
 
     /// <summary>
     /// Zero-fills count times size bytes. For example, 640 by 480 elements of 4 bytes each is

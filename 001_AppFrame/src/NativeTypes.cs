@@ -17,7 +17,186 @@ namespace boost
     {
     }
 
+    public struct lp
+    {
+    }
+
+    public struct lj
+    {
+    }
+
+    public struct kz
+    {
+    }
+
+    public struct kx
+    {
+    }
+
+    public struct kw
+    {
+    }
+
+    public struct kq
+    {
+    }
+
+    public struct kp
+    {
+    }
+
+    public struct ko
+    {
+    }
+
+    public struct kn
+    {
+    }
+
+    public struct gx
+    {
+    }
+
+    public struct gw
+    {
+    }
+
+    public enum edge_weight_t
+    {
+    }
+
+    public struct edge_property_tag
+    {
+    }
+
     public struct no_property
+    {
+    }
+
+    public struct vertex_property_tag
+    {
+    }
+
+    public enum vertex_index_t
+    {
+    }
+
+    public enum vertex_element_t
+    {
+    }
+
+    public enum vertex_bundle_t
+    {
+    }
+}
+
+namespace boost
+{
+    /// <summary>The nested boost::detail types (graph storage); the struct itself is in cv/Module1.cs.</summary>
+    public partial struct detail
+    {
+        public struct hy
+        {
+            public struct config
+            {
+                public struct rand_stored_vertex
+                {
+                }
+
+                public struct stored_vertex
+                {
+                }
+            }
+        }
+
+        public struct ir
+        {
+        }
+
+        public struct kf
+        {
+        }
+
+        public struct ks
+        {
+        }
+
+        public struct lv
+        {
+        }
+    }
+}
+
+namespace boost.exception_detail
+{
+    public struct error_info_container
+    {
+    }
+
+    public struct rz
+    {
+    }
+}
+
+namespace boost.graph_detail
+{
+    public struct unique_associative_container_tag
+    {
+    }
+}
+
+namespace boost.mpl
+{
+    public struct ki
+    {
+    }
+
+    public struct kk
+    {
+    }
+}
+
+namespace boost.optional_detail
+{
+    public struct lk
+    {
+    }
+}
+
+namespace boost.range_detail
+{
+    public struct kj
+    {
+    }
+}
+
+namespace boost.tuples
+{
+    public struct lq
+    {
+    }
+
+    public struct lr
+    {
+    }
+
+    public struct lx
+    {
+    }
+
+    public struct ma
+    {
+    }
+
+    public struct mb
+    {
+    }
+
+    public struct md
+    {
+    }
+
+    public struct null_type
     {
     }
 }
@@ -79,6 +258,18 @@ namespace cv
     public struct fr
     {
     }
+
+    public struct tz
+    {
+    }
+
+    public struct ts
+    {
+    }
+
+    public struct tr
+    {
+    }
 }
 
 namespace n
@@ -101,7 +292,15 @@ namespace osg
 
 namespace std
 {
+    public struct Allocator
+    {
+    }
+
     public struct Allocator2
+    {
+    }
+
+    public struct Allocator3
     {
     }
 
@@ -109,7 +308,19 @@ namespace std
     {
     }
 
+    public struct AllocatorRef2
+    {
+    }
+
+    public struct AllocatorRef
+    {
+    }
+
     public struct BaseIterator
+    {
+    }
+
+    public struct BlockVector
     {
     }
 
@@ -145,6 +356,69 @@ namespace std
     {
     }
 
+    public struct HashBase
+    {
+    }
+
+    public struct HashTraits
+    {
+    }
+
+    public struct HashTable
+    {
+    }
+
+    public struct HashSet
+    {
+    }
+
+    public struct HashNodeIterator
+    {
+    }
+
+    public struct HashNodeDeallocator
+    {
+    }
+
+    public struct HashNodeAllocator
+    {
+    }
+
+    public struct HashNode
+    {
+        public struct _Node
+        {
+        }
+    }
+
+    public struct HashMapStorage
+    {
+    }
+
+    public struct HashMap
+    {
+    }
+
+    public struct HashKeyEquality
+    {
+    }
+
+    public struct HashKeyComparer
+    {
+    }
+
+    public struct HashIterator
+    {
+    }
+
+    public struct ElementRef
+    {
+    }
+
+    public struct ElementPtr
+    {
+    }
+
     public struct IntRange
     {
     }
@@ -161,11 +435,46 @@ namespace std
     {
     }
 
+    public struct ListNodeAllocator
+    {
+    }
+
+    public struct ListIteratorBase
+    {
+    }
+
+    public struct ListIterator
+    {
+    }
+
+    public struct ListHead
+    {
+    }
+
+    public struct ListBase
+    {
+    }
+
+    public struct ListAllocator
+    {
+        public struct _Node
+        {
+        }
+    }
+
+    public struct KeyString
+    {
+    }
+
     public struct ModuleIterator
     {
     }
 
     public struct ModuleVectorStorage
+    {
+    }
+
+    public struct NodeIterator
     {
     }
 
@@ -205,6 +514,45 @@ namespace std
     {
     }
 
+    public struct VectorIteratorBase
+    {
+    }
+
+    public struct VectorIterator
+    {
+    }
+
+    public struct VectorAllocator
+    {
+    }
+
+    public struct Vector
+    {
+    }
+
+    public struct ValueString
+    {
+    }
+
+    public struct ValueRef
+    {
+    }
+
+    public struct ValueNode
+    {
+    }
+
+    public struct ValueAllocator
+    {
+    }
+
+    public struct TreeNodeTraits
+    {
+        public struct _Node
+        {
+        }
+    }
+
     public struct VertexStorage
     {
     }
@@ -221,11 +569,221 @@ namespace std
     {
     }
 
+    public struct aai
+    {
+    }
+
+    public struct aah
+    {
+    }
+
+    public struct aaf
+    {
+    }
+
+    public struct aae
+    {
+    }
+
+    public struct aab
+    {
+    }
+
     public struct da
     {
     }
 
+    public struct ei
+    {
+    }
+
     public struct exception
+    {
+    }
+
+    public struct iq
+    {
+    }
+
+    public struct hd
+    {
+    }
+
+    public struct zz
+    {
+    }
+
+    public struct zx
+    {
+    }
+
+    public struct zw
+    {
+    }
+
+    public struct zs
+    {
+    }
+
+    public struct zr
+    {
+    }
+
+    public struct zm
+    {
+    }
+
+    public struct zk
+    {
+    }
+
+    public struct zi
+    {
+    }
+
+    public struct tg
+    {
+    }
+
+    public struct tf
+    {
+    }
+
+    public struct tb
+    {
+    }
+
+    public struct sv
+    {
+    }
+
+    public struct st
+    {
+    }
+
+    public struct sr
+    {
+    }
+
+    public struct sp
+    {
+    }
+
+    public struct sk
+    {
+    }
+
+    public struct si
+    {
+    }
+
+    public struct sg
+    {
+    }
+
+    public struct rx
+    {
+    }
+
+    public struct rr
+    {
+    }
+
+    public struct rq
+    {
+    }
+
+    public struct pw
+    {
+    }
+
+    public struct mf
+    {
+    }
+
+    public struct lz
+    {
+    }
+
+    public struct ly
+    {
+    }
+
+    public struct lm
+    {
+    }
+
+    public struct ky
+    {
+    }
+
+    public struct ku
+    {
+    }
+
+    public struct km
+    {
+    }
+
+    public struct kl
+    {
+    }
+
+    public struct kh
+    {
+    }
+
+    public struct kg
+    {
+    }
+
+    public struct iw
+    {
+    }
+
+    public struct iv
+    {
+    }
+
+    public struct iu
+    {
+    }
+
+    public struct ip
+    {
+        public struct _Node
+        {
+        }
+    }
+
+    public struct io
+    {
+    }
+
+    public struct im
+    {
+    }
+
+    public struct ij
+    {
+    }
+
+    public struct hx
+    {
+        public struct _Node
+        {
+        }
+    }
+
+    public struct gz
+    {
+    }
+
+    public struct gy
+    {
+    }
+
+    public struct gv
     {
     }
 }
@@ -241,6 +799,17 @@ namespace std
         public struct facet
         {
         }
+    }
+}
+
+namespace std.tr1
+{
+    public struct HashTableHandle
+    {
+    }
+
+    public struct zl
+    {
     }
 }
 
@@ -512,6 +1081,25 @@ namespace flowabs
     }
 
     public struct CFAbsParam
+    {
+    }
+
+    public struct texture_2d
+    {
+        public struct buffer_t
+        {
+        }
+    }
+
+    public struct glsl_program
+    {
+    }
+
+    public struct buffer_hash
+    {
+    }
+
+    public struct buffer_equal_to
     {
     }
 }

@@ -13,6 +13,15 @@ namespace AppFrame
 	public class HKCAlgoDebug : HKCAlgorithm
 	{
 		/// <summary>
+		/// Performs no work, as QrCodeDebugger. It reports success only when an item is supplied.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Execute(HKCAppItem item)
+		{
+			return item != null;
+		}
+
+		/// <summary>
 		/// This short key identifies the algorithm, so it should stay unique among algorithms.
 		/// </summary>
 		public override string Abbrev

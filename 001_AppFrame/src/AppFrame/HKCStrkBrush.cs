@@ -11,6 +11,17 @@ namespace AppFrame
 	/// </summary>
 	public class HKCStrkBrush : HKCStroke
 	{
+		/// <summary>
+		/// Draws the segment from _pos1 to _pos2 (rounded to pixels) in _col, _thk pixels wide.
+		/// </summary>
+		public unsafe override void Paint(cv.Mat* _m, cv.DoublePoint* _pos1, cv.DoublePoint* _pos2, cv.cm* _col, int _thk)
+		{
+			cv.IntOffset from, to;
+			Module1.ToIntPoint(_pos1, &from);
+			Module1.ToIntPoint(_pos2, &to);
+			Module1.glr(_m, &from, &to, _col, _thk, 8, 0);
+		}
+
 		[HandleProcessCorruptedStateExceptions]
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{

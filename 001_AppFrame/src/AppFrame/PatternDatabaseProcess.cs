@@ -13,6 +13,16 @@ namespace AppFrame
 	public class PatternDatabaseProcess : HKCAlgorithm
 	{
 		/// <summary>
+		/// Building the pattern database (PDB.PSize, the similarity functions) needs the result
+		/// layout of the "Generate result!" run, which is not written yet.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Execute(HKCAppItem item)
+		{
+			throw new System.NotImplementedException("PatternDatabaseProcess.Execute");
+		}
+
+		/// <summary>
 		/// This short key identifies the algorithm, so it should stay unique among algorithms.
 		/// </summary>
 		public override string Abbrev

@@ -3,6 +3,7 @@ using DalviRia;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using HKCPSFunc = AppFrame.PatternSimilarityFunction;
 
 namespace AppFrame
 {
@@ -20,6 +21,14 @@ namespace AppFrame
 		/// <summary>
 		/// This name is what the metric shows as in lists.
 		/// </summary>
+		/// <summary>
+		/// Higher is more similar: the most similar entry of _m becomes _max, the least _min.
+		/// </summary>
+		public unsafe override void Normalize(cv.Mat* _m, double _min, double _max)
+		{
+			Module1.NormalizeScores(_m, _min, _max, false);
+		}
+
 		public override string ToString()
 		{
 			return "PSNR";

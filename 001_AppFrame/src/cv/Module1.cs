@@ -26,7 +26,7 @@ namespace cv
 
 namespace boost
 {
-    public struct detail
+    public partial struct detail
     {
         /// <summary>
         /// Explicit offsets must match the native memory layout. Moving a field would read the
