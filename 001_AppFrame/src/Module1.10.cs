@@ -2,12 +2,64 @@ using System;
 
 /// <summary>
 /// The pattern similarity measures over 32-bit Mat headers (flags at 0 with the type in the low
-/// 12 bits, rows at 8, cols at 12, data at 16, step at 48).
+/// 12 bits, rows at 8, cols at 12, data at 16, step at 48), and the tables of the project's own
+/// halftoning, whose functions have their bodies at their declarations in Module1.cs:
+/// Image (20 bytes): width at 0, height at 4, RGB bytes at 8, the grey plane (a float a pixel,
+/// filled by lockImage) at 12, the locked flag at 16.
+/// FrequencyContent (12 bytes): width at 0, height at 4, a float a pixel in [0, 1) at 8.
+/// Use: allocateImage(w, h, src), setPixelProfile(src, x, y, r, g, b) for every pixel,
+/// allocateFrequencyContent(w, h, fc), localFrequencyAnalysis(src, w, h, fc), allocateImage(w, h,
+/// dst), structureAwareErrorDiffusion(src, fc, dst); getRed(dst, x, y) is then 0 or 255. The ready*
+/// and lockImage calls are made on first need too. freeImage and freeFrequencyContent release.
 /// Then the native template code that the container glue of Module1.3.cs, Module1.5.cs and
 /// Module1.6.cs calls, declared extern with no DllImport as in Module1.8.cs.
 /// </summary>
 internal partial class Module1
 {
+    /// <summary>Per grey level 0..255, then the high-frequency entry: four diffusion weights each.</summary>
+    internal static float[] HalftoneWeights;
+
+    /// <summary>The Gaussian kernels of the frequency analysis: sigma 1, 4 and 2.</summary>
+    internal static float[][] FrequencyKernels;
+
+    /// <summary>A normalised Gaussian of radius ceil(3 sigma).</summary>
+    internal static float[] GaussianKernel(double sigma)
+    {
+        int radius = (int)Math.Ceiling(3.0 * sigma);
+        float[] kernel = new float[2 * radius + 1];
+        double sum = 0.0;
+        for (int k = -radius; k <= radius; k++)
+            sum += Math.Exp(-k * k / (2.0 * sigma * sigma));
+        for (int k = -radius; k <= radius; k++)
+            kernel[k + radius] = (float)(Math.Exp(-k * k / (2.0 * sigma * sigma)) / sum);
+        return kernel;
+    }
+
+    /// <summary>The separable blur of a width x height plane; the border pixels repeat outwards.</summary>
+    internal static float[] GaussianBlur(float[] plane, int width, int height, float[] kernel)
+    {
+        int radius = kernel.Length / 2;
+        float[] across = new float[plane.Length];
+        float[] result = new float[plane.Length];
+        for (int y = 0; y < height; y++)
+            for (int x = 0; x < width; x++)
+            {
+                float sum = 0f;
+                for (int k = -radius; k <= radius; k++)
+                    sum += kernel[k + radius] * plane[y * width + Math.Max(0, Math.Min(width - 1, x + k))];
+                across[y * width + x] = sum;
+            }
+        for (int y = 0; y < height; y++)
+            for (int x = 0; x < width; x++)
+            {
+                float sum = 0f;
+                for (int k = -radius; k <= radius; k++)
+                    sum += kernel[k + radius] * across[Math.Max(0, Math.Min(height - 1, y + k)) * width + x];
+                result[y * width + x] = sum;
+            }
+        return result;
+    }
+
     /// <summary>The elements of one row: cols times channels.</summary>
     internal static unsafe int MatRowElements(cv.Mat* m)
     {

@@ -394,14 +394,28 @@ internal partial class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void freeFrequencyContent(FrequencyContent* p0);
+    internal static unsafe void freeFrequencyContent(FrequencyContent* p0)
+    {
+        Module1.free((void*)*(int*)((byte*)p0 + 8));
+        *(int*)p0 = 0;
+        *(int*)((byte*)p0 + 4) = 0;
+        *(int*)((byte*)p0 + 8) = 0;
+    }
 
     /// <summary>
     /// Releases what allocateImage placed into the same Image. Call it once per allocation.
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void freeImage(Image* p0);
+    internal static unsafe void freeImage(Image* p0)
+    {
+        Module1.free((void*)*(int*)((byte*)p0 + 8));
+        Module1.free((void*)*(int*)((byte*)p0 + 12));
+        for (int offset = 0; offset < 20; offset += 4)
+        {
+            *(int*)((byte*)p0 + offset) = 0;
+        }
+    }
 
     /// <summary>
     /// p1 and p2 are the pixel coordinates. The shown code does no bounds checking, so callers must
@@ -409,7 +423,10 @@ internal partial class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe byte getRed(Image* p0, int p1, int p2);
+    internal static unsafe byte getRed(Image* p0, int p1, int p2)
+    {
+        return *((byte*)*(int*)((byte*)p0 + 8) + (p2 * *(int*)p0 + p1) * 3);
+    }
 
     /// <summary>
     /// Takes the source image, its frequency analysis and a destination image. Both analysis and
@@ -417,11 +434,69 @@ internal partial class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void structureAwareErrorDiffusion(Image* p0, FrequencyContent* p1, Image* p2);
+    internal static unsafe void structureAwareErrorDiffusion(Image* p0, FrequencyContent* p1, Image* p2)
+    {
+        if (Module1.HalftoneWeights == null)
+            Module1.readyLookupTables();
+        if (*(int*)((byte*)p0 + 16) == 0)
+            Module1.lockImage(p0);
+        int width = *(int*)p0;
+        int height = *(int*)((byte*)p0 + 4);
+        float* grey = (float*)*(int*)((byte*)p0 + 12);
+        float* frequency = (float*)*(int*)((byte*)p1 + 8);
+        byte* result = (byte*)*(int*)((byte*)p2 + 8);
+        float[] work = new float[width * height];
+        for (int i = 0; i < work.Length; i++)
+            work[i] = grey[i];
+        float* weight = stackalloc float[4];
+        for (int y = 0; y < height; y++)
+        {
+            // Serpentine: even rows run left to right, odd rows back.
+            int dir = (y & 1) == 0 ? 1 : -1;
+            for (int k = 0; k < width; k++)
+            {
+                int x = dir > 0 ? k : width - 1 - k;
+                int i = y * width + x;
+                float f = frequency[i];
+                // Threshold modulation (Eschbach and Knox) grows with the local frequency: it
+                // sharpens structure without changing the diffused total.
+                float threshold = 127.5f - f * (grey[i] - 127.5f);
+                byte value = work[i] >= threshold ? (byte)255 : (byte)0;
+                float error = work[i] - value;
+                int level = System.Math.Max(0, System.Math.Min(255, (int)(grey[i] + 0.5f)));
+                for (int t = 0; t < 4; t++)
+                    weight[t] = (1f - f) * Module1.HalftoneWeights[level * 4 + t] + f * Module1.HalftoneWeights[1024 + t];
+                bool ahead = x + dir >= 0 && x + dir < width;
+                bool behind = x - dir >= 0 && x - dir < width;
+                if (ahead)
+                    work[i + dir] += error * weight[0];
+                if (y + 1 < height)
+                {
+                    if (behind)
+                        work[i + width - dir] += error * weight[1];
+                    work[i + width] += error * weight[2];
+                    if (ahead)
+                        work[i + width + dir] += error * weight[3];
+                }
+                result[i * 3] = value;
+                result[i * 3 + 1] = value;
+                result[i * 3 + 2] = value;
+            }
+        }
+        *(int*)((byte*)p2 + 16) = 0;
+    }
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void lockImage(Image* p0);
+    internal static unsafe void lockImage(Image* p0)
+    {
+        int count = *(int*)p0 * *(int*)((byte*)p0 + 4);
+        byte* rgb = (byte*)*(int*)((byte*)p0 + 8);
+        float* grey = (float*)*(int*)((byte*)p0 + 12);
+        for (int i = 0; i < count; i++)
+            grey[i] = 0.299f * rgb[i * 3] + 0.587f * rgb[i * 3 + 1] + 0.114f * rgb[i * 3 + 2];
+        *(int*)((byte*)p0 + 16) = 1;
+    }
 
     /// <summary>
     /// Writes three byte channels at one coordinate. Values are bytes, so the range 0 to 255 is
@@ -429,7 +504,14 @@ internal partial class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void setPixelProfile(Image* p0, int p1, int p2, byte p3, byte p4, byte p5);
+    internal static unsafe void setPixelProfile(Image* p0, int p1, int p2, byte p3, byte p4, byte p5)
+    {
+        byte* pixel = (byte*)*(int*)((byte*)p0 + 8) + (p2 * *(int*)p0 + p1) * 3;
+        pixel[0] = p3;
+        pixel[1] = p4;
+        pixel[2] = p5;
+        *(int*)((byte*)p0 + 16) = 0;
+    }
 
     /// <summary>
     /// Returns the scalar by value. For single-channel images only the first component carries
@@ -446,7 +528,22 @@ internal partial class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void allocateImage(int p0, int p1, Image* p2);
+    internal static unsafe void allocateImage(int p0, int p1, Image* p2)
+    {
+        void* rgb = Module1.calloc((uint)(p0 * p1), 3u);
+        void* grey = Module1.calloc((uint)(p0 * p1), 4u);
+        if (rgb == null || grey == null)
+        {
+            Module1.free(rgb);
+            Module1.free(grey);
+            throw new System.OutOfMemoryException("allocateImage");
+        }
+        *(int*)p2 = p0;
+        *(int*)((byte*)p2 + 4) = p1;
+        *(int*)((byte*)p2 + 8) = (int)rgb;
+        *(int*)((byte*)p2 + 12) = (int)grey;
+        *(int*)((byte*)p2 + 16) = 0;
+    }
 
     /// <summary>
     /// Takes no arguments, so whatever tables it prepares are process-global and shared by every
@@ -454,7 +551,23 @@ internal partial class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern void readyLookupTables();
+    internal static void readyLookupTables()
+    {
+        // Per grey level the weights ahead, below-behind, below and below-ahead: from (13, 0, 5, 0)
+        // / 18 at black and white (Ostromoukhov's end values) to Floyd and Steinberg's (7, 3, 5, 1)
+        // / 16 at mid-grey; entry 256 is Floyd and Steinberg's, used where the frequency is high.
+        float[] weights = new float[257 * 4];
+        for (int level = 0; level <= 256; level++)
+        {
+            float tone = level == 256 ? 1f : System.Math.Min(level, 255 - level) / 127.5f;
+            float sum = 18f - 2f * tone;
+            weights[level * 4] = (13f - 6f * tone) / sum;
+            weights[level * 4 + 1] = 3f * tone / sum;
+            weights[level * 4 + 2] = 5f / sum;
+            weights[level * 4 + 3] = tone / sum;
+        }
+        Module1.HalftoneWeights = weights;
+    }
 
     /// <summary>
     /// Output goes into p3, which should come from allocateFrequencyContent with dimensions fitting
@@ -462,14 +575,48 @@ internal partial class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void localFrequencyAnalysis(Image* p0, int p1, int p2, FrequencyContent* p3);
+    internal static unsafe void localFrequencyAnalysis(Image* p0, int p1, int p2, FrequencyContent* p3)
+    {
+        if (Module1.FrequencyKernels == null)
+            Module1.readyFrequencyAnalysis();
+        if (*(int*)((byte*)p0 + 16) == 0)
+            Module1.lockImage(p0);
+        float* grey = (float*)*(int*)((byte*)p0 + 12);
+        float[] image = new float[p1 * p2];
+        for (int i = 0; i < image.Length; i++)
+            image[i] = grey[i];
+        // Two bands: the detail finer than sigma 1 and the one between sigma 1 and 4; each one's
+        // energy is pooled over sigma 2, and the fine band's share of both is the frequency.
+        float[] fine = Module1.GaussianBlur(image, p1, p2, Module1.FrequencyKernels[0]);
+        float[] coarse = Module1.GaussianBlur(image, p1, p2, Module1.FrequencyKernels[1]);
+        float[] high = new float[image.Length];
+        float[] low = new float[image.Length];
+        for (int i = 0; i < image.Length; i++)
+        {
+            high[i] = (image[i] - fine[i]) * (image[i] - fine[i]);
+            low[i] = (fine[i] - coarse[i]) * (fine[i] - coarse[i]);
+        }
+        high = Module1.GaussianBlur(high, p1, p2, Module1.FrequencyKernels[2]);
+        low = Module1.GaussianBlur(low, p1, p2, Module1.FrequencyKernels[2]);
+        float* frequency = (float*)*(int*)((byte*)p3 + 8);
+        for (int i = 0; i < image.Length; i++)
+            frequency[i] = high[i] / (high[i] + low[i] + 4f);
+    }
 
     /// <summary>
     /// Pair each call with freeFrequencyContent on the same pointer.
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void allocateFrequencyContent(int p0, int p1, FrequencyContent* p2);
+    internal static unsafe void allocateFrequencyContent(int p0, int p1, FrequencyContent* p2)
+    {
+        void* data = Module1.calloc((uint)(p0 * p1), 4u);
+        if (data == null)
+            throw new System.OutOfMemoryException("allocateFrequencyContent");
+        *(int*)p2 = p0;
+        *(int*)((byte*)p2 + 4) = p1;
+        *(int*)((byte*)p2 + 8) = (int)data;
+    }
 
     /// <summary>
     /// Global preparation step with no parameters, like readyLookupTables. It must run before any
@@ -477,7 +624,10 @@ internal partial class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern void readyFrequencyAnalysis();
+    internal static void readyFrequencyAnalysis()
+    {
+        Module1.FrequencyKernels = new float[][] { Module1.GaussianKernel(1.0), Module1.GaussianKernel(4.0), Module1.GaussianKernel(2.0) };
+    }
 
     /// <summary>
     /// Releases only memory from malloc, calloc or realloc of this same module.

@@ -867,6 +867,8 @@ public struct ElementRawIterator
 {
 }
 
+/// <summary>The halftone's frequency analysis, 12 bytes (Module1.10.cs).</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 12)]
 public struct FrequencyContent
 {
 }
@@ -919,6 +921,8 @@ public struct HKCXForm
 {
 }
 
+/// <summary>The halftone's image, 20 bytes (Module1.10.cs).</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 20)]
 public struct Image
 {
 }

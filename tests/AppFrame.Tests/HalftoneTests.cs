@@ -83,6 +83,54 @@ namespace AppFrame.Tests
             Assert.Equal(new[] { 1, 0.75, 0 }, Row(errors));
         }
 
+        /// <summary>A width x height grey image of the given levels, analysed and halftoned.</summary>
+        private static void Halftone(int width, int height, Func<int, int, byte> level, out Image* result, out float* frequency)
+        {
+            Image* src = (Image*)Alloc((uint)sizeof(Image));
+            Call("allocateImage", width, height, (IntPtr)src);
+            for (int y = 0; y < height; y++)
+                for (int x = 0; x < width; x++)
+                    Call("setPixelProfile", (IntPtr)src, x, y, level(x, y), level(x, y), level(x, y));
+            FrequencyContent* content = (FrequencyContent*)Alloc((uint)sizeof(FrequencyContent));
+            Call("allocateFrequencyContent", width, height, (IntPtr)content);
+            Call("readyFrequencyAnalysis");
+            Call("localFrequencyAnalysis", (IntPtr)src, width, height, (IntPtr)content);
+            Call("readyLookupTables");
+            result = (Image*)Alloc((uint)sizeof(Image));
+            Call("allocateImage", width, height, (IntPtr)result);
+            Call("structureAwareErrorDiffusion", (IntPtr)src, (IntPtr)content, (IntPtr)result);
+            Call("freeImage", (IntPtr)src);
+            frequency = (float*)*(int*)((byte*)content + 8);
+        }
+
+        [Fact]
+        public void Halftone_OfAGreyRamp_IsBinary_AndItsLocalMeanFollowsTheRamp()
+        {
+            Halftone(64, 32, (x, y) => (byte)(x * 255 / 63), out Image* result, out float* frequency);
+            for (int block = 0; block < 8; block++)
+            {
+                double sum = 0, ramp = 0;
+                for (int y = 0; y < 32; y++)
+                    for (int x = block * 8; x < block * 8 + 8; x++)
+                    {
+                        byte red = (byte)Call("getRed", (IntPtr)result, x, y);
+                        Assert.True(red == 0 || red == 255);
+                        sum += red;
+                        ramp += x * 255 / 63;
+                    }
+                Assert.InRange(sum / 256 - ramp / 256, -6.0, 6.0);
+            }
+        }
+
+        [Fact]
+        public void FrequencyAnalysis_IsLowOnARamp_AndHighOnAOnePixelChecker()
+        {
+            Halftone(32, 32, (x, y) => (byte)(x * 8), out Image* ramp, out float* smooth);
+            Halftone(32, 32, (x, y) => (byte)((x + y) % 2 * 255), out Image* checker, out float* fine);
+            Assert.True(smooth[16 * 32 + 16] < 0.1f);
+            Assert.True(fine[16 * 32 + 16] > 0.9f);
+        }
+
         [Fact]
         public void Strokes_BrushDrawsTheColour_EraserClearsToZero()
         {
