@@ -105,6 +105,36 @@ internal partial class Module1
   }
 
   /// <summary>
+  /// Either button starts a drag of the ROI: the flag at 20 is set and the picture pixel under the
+  /// mouse kept at 24.
+  /// </summary>
+  internal static unsafe void CropStateMouseDown(HKCStateCrop* state, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)
+  {
+    ehw((HKCToolState*) state, sender, panel, e);
+    if (e.Button != MouseButtons.Left && e.Button != MouseButtons.Right)
+      return;
+    if (GetImagePoint(panel, e, ((FormEdit) sender).AppItem, (IntOffset*) ((IntPtr) state + 24)))
+      *(int*) ((IntPtr) state + 20) = 1;
+  }
+
+  /// <summary>
+  /// While dragging, the ROI moves (left button) or resizes (right button) by the pixels the mouse
+  /// went since the last event.
+  /// </summary>
+  internal static unsafe void CropStateMouseMove(HKCStateCrop* state, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)
+  {
+    FormEdit form = (FormEdit) sender;
+    HKCCropper cropper = form.ToolManager != null ? form.ToolManager.Find(AppGlobal.g_CroprLabel) as HKCCropper : null;
+    IntOffset point;
+    if (*(int*) ((IntPtr) state + 20) == 0 || cropper == null || !GetImagePoint(panel, e, form.AppItem, &point))
+      return;
+    IntOffset* last = (IntOffset*) ((IntPtr) state + 24);
+    bool resize = (*(int*) ((IntPtr) state + 16) & (int) MouseButtons.Left) == 0;
+    cropper.Drag(form.AppItem, point.x - last->x, point.y - last->y, resize);
+    *last = point;
+  }
+
+  /// <summary>
   /// The shared tool handler runs first. After that, either button clears the drag flag at offset
   /// 20, and a repaint drops the crop overlay.
   /// </summary>
@@ -153,7 +183,13 @@ internal partial class Module1
     if (e.Button != MouseButtons.Left)
       return;
     *(int*) ((IntPtr) state + 20) = 1;
-    panel.Invalidate();
+    TrackPainter((HKCToolState*) state, sender, panel, e, AppGlobal.g_GCLabel, true);
+  }
+
+  /// <summary>The GrabCut brush follows the mouse and paints while the flag at 20 is set.</summary>
+  internal static unsafe void GcStateMouseMove(HKCStateGC* state, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)
+  {
+    TrackPainter((HKCToolState*) state, sender, panel, e, AppGlobal.g_GCLabel, false);
   }
 
   /// <summary>
@@ -216,7 +252,13 @@ internal partial class Module1
     if (e.Button != MouseButtons.Left)
       return;
     *(int*) ((IntPtr) state + 20) = 1;
-    panel.Invalidate();
+    TrackPainter((HKCToolState*) state, sender, panel, e, AppGlobal.g_PntrLabel, true);
+  }
+
+  /// <summary>The brush follows the mouse and paints while the flag at 20 is set.</summary>
+  internal static unsafe void PaintStateMouseMove(HKCStatePaint* state, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)
+  {
+    TrackPainter((HKCToolState*) state, sender, panel, e, AppGlobal.g_PntrLabel, false);
   }
 
   internal static unsafe void PaintStateMouseUp(HKCStatePaint* state, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)

@@ -94,7 +94,8 @@ internal partial class Module1
 
     /// <summary>
     /// Tool state layout: table at 0, key-held flag at 4, key code at 8, modifiers at 12, the
-    /// pressed mouse buttons at 16; the crop, paint and GC states keep their drag flag at 20.
+    /// pressed mouse buttons at 16; the crop, paint and GC states keep their drag flag at 20, and
+    /// the crop state the last picture pixel of its drag at 24 (x) and 28 (y).
     /// Table slots: key down, key up, mouse down, mouse move, mouse up, mouse wheel.
     /// </summary>
     internal static unsafe HKCToolState* InitToolState(HKCToolState* state, uint size, IntPtr mouseDown, IntPtr mouseMove, IntPtr mouseUp)
@@ -127,8 +128,8 @@ internal partial class Module1
     internal static unsafe HKCStateCrop* edv(HKCStateCrop* state)
     {
         return (HKCStateCrop*)InitToolState((HKCToolState*)state, 32U,
-            (IntPtr)(delegate*<HKCToolState*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&ehw,
-            (IntPtr)(delegate*<HKCToolState*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&ehw,
+            (IntPtr)(delegate*<HKCStateCrop*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&CropStateMouseDown,
+            (IntPtr)(delegate*<HKCStateCrop*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&CropStateMouseMove,
             (IntPtr)(delegate*<HKCStateCrop*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&CropStateMouseUp);
     }
 
@@ -136,7 +137,7 @@ internal partial class Module1
     {
         return (HKCStatePaint*)InitToolState((HKCToolState*)state, 24U,
             (IntPtr)(delegate*<HKCStatePaint*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&PaintStateMouseDown,
-            (IntPtr)(delegate*<HKCToolState*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&ehw,
+            (IntPtr)(delegate*<HKCStatePaint*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&PaintStateMouseMove,
             (IntPtr)(delegate*<HKCStatePaint*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&PaintStateMouseUp);
     }
 
@@ -144,14 +145,14 @@ internal partial class Module1
     {
         return (HKCStateGC*)InitToolState((HKCToolState*)state, 24U,
             (IntPtr)(delegate*<HKCStateGC*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&GcStateMouseDown,
-            (IntPtr)(delegate*<HKCToolState*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&ehw,
+            (IntPtr)(delegate*<HKCStateGC*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&GcStateMouseMove,
             (IntPtr)(delegate*<HKCStateGC*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&GcStateMouseUp);
     }
 
-    /// <summary>The shared mouse handler: records the pressed buttons at 16.</summary>
+    /// <summary>The shared press handler: adds the event's buttons to the pressed buttons at 16.</summary>
     internal static unsafe void ehw(HKCToolState* state, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)
     {
-        *(int*)((byte*)state + 16) = (int)Control.MouseButtons;
+        *(int*)((byte*)state + 16) |= (int)e.Button;
     }
 
     /// <summary>The shared release handler: clears the released buttons at 16.</summary>
@@ -234,7 +235,6 @@ internal partial class Module1
         Module1.gke((void*)p0);
     }
 
-    internal static extern unsafe HKCOGLProjector* cuo(HKCOGLProjector* a);
     internal static extern unsafe HKCColorTable_GRAY* cqu(HKCColorTable_GRAY* a);
     internal static extern unsafe std.ByteString* cbz(std.ByteString* a, std.ByteString* b, uint pos, uint count);
     internal static extern unsafe double cqh(cv.Mat* src1, cv.Mat* src2, int dimension, int maxpixel, cv.Mat* mask, double K1, double K2, int L, int levels, int window_size, double window_sigma, cv.Mat* ssim_map);

@@ -105,7 +105,8 @@ internal partial class Module1
 
     /// <summary>
     /// Uploads the media's frame to its texture (made on first use) with the texture parameters:
-    /// min and mag filters, S and T wraps, the environment mode. One, three or four channels.
+    /// min and mag filters, S and T wraps, the environment mode. One, three or four channels (four
+    /// keep their alpha, so canvases blend).
     /// </summary>
     internal static unsafe void UploadTexture(HKCMedia* media)
     {
@@ -129,7 +130,7 @@ internal partial class Module1
         Module1.glTexParameteri(0x0DE1u, 0x2802u, *(int*)((byte*)param + 8));
         Module1.glTexParameteri(0x0DE1u, 0x2803u, *(int*)((byte*)param + 12));
         Module1.glTexEnvi(0x2300u, 0x2200u, *(int*)((byte*)param + 16));
-        Module1.glTexImage2D(0x0DE1u, 0, channels == 1 ? 0x1909 : 0x1907, cols, rows, 0, format, 0x1401u, (void*)*(int*)((byte*)frame + 16));
+        Module1.glTexImage2D(0x0DE1u, 0, channels == 1 ? 0x1909 : (channels == 4 ? 0x1908 : 0x1907), cols, rows, 0, format, 0x1401u, (void*)*(int*)((byte*)frame + 16));
         Module1.glPixelStorei(0x0CF2u, 0);
         *(int*)((byte*)param + 28) = cols;
         *(int*)((byte*)param + 32) = rows;

@@ -130,14 +130,4 @@ namespace AppFrame
             this.mp_Data = null;
         }
     }
-
-    public partial class HKCGrabCutr
-    {
-        /// <summary>Frees the cut object, if one was made.</summary>
-        private unsafe void grn()
-        {
-            Module1.delete(this.mp_GrabCut);
-            this.mp_GrabCut = null;
-        }
-    }
 }

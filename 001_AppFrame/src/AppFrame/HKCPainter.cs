@@ -91,6 +91,26 @@ namespace AppFrame
 		}
 
 		/// <summary>
+		/// Shows the "Painter" canvas, whose pixels are the app data's Mat 1 (BGRA, alpha above 0
+		/// where painted), and the cursor; the brush is the first stroke. False without a picture.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe override bool Activate(HKCAppItem item)
+		{
+			if (item == null || Module1.ShowCanvas(item, AppGlobal.g_PntrCanvas, (cv.Mat*)((byte*)item.Data + 56), true) == null)
+			{
+				return false;
+			}
+			mp_PntrProp.Enabled = true;
+			mp_PntrProp.Cursor = true;
+			if (mp_Stroke == null)
+			{
+				Stroke = new HKCStrkBrush();
+			}
+			return true;
+		}
+
+		/// <summary>
 		/// Hides the cursor too, so no outline lingers after switching tools.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -98,7 +118,54 @@ namespace AppFrame
 		{
 			mp_PntrProp.Enabled = false;
 			mp_PntrProp.Cursor = false;
+			Module1.HideCanvas(item, AppGlobal.g_PntrCanvas);
 			return true;
+		}
+
+		/// <summary>STROKE_BRUSH and STROKE_ERASE choose the stroke; CLEAN clears the canvas.</summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe override bool Action(string label, HKCAppItem item)
+		{
+			if (label == "STROKE_BRUSH")
+			{
+				Stroke = new HKCStrkBrush();
+			}
+			else if (label == "STROKE_ERASE")
+			{
+				Stroke = new HKCStrkErase();
+			}
+			else if (label == "CLEAN")
+			{
+				HKCMediaItem canvas = item != null ? item.Find(AppGlobal.g_PntrCanvas) : null;
+				if (canvas == null)
+				{
+					return false;
+				}
+				Module1.FillMat(Module1.GetMediaFrame(canvas.Media), 0, 0, 0, 0);
+				return canvas.Update(1);
+			}
+			else
+			{
+				return false;
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Paints the stroke from one panel point to another on the canvas, in the properties'
+		/// size, colour and alpha, and shows it.
+		/// </summary>
+		public unsafe virtual void Paint(HKCAppItem item, cv.DoublePoint* from, cv.DoublePoint* to)
+		{
+			HKCMediaItem canvas = item != null && mp_PntrProp.Enabled ? item.Find(AppGlobal.g_PntrCanvas) : null;
+			if (canvas == null || mp_Stroke == null)
+			{
+				return;
+			}
+			Color color = mp_PntrProp.Color;
+			double* scalar = stackalloc double[4] { color.B, color.G, color.R, mp_PntrProp.Alpha };
+			Module1.PaintStroke(mp_Stroke, Module1.GetMediaFrame(canvas.Media), from, to, (cv.cm*)scalar, mp_PntrProp.Size);
+			canvas.Update(1);
 		}
 
 		public HKCStroke Stroke
