@@ -7,19 +7,14 @@ using System.Windows.Forms;
 namespace AppFrame
 {
 	/// <summary>
-	/// Brush stroke. It adds nothing to HKCStroke but forwards disposal.
+	/// Brush stroke: a line in the given colour and thickness.
 	/// </summary>
 	public class HKCStrkBrush : HKCStroke
 	{
-		/// <summary>
-		/// Draws the segment from _pos1 to _pos2 (rounded to pixels) in _col, _thk pixels wide.
-		/// </summary>
+		/// <summary>A line in the colour and thickness between the two pixels.</summary>
 		public unsafe override void Paint(cv.Mat* _m, cv.DoublePoint* _pos1, cv.DoublePoint* _pos2, cv.cm* _col, int _thk)
 		{
-			cv.IntOffset from, to;
-			Module1.ToIntPoint(_pos1, &from);
-			Module1.ToIntPoint(_pos2, &to);
-			Module1.glr(_m, &from, &to, _col, _thk, 8, 0);
+			Module1.DrawLine(_m, _pos1, _pos2, _col, _thk);
 		}
 
 		[HandleProcessCorruptedStateExceptions]

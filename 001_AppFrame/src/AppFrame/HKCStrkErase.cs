@@ -7,21 +7,15 @@ using System.Windows.Forms;
 namespace AppFrame
 {
 	/// <summary>
-	/// Eraser stroke. It only forwards disposal to HKCStroke.
+	/// Eraser stroke: a line of the thickness cleared to 0.
 	/// </summary>
 	public class HKCStrkErase : HKCStroke
 	{
-		/// <summary>
-		/// Clears the segment from _pos1 to _pos2 (rounded to pixels) back to zero, _thk pixels
-		/// wide; the colour is not used.
-		/// </summary>
+		/// <summary>Clears (all channels 0) a line of the thickness between the two pixels; the colour is unused.</summary>
 		public unsafe override void Paint(cv.Mat* _m, cv.DoublePoint* _pos1, cv.DoublePoint* _pos2, cv.cm* _col, int _thk)
 		{
-			cv.IntOffset from, to;
-			Module1.ToIntPoint(_pos1, &from);
-			Module1.ToIntPoint(_pos2, &to);
-			double* zero = stackalloc double[4];
-			Module1.glr(_m, &from, &to, (cv.cm*)zero, _thk, 8, 0);
+			double* clear = stackalloc double[4];
+			Module1.DrawLine(_m, _pos1, _pos2, (cv.cm*)clear, _thk);
 		}
 
 		[HandleProcessCorruptedStateExceptions]
