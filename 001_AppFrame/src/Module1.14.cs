@@ -14,30 +14,14 @@ internal partial class Module1
     /// <summary>The grey levels of the frame's ROI (or all of it) at n by n cells, in [0, 1].</summary>
     internal static unsafe float[] SampleGrey(cv.Mat* frame, cv.IntRect roi, int n)
     {
-        int rows = *(int*)((byte*)frame + 8), cols = *(int*)((byte*)frame + 12);
-        int cn = *(int*)((byte*)frame + 52), step = *(int*)((byte*)frame + 48);
-        byte* data = (byte*)*(int*)((byte*)frame + 16);
-        if (roi.width <= 0 || roi.height <= 0)
+        if (*(int*)((byte*)frame + 52) < 3)
         {
-            roi.x = 0; roi.y = 0; roi.width = cols; roi.height = rows;
+            return Module1.SampleChannel(frame, roi, n, 0);
         }
-        float[] grey = new float[n * n];
-        for (int y = 0; y < n; y++)
-            for (int x = 0; x < n; x++)
-            {
-                // The mean over the source pixels this cell covers.
-                int x0 = roi.x + x * roi.width / n, x1 = Math.Max(x0 + 1, roi.x + (x + 1) * roi.width / n);
-                int y0 = roi.y + y * roi.height / n, y1 = Math.Max(y0 + 1, roi.y + (y + 1) * roi.height / n);
-                double sum = 0;
-                for (int sy = y0; sy < y1; sy++)
-                    for (int sx = x0; sx < x1; sx++)
-                    {
-                        byte* p = data + Math.Min(sy, rows - 1) * step + Math.Min(sx, cols - 1) * cn;
-                        sum += cn < 3 ? p[0] : 0.114 * p[0] + 0.587 * p[1] + 0.299 * p[2];
-                    }
-                grey[y * n + x] = (float)(sum / ((y1 - y0) * (x1 - x0) * 255.0));
-            }
-        return grey;
+        float[] blue = Module1.SampleChannel(frame, roi, n, 0), green = Module1.SampleChannel(frame, roi, n, 1), red = Module1.SampleChannel(frame, roi, n, 2);
+        for (int i = 0; i < n * n; i++)
+            blue[i] = 0.114f * blue[i] + 0.587f * green[i] + 0.299f * red[i];
+        return blue;
     }
 
     /// <summary>The structure-aware error diffusion of the grey cells: true where a cell is light.</summary>
@@ -110,9 +94,10 @@ internal partial class Module1
 
     /// <summary>
     /// The halftone QR code at one byte a cell (0 dark, 255 light): the halftone cells of each
-    /// module with its centre cell in the module's colour; function patterns solid.
+    /// module with its centre cell in the module's colour; function patterns solid, and modules of
+    /// low importance too when there is an importance map.
     /// </summary>
-    internal static unsafe byte[] AssignPatterns(HKCAppItem item, bool[] halftone)
+    internal static unsafe byte[] AssignPatterns(HKCAppItem item, bool[] halftone, float[] importance)
     {
         HKCQRCData* data = (HKCQRCData*)((byte*)item.Data + 0x01C0);
         int version = *(int*)data, width = *(int*)((byte*)data + 4);
@@ -127,7 +112,9 @@ internal partial class Module1
                 int mx = x / cell, my = y / cell;
                 byte colour = modules[y * step + x];
                 bool centre = x % cell == cell / 2 && y % cell == cell / 2;
-                result[y * n + x] = centre || IsFunctionModule(version, width, mx, my) ? colour : (byte)(halftone[y * n + x] ? 255 : 0);
+                // With an importance map, a module whose centre is of low importance stays solid.
+                bool solid = importance != null && importance[(my * cell + cell / 2) * n + mx * cell + cell / 2] < 0.5f;
+                result[y * n + x] = centre || solid || IsFunctionModule(version, width, mx, my) ? colour : (byte)(halftone[y * n + x] ? 255 : 0);
             }
         return result;
     }
@@ -182,9 +169,9 @@ internal partial class Module1
     /// <summary>
     /// The halftone QR code of the app data's original frame (Mat 0): filtered as shown, its ROI
     /// sampled at one grey a cell, the feature map's edges drawn into it, halftoned, the patterns
-    /// assigned by module, composed into result.
+    /// assigned by module (with the importance map when enhance is on), composed into result.
     /// </summary>
-    internal static unsafe void MakeHalftoneQR(HKCAppItem item, HKCAppIOProp io, cv.Mat* result)
+    internal static unsafe void MakeHalftoneQR(HKCAppItem item, HKCAppIOProp io, bool enhance, cv.Mat* result)
     {
         int n = item.Param.QRCode.ImgSize.Width;
         cv.Mat* filtered = (cv.Mat*)Module1.calloc(1u, 56u);
@@ -198,7 +185,7 @@ internal partial class Module1
             float[] edges = Module1.FlowEdges(grey, n, n, tx, ty, fdog);
             for (int i = 0; i < n * n; i++)
                 grey[i] *= edges[i];
-            byte[] cells = Module1.AssignPatterns(item, Module1.HalftoneCells(grey, n));
+            byte[] cells = Module1.AssignPatterns(item, Module1.HalftoneCells(grey, n), enhance ? Module1.ImportanceMap(item, n) : null);
             if (item.Param.ZBar.Enabled)
             {
                 item.Param.ZBar.estimatedReliability = Module1.EstimateReliability(cells, n, item.Param.PDB.PSize, item.Param.QRCode.Text, item.Param.ZBar);
@@ -215,7 +202,77 @@ internal partial class Module1
     /// <summary>The region the result covers: the crop tool's ROI, or the whole frame when none is set.</summary>
     internal static unsafe cv.IntRect GetResultROI(HKCAppItem item)
     {
-        return default(cv.IntRect);
+        return *(cv.IntRect*)((byte*)item.Data + 948);
+    }
+
+    /// <summary>
+    /// The importance of each cell, from Min to Max: Max where the painter strokes (Mat 1's alpha)
+    /// or the applied GrabCut mask (Mat 2) mark the picture, grown by DilateIter cells and
+    /// smoothed over SmoothKernel cells; null when nothing is marked.
+    /// </summary>
+    internal static unsafe float[] ImportanceMap(HKCAppItem item, int n)
+    {
+        cv.Mat* strokes = (cv.Mat*)((byte*)item.Data + 56), mask = (cv.Mat*)((byte*)item.Data + 112);
+        float[] marks = new float[n * n];
+        bool any = false;
+        cv.IntRect roi = Module1.GetResultROI(item);
+        foreach (int which in new[] { 1, 2 })
+        {
+            cv.Mat* mat = which == 1 ? strokes : mask;
+            if (*(int*)((byte*)mat + 16) == 0)
+                continue;
+            int cn = *(int*)((byte*)mat + 52);
+            float[] level = Module1.SampleChannel(mat, roi, n, cn - 1);
+            for (int i = 0; i < n * n; i++)
+                if (level[i] > 0.5f)
+                {
+                    marks[i] = 1f;
+                    any = true;
+                }
+        }
+        if (!any)
+        {
+            return null;
+        }
+        HKCImpParam imp = item.Param.ImpMap;
+        for (int pass = 0; pass < imp.DilateIter; pass++)
+        {
+            float[] grown = (float[])marks.Clone();
+            for (int y = 0; y < n; y++)
+                for (int x = 0; x < n; x++)
+                    if (marks[y * n + Math.Max(0, x - 1)] + marks[y * n + Math.Min(n - 1, x + 1)] + marks[Math.Max(0, y - 1) * n + x] + marks[Math.Min(n - 1, y + 1) * n + x] > 0f)
+                        grown[y * n + x] = 1f;
+            marks = grown;
+        }
+        marks = Module1.GaussianBlur(marks, n, n, imp.SmoothKernel / 6.0);
+        for (int i = 0; i < n * n; i++)
+            marks[i] = (float)(imp.Min + (imp.Max - imp.Min) * marks[i]);
+        return marks;
+    }
+
+    /// <summary>One channel of the Mat's ROI at n by n cells, in [0, 1] (the mean over each cell).</summary>
+    internal static unsafe float[] SampleChannel(cv.Mat* mat, cv.IntRect roi, int n, int channel)
+    {
+        int rows = *(int*)((byte*)mat + 8), cols = *(int*)((byte*)mat + 12);
+        int cn = *(int*)((byte*)mat + 52), step = *(int*)((byte*)mat + 48);
+        byte* data = (byte*)*(int*)((byte*)mat + 16);
+        if (roi.width <= 0 || roi.height <= 0)
+        {
+            roi.x = 0; roi.y = 0; roi.width = cols; roi.height = rows;
+        }
+        float[] level = new float[n * n];
+        for (int y = 0; y < n; y++)
+            for (int x = 0; x < n; x++)
+            {
+                int x0 = roi.x + x * roi.width / n, x1 = Math.Max(x0 + 1, roi.x + (x + 1) * roi.width / n);
+                int y0 = roi.y + y * roi.height / n, y1 = Math.Max(y0 + 1, roi.y + (y + 1) * roi.height / n);
+                double sum = 0;
+                for (int sy = y0; sy < y1; sy++)
+                    for (int sx = x0; sx < x1; sx++)
+                        sum += data[Math.Min(sy, rows - 1) * step + Math.Min(sx, cols - 1) * cn + channel];
+                level[y * n + x] = (float)(sum / ((y1 - y0) * (x1 - x0) * 255.0));
+            }
+        return level;
     }
 
     /// <summary>

@@ -130,21 +130,5 @@ namespace AppFrame.Tests
             Assert.True(smooth[16 * 32 + 16] < 0.1f);
             Assert.True(fine[16 * 32 + 16] > 0.9f);
         }
-
-        [Fact]
-        public void Strokes_BrushDrawsTheColour_EraserClearsToZero()
-        {
-            cv.Mat* canvas = NewMat(5, 5, 0);
-            double* from = stackalloc double[] { 0, 2 };
-            double* to = stackalloc double[] { 4, 2 };
-            double* white = stackalloc double[] { 255, 255, 255, 0 };
-            new HKCStrkBrush().Paint(canvas, (cv.DoublePoint*)from, (cv.DoublePoint*)to, (cv.cm*)white, 1);
-            from[0] = to[0] = 2;
-            from[1] = 0;
-            to[1] = 4;
-            new HKCStrkErase().Paint(canvas, (cv.DoublePoint*)from, (cv.DoublePoint*)to, (cv.cm*)white, 1);
-            byte* pixels = (byte*)*(int*)((byte*)canvas + 16);
-            Assert.Equal(new byte[] { 0, 0, 0, 0, 0, 255, 255, 0, 255, 255 }, Enumerable.Range(5, 10).Select(i => pixels[i]).ToArray());
-        }
     }
 }

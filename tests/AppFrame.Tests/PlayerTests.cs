@@ -26,15 +26,23 @@ namespace AppFrame.Tests
         [DllImport("libhkstub.so")] static extern byte hkcv_VideoWriter_open(byte* writer, byte* path, int fourcc, double fps, int w, int h, byte color);
         [DllImport("libhkstub.so")] static extern void hkcv_VideoWriter_write(byte* writer, byte* array);
 
-        readonly string m_Path = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N") + ".avi");
+        readonly string m_Path = WriteMovie();
         readonly HKCAppItem m_AppItem = new HKCAppItem();
         readonly HKCMPlayer m_Player = new HKCMPlayer("Media Player");
         readonly HKCMedia* m_Movie;
 
         public PlayerTests()
         {
+            m_Movie = ReadVideo(m_Path);
+            m_AppItem.Item = new MovieItem(m_Movie);
+        }
+
+        /// <summary>Writes the four-frame AVI to a new temporary file.</summary>
+        internal static string WriteMovie()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N") + ".avi");
             // MSVC std::string with its characters in a block of their own, as the stub reads it.
-            byte[] name = System.Text.Encoding.UTF8.GetBytes(m_Path);
+            byte[] name = System.Text.Encoding.UTF8.GetBytes(file);
             byte* path = hk_new(24), chars = hk_new((uint)name.Length + 1), writer = hk_new(4), mat = hk_new(56);
             Marshal.Copy(name, 0, (IntPtr)chars, name.Length);
             chars[name.Length] = 0;
@@ -54,8 +62,7 @@ namespace AppFrame.Tests
                 hkcv_VideoWriter_write(writer, array);
             }
             glg(writer);
-            m_Movie = ReadVideo(m_Path);
-            m_AppItem.Item = new MovieItem(m_Movie);
+            return file;
         }
 
         public void Dispose()

@@ -104,7 +104,7 @@ namespace AppFrame
                         Module1.ReadMovieFrame(media, frame);
                         Module1.CopyMat(Module1.GetMediaFrame(media), (cv.Mat*)mp_AppItem.Data);
                     }
-                    Module1.MakeHalftoneQR(mp_AppItem, io, result);
+                    Module1.MakeHalftoneQR(mp_AppItem, io, EnhanceCheck.Checked, result);
                     mp_AppItem.New(result, "Result", null);
                     string file = io.File;
                     if (movie && io.Save_As_Images)

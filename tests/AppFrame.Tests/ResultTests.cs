@@ -1,0 +1,83 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using AppFrame;
+using Xunit;
+
+namespace AppFrame.Tests
+{
+    public class ResultTests
+    {
+        /// <summary>Runs the "Generate result!" worker of the open editor into file, as the save dialog would.</summary>
+        private static HKCAppIOProp Generate(Form1 main, string file, HKCAppItem.TYPE type, Action<HKCAppIOProp> options)
+        {
+            HKCAppIOProp io = (HKCAppIOProp)main.IOManager.Prop;
+            io.File = file;
+            options(io);
+            FormEdit edit = main.DialogEdit;
+            edit.GetType().GetField("mp_DlgPrgrs", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(edit, new FormProgress());
+            DialogTests.Invoke(edit, "EditorBgWorker_DoWork", edit, new DoWorkEventArgs((int)type));
+            return io;
+        }
+
+        [Fact]
+        public void Picture_GivesACodeThatDecodesToTheText_AndFollowsTheGreyLevels()
+        {
+            string picture = Path.Combine(Path.GetTempPath(), "result-" + Guid.NewGuid().ToString("N") + ".png");
+            using (Bitmap bitmap = new Bitmap(120, 120))
+            {
+                for (int y = 0; y < 120; y++)
+                    for (int x = 0; x < 120; x++)
+                        bitmap.SetPixel(x, y, x < 60 ? Color.FromArgb(60, 60, 60) : Color.FromArgb(210, 210, 210));
+                bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            string output = picture + ".result.png";
+            using (Form1 main = FilterTests.OpenEditor(picture, "https://example.org/halftone"))
+            {
+                main.AppItem.Param.ZBar.Enabled = true;
+                main.AppItem.Param.ZBar.LOOPTIMES = 5;
+                Generate(main, output, HKCAppItem.TYPE.NULL, io => { io.Add_Quiet_Zone = true; io.Scale = 4; });
+                Assert.Equal("https://example.org/halftone", DialogTests.ZBar(output));
+                Assert.True(main.AppItem.Param.ZBar.estimatedReliability > 0.5f);
+                int n = main.AppItem.Param.QRCode.ImgSize.Width, border = main.AppItem.Param.QRCode.QZSize.Width;
+                using (Bitmap result = new Bitmap(output))
+                {
+                    Assert.Equal((n + 2 * border) * 4, result.Width);
+                    double left = 0, right = 0;
+                    for (int y = border * 4; y < (border + n) * 4; y++)
+                        for (int x = 0; x < n * 2; x++)
+                        {
+                            left += result.GetPixel(border * 4 + x, y).R;
+                            right += result.GetPixel(border * 4 + n * 2 + x, y).R;
+                        }
+                    Assert.True(right > left * 1.5);
+                }
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void Movie_WritesAVideoOfItsFrameCount_OrOneImageAFrame()
+        {
+            string movie = PlayerTests.WriteMovie();
+            using (Form1 main = FilterTests.OpenEditor(movie, "movie"))
+            {
+                string video = movie + ".result.avi";
+                Generate(main, video, HKCAppItem.TYPE.MOVIE, io => { io.Save_As_Images = false; });
+                using (HKCAppItem check = new HKCAppItem())
+                using (DalviRia.DalviRiaControl panel = new DalviRia.DalviRiaControl())
+                {
+                    Assert.True(main.IOManager.Read(video, check, panel));
+                    unsafe { Assert.Equal(4, *(int*)((byte*)check.Item.Media + 96)); }
+                }
+
+                string images = movie + ".result.png";
+                Generate(main, images, HKCAppItem.TYPE.MOVIE, io => { io.Save_As_Images = true; });
+                for (int frame = 0; frame < 4; frame++)
+                    Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(images), Path.GetFileNameWithoutExtension(images) + "_" + frame.ToString("D4") + ".png")));
+                main.Close();
+            }
+        }
+    }
+}
