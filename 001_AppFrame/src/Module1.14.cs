@@ -5,9 +5,9 @@ using AppFrame;
 /// <summary>
 /// Result generation: one frame of the picture becomes a halftone QR code. The picture's grey
 /// levels, sampled at one value a cell (PSize cells a module), are halftoned; each module then takes
-/// the halftone cells with its centre cell, which a reader samples, set to the module's colour,
-/// and the function patterns (finders, timing, alignment) stay solid. The code is then composed
-/// with its quiet zone and scaled.
+/// the pattern of the database (PDBProc) nearest its halftone cells among those whose centre cell,
+/// which a reader samples, has the module's colour, and the function patterns (finders, timing,
+/// alignment) stay solid. The composer (CDefComposr) then adds the quiet zone and scales it.
 /// </summary>
 internal partial class Module1
 {
@@ -101,30 +101,54 @@ internal partial class Module1
     {
         HKCQRCData* data = (HKCQRCData*)((byte*)item.Data + 0x01C0);
         int version = *(int*)data, width = *(int*)((byte*)data + 4);
-        int cell = item.Param.PDB.PSize, n = width * cell;
+        int cell = item.Param.PDB.PSize, n = width * cell, centre = (cell / 2) * cell + cell / 2;
         cv.Mat* code = (cv.Mat*)((byte*)data + 96);
         byte* modules = (byte*)*(int*)((byte*)code + 16);
-        int step = *(int*)((byte*)code + 48);
+        int codeStep = *(int*)((byte*)code + 48);
+        byte* database = (byte*)item.Data + 836;
+        int count = *(int*)(database + 56 + 8), patternStep = *(int*)(database + 56 + 48);
+        byte* patterns = (byte*)*(int*)(database + 56 + 16);
         byte[] result = new byte[n * n];
-        for (int y = 0; y < n; y++)
-            for (int x = 0; x < n; x++)
+        for (int my = 0; my < width; my++)
+            for (int mx = 0; mx < width; mx++)
             {
-                int mx = x / cell, my = y / cell;
-                byte colour = modules[y * step + x];
-                bool centre = x % cell == cell / 2 && y % cell == cell / 2;
-                // With an importance map, a module whose centre is of low importance stays solid.
-                bool solid = importance != null && importance[(my * cell + cell / 2) * n + mx * cell + cell / 2] < 0.5f;
-                result[y * n + x] = centre || solid || IsFunctionModule(version, width, mx, my) ? colour : (byte)(halftone[y * n + x] ? 255 : 0);
+                byte colour = modules[(my * cell + cell / 2) * codeStep + mx * cell + cell / 2];
+                bool solid = IsFunctionModule(version, width, mx, my) || (importance != null && importance[(my * cell + cell / 2) * n + mx * cell + cell / 2] < 0.5f);
+                // The database pattern nearest the module's halftone cells among those whose
+                // centre has the module's colour; a solid module takes the plain one.
+                int best = 0, bestDistance = int.MaxValue;
+                for (int pattern = 0; pattern < count; pattern++)
+                {
+                    byte* cells = patterns + pattern * patternStep;
+                    if (cells[centre] != colour)
+                        continue;
+                    int distance = 0;
+                    for (int c = 0; c < cell * cell; c++)
+                    {
+                        bool light = solid ? colour != 0 : halftone[(my * cell + c / cell) * n + mx * cell + c % cell];
+                        distance += (cells[c] != 0) != light ? 1 : 0;
+                    }
+                    if (distance < bestDistance)
+                    {
+                        best = pattern;
+                        bestDistance = distance;
+                    }
+                }
+                for (int c = 0; c < cell * cell; c++)
+                    result[(my * cell + c / cell) * n + mx * cell + c % cell] = patterns[best * patternStep + c];
             }
         return result;
     }
 
     /// <summary>
-    /// Composes the cells into result: the quiet zone of QZSize cells when asked, then scaled by
+    /// Composes the code (one byte a cell) into result: the quiet zone of QZSize cells when asked, then scaled by
     /// Scale (nearest) when it is 1 or more, else to New_Size when that is set.
     /// </summary>
-    internal static unsafe void ComposeResult(byte[] cells, int n, HKCAppItem item, HKCAppIOProp io, cv.Mat* result)
+    internal static unsafe void ComposeResult(cv.Mat* code, HKCAppItem item, HKCAppIOProp io, cv.Mat* result)
     {
+        int n = *(int*)((byte*)code + 8);
+        byte* cells = (byte*)*(int*)((byte*)code + 16);
+        int codeStep = *(int*)((byte*)code + 48);
         int border = io.Add_Quiet_Zone ? item.Param.QRCode.QZSize.Width : 0;
         int full = n + 2 * border;
         int outW = full, outH = full;
@@ -147,7 +171,7 @@ internal partial class Module1
             for (int x = 0; x < outW; x++)
             {
                 int cx = x * full / outW - border, cy = y * full / outH - border;
-                pixels[y * step + x] = cx < 0 || cy < 0 || cx >= n || cy >= n ? (byte)255 : cells[cy * n + cx];
+                pixels[y * step + x] = cx < 0 || cy < 0 || cx >= n || cy >= n ? (byte)255 : cells[cy * codeStep + cx];
             }
     }
 
@@ -169,9 +193,10 @@ internal partial class Module1
     /// <summary>
     /// The halftone QR code of the app data's original frame (Mat 0): filtered as shown, its ROI
     /// sampled at one grey a cell, the feature map's edges drawn into it, halftoned, the patterns
-    /// assigned by module (with the importance map when enhance is on), composed into result.
+    /// assigned by module from the pattern database (with the importance map when enhance is on),
+    /// into code at one byte a cell.
     /// </summary>
-    internal static unsafe void MakeHalftoneQR(HKCAppItem item, HKCAppIOProp io, bool enhance, cv.Mat* result)
+    internal static unsafe void MakeHalftoneQR(HKCAppItem item, bool enhance, cv.Mat* code)
     {
         int n = item.Param.QRCode.ImgSize.Width;
         cv.Mat* filtered = (cv.Mat*)Module1.calloc(1u, 56u);
@@ -185,12 +210,20 @@ internal partial class Module1
             float[] edges = Module1.FlowEdges(grey, n, n, tx, ty, fdog);
             for (int i = 0; i < n * n; i++)
                 grey[i] *= edges[i];
+            new PatternDatabaseProcess().Execute(item);
             byte[] cells = Module1.AssignPatterns(item, Module1.HalftoneCells(grey, n), enhance ? Module1.ImportanceMap(item, n) : null);
             if (item.Param.ZBar.Enabled)
             {
                 item.Param.ZBar.estimatedReliability = Module1.EstimateReliability(cells, n, item.Param.PDB.PSize, item.Param.QRCode.Text, item.Param.ZBar);
             }
-            Module1.ComposeResult(cells, n, item, io, result);
+            int* sizes = stackalloc int[2];
+            sizes[0] = n;
+            sizes[1] = n;
+            Module1.cdg(code, 2, sizes, 0);
+            byte* pixels = (byte*)*(int*)((byte*)code + 16);
+            int step = *(int*)((byte*)code + 48);
+            for (int i = 0; i < n * n; i++)
+                pixels[(i / n) * step + i % n] = cells[i];
         }
         finally
         {

@@ -95,6 +95,8 @@ namespace AppFrame
             int current = movie ? *Module1.GetMovieIndex(media) : 0;
             ProgressBar_Init("Generating the halftone QR code", 1, 1, frames);
             cv.Mat* result = (cv.Mat*)Module1.calloc(1u, 56u);
+            HKCComposrDef composer = new HKCComposrDef();
+            composer.Options = io;
             try
             {
                 for (int frame = 0; frame < frames; frame++)
@@ -104,8 +106,9 @@ namespace AppFrame
                         Module1.ReadMovieFrame(media, frame);
                         Module1.CopyMat(Module1.GetMediaFrame(media), (cv.Mat*)mp_AppItem.Data);
                     }
-                    Module1.MakeHalftoneQR(mp_AppItem, io, EnhanceCheck.Checked, result);
+                    Module1.MakeHalftoneQR(mp_AppItem, EnhanceCheck.Checked, result);
                     mp_AppItem.New(result, "Result", null);
+                    composer.Execute(mp_AppItem);
                     string file = io.File;
                     if (movie && io.Save_As_Images)
                     {

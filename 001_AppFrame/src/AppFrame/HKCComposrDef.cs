@@ -9,13 +9,28 @@ namespace AppFrame
 
         public override string ToString() { return "Default Image Composition"; }
 
+        /// <summary>The IO options the composition follows: Add_Quiet_Zone, Scale and New_Size.</summary>
+        public HKCAppIOProp Options { get; set; }
+
         /// <summary>
-        /// The composition of the halftone QR code (quiet zone, Scale or New_Size) needs the result
-        /// layout of the "Generate result!" run, which is not written yet.
+        /// Composes the code cells of the "Result" item in place: the quiet zone of QZSize cells
+        /// when Add_Quiet_Zone, then scaled (nearest) by Scale when it is 1 or more, else to New_Size.
         /// </summary>
-        public override bool Execute(HKCAppItem item)
+        public override unsafe bool Execute(HKCAppItem item)
         {
-            throw new System.NotImplementedException("HKCComposrDef.Execute");
+            HKCMediaItem result = (item != null) ? item.Find("Result") : null;
+            if (result == null || result.Media == null || Options == null)
+            {
+                return false;
+            }
+            cv.Mat* frame = Module1.GetMediaFrame(result.Media);
+            cv.Mat* composed = (cv.Mat*)Module1.calloc(1u, 56u);
+            Module1.ComposeResult(frame, item, Options, composed);
+            Module1.cdh(frame);
+            Module1.ccu(frame, composed);
+            Module1.cdh(composed);
+            Module1.free(composed);
+            return true;
         }
     }
 }

@@ -8,18 +8,45 @@ using System.Windows.Forms;
 namespace AppFrame
 {
 	/// <summary>
-	/// Algorithm listed under the abbreviation PDBProc. It only forwards disposal.
+	/// Algorithm listed under the abbreviation PDBProc.
 	/// </summary>
 	public class PatternDatabaseProcess : HKCAlgorithm
 	{
 		/// <summary>
-		/// Building the pattern database (PDB.PSize, the similarity functions) needs the result
-		/// layout of the "Generate result!" run, which is not written yet.
+		/// Builds the pattern database of the app data (at 836): every PDB.PSize by PDB.PSize
+		/// pattern of light (255) and dark (0) cells, one a row of the Mat at 56, the built flag at
+		/// 0 and the pattern size at 4. A database of the current size is kept.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
-		public override bool Execute(HKCAppItem item)
+		public unsafe override bool Execute(HKCAppItem item)
 		{
-			throw new System.NotImplementedException("PatternDatabaseProcess.Execute");
+			if (item == null || item.Param.PDB.PSize <= 0 || item.Param.PDB.PSize > 4)
+			{
+				return false;
+			}
+			byte* database = (byte*)item.Data + 836;
+			int size = item.Param.PDB.PSize;
+			if (*database != 0 && *(int*)(database + 4) == size)
+			{
+				return true;
+			}
+			int cells = size * size;
+			int* sizes = stackalloc int[2];
+			sizes[0] = 1 << cells;
+			sizes[1] = cells;
+			Module1.cdg((cv.Mat*)(database + 56), 2, sizes, 0);
+			byte* patterns = (byte*)*(int*)(database + 56 + 16);
+			int step = *(int*)(database + 56 + 48);
+			for (int pattern = 0; pattern < sizes[0]; pattern++)
+			{
+				for (int cell = 0; cell < cells; cell++)
+				{
+					patterns[pattern * step + cell] = (byte)(((pattern >> cell) & 1) != 0 ? 255 : 0);
+				}
+			}
+			*database = 1;
+			*(int*)(database + 4) = size;
+			return true;
 		}
 
 		/// <summary>
