@@ -5,7 +5,7 @@
 set -euo pipefail
 export DEBIAN_FRONTEND=noninteractive
 apt-get update
-apt-get install -y --no-install-recommends \
+apt-get install -y \
     mono-runtime mono-devel libmono-system-windows-forms4.0-cil libmono-system-xml-linq4.0-cil libgdiplus \
     xvfb xauth x11-utils imagemagick libgl1-mesa-dri libglx-mesa0 libglu1-mesa libx11-6 \
     g++ pkg-config libopencv-dev libqrencode4 zbar-tools
