@@ -108,30 +108,43 @@ internal partial class Module1
         byte* database = (byte*)item.Data + 836;
         int count = *(int*)(database + 56 + 8), patternStep = *(int*)(database + 56 + 48);
         byte* patterns = (byte*)*(int*)(database + 56 + 16);
+        HKCOptmParam optimize = item.Param.Optimize;
         byte[] result = new byte[n * n];
         for (int my = 0; my < width; my++)
             for (int mx = 0; mx < width; mx++)
             {
                 byte colour = modules[(my * cell + cell / 2) * codeStep + mx * cell + cell / 2];
                 bool solid = IsFunctionModule(version, width, mx, my) || (importance != null && importance[(my * cell + cell / 2) * n + mx * cell + cell / 2] < 0.5f);
-                // The database pattern nearest the module's halftone cells among those whose
-                // centre has the module's colour; a solid module takes the plain one.
-                int best = 0, bestDistance = int.MaxValue;
+                // Among the database patterns whose centre has the module's colour, the one of
+                // least energy: the cells off the module's halftone, WeightS times the cells off the
+                // neighbours already placed (left and above), and WeightR times exp(-SigmaM d) for
+                // each cell at distance d from the centre off the module's colour. A solid module
+                // aims at the plain one.
+                int best = 0;
+                double bestEnergy = double.MaxValue;
                 for (int pattern = 0; pattern < count; pattern++)
                 {
                     byte* cells = patterns + pattern * patternStep;
                     if (cells[centre] != colour)
                         continue;
-                    int distance = 0;
+                    double energy = 0;
                     for (int c = 0; c < cell * cell; c++)
                     {
-                        bool light = solid ? colour != 0 : halftone[(my * cell + c / cell) * n + mx * cell + c % cell];
-                        distance += (cells[c] != 0) != light ? 1 : 0;
+                        int x = mx * cell + c % cell, y = my * cell + c / cell;
+                        bool light = cells[c] != 0;
+                        if (light != (solid ? colour != 0 : halftone[y * n + x]))
+                            energy += 1;
+                        if (c % cell == 0 && mx > 0 && light != (result[y * n + x - 1] != 0))
+                            energy += optimize.WeightS;
+                        if (c / cell == 0 && my > 0 && light != (result[(y - 1) * n + x] != 0))
+                            energy += optimize.WeightS;
+                        if (light != (colour != 0))
+                            energy += optimize.WeightR * Math.Exp(-optimize.SigmaM * Math.Sqrt((c % cell - cell / 2) * (c % cell - cell / 2) + (c / cell - cell / 2) * (c / cell - cell / 2)));
                     }
-                    if (distance < bestDistance)
+                    if (energy < bestEnergy)
                     {
                         best = pattern;
-                        bestDistance = distance;
+                        bestEnergy = energy;
                     }
                 }
                 for (int c = 0; c < cell * cell; c++)

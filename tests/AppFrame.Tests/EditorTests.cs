@@ -72,6 +72,16 @@ namespace AppFrame.Tests
                 glReadPixels(panel.Width / 2 + 10, panel.Height / 2, 1, 1, 0x1907, 0x1401, rgb + 3);
                 Assert.Equal(new byte[] { 255, 0, 0, 0, 0, 255 }, new[] { rgb[0], rgb[1], rgb[2], rgb[3], rgb[4], rgb[5] });
 
+                // Middle-drag moves the camera, the wheel zooms.
+                PointF centre = panel.Camera_Center;
+                double zoom = panel.Camera_Property.Zoom;
+                DialogTests.Invoke(panel, "OnMouseDown", new MouseEventArgs(MouseButtons.Middle, 1, 100, 100, 0));
+                DialogTests.Invoke(panel, "OnMouseMove", new MouseEventArgs(MouseButtons.Middle, 0, 120, 100, 0));
+                DialogTests.Invoke(panel, "OnMouseUp", new MouseEventArgs(MouseButtons.Middle, 1, 120, 100, 0));
+                Assert.True(panel.Camera_Center.X < centre.X);
+                DialogTests.Invoke(panel, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 120, 100, 120));
+                Assert.True(panel.Camera_Property.Zoom > zoom);
+
                 StartTests.Field<CheckBox>(edit, "ExprtBtn").Checked = true;
                 Assert.True(StartTests.Field<GroupBox>(edit, "GCTools").Visible);
                 DialogTests.Invoke(edit, "GLPanel_KeyDown", panel, new KeyEventArgs(Keys.F11));
