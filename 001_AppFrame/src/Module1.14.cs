@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Runtime.InteropServices;
 using AppFrame;
 
@@ -7,7 +8,8 @@ using AppFrame;
 /// levels, sampled at one value a cell (PSize cells a module), are halftoned; each module then takes
 /// the pattern of the database (PDBProc) nearest its halftone cells among those whose centre cell,
 /// which a reader samples, has the module's colour, and the function patterns (finders, timing,
-/// alignment) stay solid. The composer (CDefComposr) then adds the quiet zone and scales it.
+/// alignment) stay solid; MaxECNum code words a block, those of highest priority, may follow the
+/// picture instead. The composer (CDefComposr) then adds the quiet zone and scales it.
 /// </summary>
 internal partial class Module1
 {
@@ -109,11 +111,12 @@ internal partial class Module1
         int count = *(int*)(database + 56 + 8), patternStep = *(int*)(database + 56 + 48);
         byte* patterns = (byte*)*(int*)(database + 56 + 16);
         HKCOptmParam optimize = item.Param.Optimize;
+        bool[] free = Module1.FreeModules(item, halftone, importance);
         byte[] result = new byte[n * n];
         for (int my = 0; my < width; my++)
             for (int mx = 0; mx < width; mx++)
             {
-                byte colour = modules[(my * cell + cell / 2) * codeStep + mx * cell + cell / 2];
+                byte colour = free[my * width + mx] ? (halftone[(my * cell + cell / 2) * n + mx * cell + cell / 2] ? (byte)255 : (byte)0) : modules[(my * cell + cell / 2) * codeStep + mx * cell + cell / 2];
                 bool solid = IsFunctionModule(version, width, mx, my) || (importance != null && importance[(my * cell + cell / 2) * n + mx * cell + cell / 2] < 0.5f);
                 // Among the database patterns whose centre has the module's colour, the one of
                 // least energy: the cells off the module's halftone, WeightS times the cells off the
@@ -151,6 +154,65 @@ internal partial class Module1
                     result[(my * cell + c / cell) * n + mx * cell + c % cell] = patterns[best * patternStep + c];
             }
         return result;
+    }
+
+    /// <summary>
+    /// The modules whose centre may follow the halftone instead of the code: in each RS block, the
+    /// MaxECNum code words (at most the block's correction capacity) of highest priority, a code
+    /// word's priority being how many of its modules' centres the halftone (weighted by the
+    /// importance) wants in the other colour. Modules run in the code's placement order, two
+    /// columns at a time from the right, and code words interleave across the blocks.
+    /// </summary>
+    internal static unsafe bool[] FreeModules(HKCAppItem item, bool[] halftone, float[] importance)
+    {
+        HKCQRCData* data = (HKCQRCData*)((byte*)item.Data + 0x01C0);
+        int version = *(int*)data, width = *(int*)((byte*)data + 4), cell = item.Param.PDB.PSize, n = width * cell;
+        bool[] free = new bool[width * width];
+        int* spec = stackalloc int[5];
+        Module1.QRspec_getEccSpec(version, (QRecLevel)(*(int*)((byte*)data + 8)), spec);
+        int blocks = spec[0] + spec[3], flips = Math.Min(item.Param.Optimize.MaxECNum, spec[2] / 2);
+        if (flips <= 0 || blocks <= 0)
+        {
+            return free;
+        }
+        // The block of each code word in transmission order.
+        System.Collections.Generic.List<int> blockOf = new System.Collections.Generic.List<int>();
+        for (int i = 0; i < Math.Max(spec[1], spec[4]); i++)
+            for (int b = 0; b < blocks; b++)
+                if (i < (b < spec[0] ? spec[1] : spec[4]))
+                    blockOf.Add(b);
+        for (int i = 0; i < spec[2]; i++)
+            for (int b = 0; b < blocks; b++)
+                blockOf.Add(b);
+        System.Collections.Generic.List<int>[] members = new System.Collections.Generic.List<int>[blockOf.Count];
+        double[] priority = new double[blockOf.Count];
+        cv.Mat* code = (cv.Mat*)((byte*)data + 96);
+        byte* modules = (byte*)*(int*)((byte*)code + 16);
+        int codeStep = *(int*)((byte*)code + 48), bit = 0;
+        for (int right = width - 1; right >= 1; right -= 2)
+        {
+            if (right == 6)
+                right = 5;
+            for (int vertical = 0; vertical < width; vertical++)
+                for (int j = 0; j < 2; j++)
+                {
+                    int x = right - j, y = ((right + 1) & 2) == 0 ? width - 1 - vertical : vertical;
+                    if (IsFunctionModule(version, width, x, y) || bit / 8 >= blockOf.Count)
+                        continue;
+                    int word = bit++ / 8, centre = (y * cell + cell / 2) * n + x * cell + cell / 2;
+                    (members[word] = members[word] ?? new System.Collections.Generic.List<int>()).Add(y * width + x);
+                    if (halftone[centre] != (modules[(y * cell + cell / 2) * codeStep + x * cell + cell / 2] != 0))
+                        priority[word] += importance != null ? importance[centre] : 1.0;
+                }
+        }
+        for (int b = 0; b < blocks; b++)
+        {
+            int[] words = Enumerable.Range(0, blockOf.Count).Where(w => blockOf[w] == b && members[w] != null && priority[w] > 0).OrderByDescending(w => priority[w]).Take(flips).ToArray();
+            foreach (int word in words)
+                foreach (int module in members[word])
+                    free[module] = true;
+        }
+        return free;
     }
 
     /// <summary>

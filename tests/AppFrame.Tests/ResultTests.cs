@@ -52,9 +52,28 @@ namespace AppFrame.Tests
                             right += result.GetPixel(border * 4 + n * 2 + x, y).R;
                         }
                     Assert.True(right > left * 1.5);
+                    Assert.Equal(0, WrongCentres(main.AppItem, result, border));
                 }
+                // A code word a block may follow the picture (MaxECNum) and the code still decodes.
+                main.AppItem.Param.Optimize.MaxECNum = 1;
+                Generate(main, output, HKCAppItem.TYPE.NULL, io => { });
+                Assert.Equal("https://example.org/halftone", DialogTests.ZBar(output));
+                using (Bitmap result = new Bitmap(output))
+                    Assert.True(WrongCentres(main.AppItem, result, border) > 0);
                 main.Close();
             }
+        }
+
+        /// <summary>How many module centres of the result (4 pixels a cell) differ from the QR code's modules.</summary>
+        private static unsafe int WrongCentres(HKCAppItem item, Bitmap result, int border)
+        {
+            byte* code = (byte*)item.Data + 0x1C0 + 96;
+            int n = *(int*)(code + 8), cell = item.Param.PDB.PSize, wrong = 0;
+            for (int y = cell / 2; y < n; y += cell)
+                for (int x = cell / 2; x < n; x += cell)
+                    if ((((byte*)*(int*)(code + 16))[y * *(int*)(code + 48) + x] != 0) != (result.GetPixel((border + x) * 4 + 2, (border + y) * 4 + 2).R != 0))
+                        wrong++;
+            return wrong;
         }
 
         [Fact]
