@@ -111,14 +111,8 @@ namespace DalviRia
         public enum PIXELBITS
         {
             BITS_NONE = 0,
-            BITS_01 = 1,
-            BITS_02 = 2,
-            BITS_04 = 4,
             BITS_06 = 6,
-            BITS_08 = 8,
-            BITS_16 = 16,
-            BITS_24 = 24,
-            BITS_32 = 32
+            BITS_08 = 8
         }
 
         private PIXELBITS m_AlphaBits = PIXELBITS.BITS_08;

@@ -10,8 +10,7 @@ namespace DalviRia
     {
         NULL_VALUE,
         CAMERA,
-        DISPLAY,
-        TRACKBALL
+        DISPLAY
     }
 
     public class PanelPropEventArgs : EventArgs
