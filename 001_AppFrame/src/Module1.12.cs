@@ -168,36 +168,10 @@ internal partial class Module1
         return lum;
     }
 
-    /// <summary>Separable Gaussian blur with clamped borders; sigma 0 or less copies.</summary>
+    /// <summary>The Gaussian blur of sigma (clamped borders); sigma 0 or less copies.</summary>
     internal static float[] GaussianBlur(float[] image, int w, int h, double sigma)
     {
-        if (sigma <= 0.0)
-        {
-            return (float[])image.Clone();
-        }
-        int radius = (int)Math.Ceiling(3.0 * sigma);
-        float[] kernel = new float[2 * radius + 1];
-        float total = 0f;
-        for (int k = -radius; k <= radius; k++)
-            total += kernel[k + radius] = (float)Math.Exp(-k * k / (2.0 * sigma * sigma));
-        float[] rows = new float[w * h], result = new float[w * h];
-        for (int y = 0; y < h; y++)
-            for (int x = 0; x < w; x++)
-            {
-                float sum = 0f;
-                for (int k = -radius; k <= radius; k++)
-                    sum += kernel[k + radius] * image[y * w + Math.Max(0, Math.Min(w - 1, x + k))];
-                rows[y * w + x] = sum / total;
-            }
-        for (int y = 0; y < h; y++)
-            for (int x = 0; x < w; x++)
-            {
-                float sum = 0f;
-                for (int k = -radius; k <= radius; k++)
-                    sum += kernel[k + radius] * rows[Math.Max(0, Math.Min(h - 1, y + k)) * w + x];
-                result[y * w + x] = sum / total;
-            }
-        return result;
+        return sigma <= 0.0 ? (float[])image.Clone() : Module1.GaussianBlur(image, w, h, Module1.GaussianKernel(sigma));
     }
 
     /// <summary>
