@@ -236,10 +236,7 @@ internal partial class Module1
             outW = io.New_Size.Width;
             outH = io.New_Size.Height;
         }
-        int* sizes = stackalloc int[2];
-        sizes[0] = outH;
-        sizes[1] = outW;
-        Module1.cdg(result, 2, sizes, 0);
+        Module1.CreateMat(result, outH, outW, 0);
         byte* pixels = (byte*)*(int*)((byte*)result + 16);
         int step = *(int*)((byte*)result + 48);
         for (int y = 0; y < outH; y++)
@@ -253,14 +250,11 @@ internal partial class Module1
     /// <summary>dst = the grey src in three equal channels.</summary>
     internal static unsafe void GreyToColour(cv.Mat* src, cv.Mat* dst)
     {
-        int* sizes = stackalloc int[2];
-        sizes[0] = *(int*)((byte*)src + 8);
-        sizes[1] = *(int*)((byte*)src + 12);
-        Module1.cdg(dst, 2, sizes, 16);
+        Module1.CreateMat(dst, *(int*)((byte*)src + 8), *(int*)((byte*)src + 12), 16);
         byte* from = (byte*)*(int*)((byte*)src + 16);
         byte* to = (byte*)*(int*)((byte*)dst + 16);
-        for (int y = 0; y < sizes[0]; y++)
-            for (int x = 0; x < sizes[1]; x++)
+        for (int y = 0; y < *(int*)((byte*)src + 8); y++)
+            for (int x = 0; x < *(int*)((byte*)src + 12); x++)
                 for (int c = 0; c < 3; c++)
                     to[y * *(int*)((byte*)dst + 48) + x * 3 + c] = from[y * *(int*)((byte*)src + 48) + x];
     }
@@ -291,10 +285,7 @@ internal partial class Module1
             {
                 item.Param.ZBar.estimatedReliability = Module1.EstimateReliability(cells, n, item.Param.PDB.PSize, item.Param.QRCode.Text, item.Param.ZBar);
             }
-            int* sizes = stackalloc int[2];
-            sizes[0] = n;
-            sizes[1] = n;
-            Module1.cdg(code, 2, sizes, 0);
+            Module1.CreateMat(code, n, n, 0);
             byte* pixels = (byte*)*(int*)((byte*)code + 16);
             int step = *(int*)((byte*)code + 48);
             for (int i = 0; i < n * n; i++)

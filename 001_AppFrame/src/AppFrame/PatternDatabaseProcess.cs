@@ -31,13 +31,10 @@ namespace AppFrame
 				return true;
 			}
 			int cells = size * size;
-			int* sizes = stackalloc int[2];
-			sizes[0] = 1 << cells;
-			sizes[1] = cells;
-			Module1.cdg((cv.Mat*)(database + 56), 2, sizes, 0);
+			Module1.CreateMat((cv.Mat*)(database + 56), 1 << cells, cells, 0);
 			byte* patterns = (byte*)*(int*)(database + 56 + 16);
 			int step = *(int*)(database + 56 + 48);
-			for (int pattern = 0; pattern < sizes[0]; pattern++)
+			for (int pattern = 0; pattern < 1 << cells; pattern++)
 			{
 				for (int cell = 0; cell < cells; cell++)
 				{

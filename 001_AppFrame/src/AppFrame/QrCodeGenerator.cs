@@ -72,10 +72,7 @@ namespace AppFrame
 				*(int*)((byte*)data + 4) = width;
 				*(int*)((byte*)data + 8) = (int)param.ECLvl;
 				cv.Mat* image = (cv.Mat*)((byte*)data + 96);
-				int* sizes = stackalloc int[2];
-				sizes[0] = width * cell;
-				sizes[1] = width * cell;
-				Module1.cdg(image, 2, sizes, 0);
+				Module1.CreateMat(image, width * cell, width * cell, 0);
 				byte* pixels = (byte*)*(int*)((byte*)image + 16);
 				int step = *(int*)((byte*)image + 48);
 				for (int y = 0; y < width * cell; y++)
