@@ -13,11 +13,16 @@ namespace AppFrame.Tests
         internal static Form1 OpenEditor(string picture, string text)
         {
             Form1 main = new Form1();
+            ShowEditor(main, picture, text);
+            return main;
+        }
+
+        internal static void ShowEditor(Form1 main, string picture, string text)
+        {
             main.Show();
             DialogTests.DropFile(main.DialogInput, picture);
             StartTests.Field<TextBox>(main.DialogQRC, "DataStrText").Text = text;
             DialogTests.Invoke(main.DialogQRC, "QRCNextBtn_Click", main.DialogQRC, EventArgs.Empty);
-            return main;
         }
 
         private static unsafe byte Shown(HKCAppItem item, int x)

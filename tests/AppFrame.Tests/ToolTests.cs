@@ -11,10 +11,7 @@ namespace AppFrame.Tests
     {
         static FormEdit OpenEditor(Form1 main)
         {
-            main.Show();
-            DialogTests.DropFile(main.DialogInput, EditorTests.MakePicture());
-            StartTests.Field<TextBox>(main.DialogQRC, "DataStrText").Text = "tools";
-            DialogTests.Invoke(main.DialogQRC, "QRCNextBtn_Click", main.DialogQRC, EventArgs.Empty);
+            FilterTests.ShowEditor(main, EditorTests.MakePicture(), "tools");
             StartTests.Field<DalviRia.DalviRiaControl>(main.DialogEdit, "GLPanel").Refresh();
             return main.DialogEdit;
         }
