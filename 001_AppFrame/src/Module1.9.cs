@@ -104,9 +104,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Uploads the media's frame to its texture (made on first use) with the texture parameters:
-    /// min and mag filters, S and T wraps, the environment mode. One, three or four channels (four
-    /// keep their alpha, so canvases blend).
+    /// Uploads the media's frame to its texture (made on first use). One, three or four channels
+    /// (four keep their alpha, so canvases blend).
     /// </summary>
     internal static unsafe void UploadTexture(HKCMedia* media)
     {
@@ -125,18 +124,16 @@ internal partial class Module1
         Module1.glBindTexture(0x0DE1u, texture);
         Module1.glPixelStorei(0x0CF5u, 1);
         Module1.glPixelStorei(0x0CF2u, cols > 0 ? *(int*)((byte*)frame + 48) / channels : 0);
-        Module1.glTexParameteri(0x0DE1u, 0x2801u, *(int*)param);
-        Module1.glTexParameteri(0x0DE1u, 0x2800u, *(int*)((byte*)param + 4));
-        Module1.glTexParameteri(0x0DE1u, 0x2802u, *(int*)((byte*)param + 8));
-        Module1.glTexParameteri(0x0DE1u, 0x2803u, *(int*)((byte*)param + 12));
-        Module1.glTexEnvi(0x2300u, 0x2200u, *(int*)((byte*)param + 16));
         Module1.glTexImage2D(0x0DE1u, 0, channels == 1 ? 0x1909 : (channels == 4 ? 0x1908 : 0x1907), cols, rows, 0, format, 0x1401u, (void*)*(int*)((byte*)frame + 16));
         Module1.glPixelStorei(0x0CF2u, 0);
         *(int*)((byte*)param + 28) = cols;
         *(int*)((byte*)param + 32) = rows;
     }
 
-    /// <summary>Draws the media's texture as a quad of its size centred on the origin, top row up.</summary>
+    /// <summary>
+    /// Draws the media's texture as a quad of its size centred on the origin, top row up, with the
+    /// texture parameters as they are now: mag and min filters, S and T wraps, the environment mode.
+    /// </summary>
     internal static unsafe void DrawTexture(HKCMedia* media)
     {
         HKCMediaParam* param = Module1.GetMediaParam(media);
@@ -144,6 +141,11 @@ internal partial class Module1
         double h = *(int*)((byte*)param + 32) * 0.5;
         Module1.glEnable(0x0DE1u);
         Module1.glBindTexture(0x0DE1u, *(uint*)((byte*)param + 24));
+        Module1.glTexParameteri(0x0DE1u, 0x2800u, *(int*)param);
+        Module1.glTexParameteri(0x0DE1u, 0x2801u, *(int*)((byte*)param + 4));
+        Module1.glTexParameteri(0x0DE1u, 0x2802u, *(int*)((byte*)param + 8));
+        Module1.glTexParameteri(0x0DE1u, 0x2803u, *(int*)((byte*)param + 12));
+        Module1.glTexEnvi(0x2300u, 0x2200u, *(int*)((byte*)param + 16));
         Module1.glBegin(7u);
         Module1.glTexCoord2f(0f, 0f);
         Module1.glVertex2d(-w, h);

@@ -82,13 +82,19 @@ namespace AppFrame.Tests
             string movie = PlayerTests.WriteMovie();
             using (Form1 main = FilterTests.OpenEditor(movie, "movie"))
             {
+                // The player starts with the Repeat that its button shows.
+                Assert.True(((HKCMPlyrProp)main.DialogEdit.ToolManager.Find(AppGlobal.g_MPlyrLabel).Prop).Repeat);
                 string video = movie + ".result.avi";
                 Generate(main, video, HKCAppItem.TYPE.MOVIE, io => { io.Save_As_Images = false; });
                 using (HKCAppItem check = new HKCAppItem())
                 using (DalviRia.DalviRiaControl panel = new DalviRia.DalviRiaControl())
                 {
                     Assert.True(main.IOManager.Read(video, check, panel));
-                    unsafe { Assert.Equal(4, *(int*)((byte*)check.Item.Media + 96)); }
+                    unsafe
+                    {
+                        Assert.Equal(4, *(int*)((byte*)check.Item.Media + 96));
+                        Assert.Equal(10.0, *(double*)((byte*)check.Item.Media + 88));
+                    }
                 }
 
                 string images = movie + ".result.png";

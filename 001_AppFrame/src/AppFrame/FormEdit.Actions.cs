@@ -97,6 +97,7 @@ namespace AppFrame
             cv.Mat* result = (cv.Mat*)Module1.calloc(1u, 56u);
             HKCComposrDef composer = new HKCComposrDef();
             composer.Options = io;
+            if (movie) ((TelriTix.HKCVIOProp)io).FPS = *Module1.GetMovieFPS(media);
             try
             {
                 for (int frame = 0; frame < frames; frame++)

@@ -92,6 +92,7 @@ namespace AppFrame
             AppGlobal.g_MPlyrLabel = "Media Player";
             HKCAppTool mp_ToolMPlyr = new HKCMPlayer(AppGlobal.g_MPlyrLabel);
             mp_ToolMPlyr.Prop.Togglable = false;
+            ((HKCMPlyrProp)mp_ToolMPlyr.Prop).Repeat = RepeatBtn.Checked;
             // The player is active from the start and is not togglable. Crop, painter and GrabCut
             // are togglable so the manager can switch them on and off.
             mp_ToolMPlyr.Activate(null);
