@@ -22,10 +22,10 @@ internal partial class Module1
     /// <summary>The Gaussian kernels of the frequency analysis: sigma 1, 4 and 2.</summary>
     internal static float[][] FrequencyKernels;
 
-    /// <summary>A normalised Gaussian of radius ceil(3 sigma).</summary>
-    internal static float[] GaussianKernel(double sigma)
+    /// <summary>A normalised Gaussian of the given radius, or of radius ceil(3 sigma).</summary>
+    internal static float[] GaussianKernel(double sigma, int radius = 0)
     {
-        int radius = (int)Math.Ceiling(3.0 * sigma);
+        radius = radius > 0 ? radius : (int)Math.Ceiling(3.0 * sigma);
         float[] kernel = new float[2 * radius + 1];
         double sum = 0.0;
         for (int k = -radius; k <= radius; k++)

@@ -102,9 +102,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The flow abstraction on an 8-bit Mat: Ne passes of the orientation-aligned bilateral filter,
-    /// the FDoG edges of that, Na - Ne more passes, the colour quantization, the edges drawn in
-    /// Edge_Color and the final smoothing. Colours in [0, 1], BGR or grey.
+    /// The flow abstraction on an 8-bit Mat: the orientation-aligned bilateral filter (OBF.nIter
+    /// times a pass), the FDoG edges after Ne passes, the colour map after Na passes quantized and
+    /// smoothed in the CQ Filter window, the edges drawn in Edge_Color and the final smoothing in
+    /// the Filter window. Colours in [0, 1], BGR or grey.
     /// </summary>
     internal static unsafe void FlowAbstraction(cv.Mat* mat, flowabs.CFlowAbsProp flowAbs)
     {
@@ -120,20 +121,25 @@ internal partial class Module1
         }
         float[] tx, ty;
         Module1.FlowField(Luminance(colour, w, h), w, h, flowAbs.SST.Sigma, out tx, out ty);
-        float[] edges = null;
+        float[] edges = flowAbs.Ne <= 0 ? Module1.FlowEdges(Luminance(colour, w, h), w, h, tx, ty, flowAbs) : null;
+        float[][] abstracted = colour;
         for (int pass = 0; pass < Math.Max(flowAbs.Na, flowAbs.Ne); pass++)
         {
-            Module1.OrientedBilateral(colour, w, h, tx, ty, flowAbs.OBF.SigmaD, flowAbs.OBF.SigmaR, true);
-            Module1.OrientedBilateral(colour, w, h, tx, ty, flowAbs.OBF.SigmaD, flowAbs.OBF.SigmaR, false);
+            if (pass == flowAbs.Na)
+            {
+                abstracted = (float[][])colour.Clone();
+            }
+            for (int k = 0; k < flowAbs.OBF.nIter; k++)
+            {
+                Module1.OrientedBilateral(colour, w, h, tx, ty, flowAbs.OBF.SigmaD, flowAbs.OBF.SigmaR, true);
+                Module1.OrientedBilateral(colour, w, h, tx, ty, flowAbs.OBF.SigmaD, flowAbs.OBF.SigmaR, false);
+            }
             if (pass + 1 == flowAbs.Ne)
             {
                 edges = Module1.FlowEdges(Luminance(colour, w, h), w, h, tx, ty, flowAbs);
             }
         }
-        if (edges == null)
-        {
-            edges = Module1.FlowEdges(Luminance(colour, w, h), w, h, tx, ty, flowAbs);
-        }
+        colour = abstracted;
         // Quantized luminance, each colour scaled by it: q + (step / 2) tanh(PhiQ (L - q)).
         float[] lum = Luminance(colour, w, h);
         float bin = 1f / Math.Max(flowAbs.CQ.nBins, 1);
@@ -145,12 +151,18 @@ internal partial class Module1
             float quantized = q + bin / 2f * (float)Math.Tanh(flowAbs.CQ.PhiQ * (lum[i] - q));
             float scale = lum[i] > 1e-4f ? quantized / lum[i] : 1f;
             for (int c = 0; c < cn; c++)
-                colour[c][i] = colour[c][i] * scale * edges[i] + edgeColour[cn == 1 ? 0 : Math.Min(c, 2)] * (1f - edges[i]);
+                colour[c][i] *= scale;
         }
+        // A filter's window is 1 + 2 * its value (3 x 3, 5 x 5); the CQ Gaussian takes the sigma
+        // that OpenCV gives such a window.
         for (int c = 0; c < cn; c++)
         {
+            if (flowAbs.CQ.Filter != flowabs.EFilterT.NONE)
+                colour[c] = Module1.GaussianBlur(colour[c], w, h, 0.3 * ((int)flowAbs.CQ.Filter - 1) + 0.8, (int)flowAbs.CQ.Filter);
+            for (int i = 0; i < w * h; i++)
+                colour[c][i] = colour[c][i] * edges[i] + edgeColour[cn == 1 ? 0 : Math.Min(c, 2)] * (1f - edges[i]);
             if (flowAbs.Filter != flowabs.EFilter2T.NONE)
-                colour[c] = Module1.GaussianBlur(colour[c], w, h, flowAbs.Sigma);
+                colour[c] = Module1.GaussianBlur(colour[c], w, h, flowAbs.Sigma, (int)flowAbs.Filter);
             for (int i = 0; i < w * h; i++)
                 data[(i / w) * step + (i % w) * cn + c] = (byte)Math.Max(0, Math.Min(255, (int)Math.Round(colour[c][i] * 255f)));
         }
@@ -168,10 +180,10 @@ internal partial class Module1
         return lum;
     }
 
-    /// <summary>The Gaussian blur of sigma (clamped borders); sigma 0 or less copies.</summary>
-    internal static float[] GaussianBlur(float[] image, int w, int h, double sigma)
+    /// <summary>The Gaussian blur of sigma (clamped borders), in a window of the radius when one is given; sigma 0 or less copies.</summary>
+    internal static float[] GaussianBlur(float[] image, int w, int h, double sigma, int radius = 0)
     {
-        return sigma <= 0.0 ? (float[])image.Clone() : Module1.GaussianBlur(image, w, h, Module1.GaussianKernel(sigma));
+        return sigma <= 0.0 ? (float[])image.Clone() : Module1.GaussianBlur(image, w, h, Module1.GaussianKernel(sigma, radius));
     }
 
     /// <summary>

@@ -97,9 +97,9 @@ internal partial class Module1
     /// <summary>
     /// The halftone QR code at one byte a cell (0 dark, 255 light): the halftone cells of each
     /// module with its centre cell in the module's colour; function patterns solid, and modules of
-    /// low importance too when there is an importance map.
+    /// low importance too when there is an importance map. grey is the picture the halftone is of.
     /// </summary>
-    internal static unsafe byte[] AssignPatterns(HKCAppItem item, bool[] halftone, float[] importance)
+    internal static unsafe byte[] AssignPatterns(HKCAppItem item, float[] grey, bool[] halftone, float[] importance)
     {
         HKCQRCData* data = (HKCQRCData*)((byte*)item.Data + 0x01C0);
         int version = *(int*)data, width = *(int*)((byte*)data + 4);
@@ -113,16 +113,25 @@ internal partial class Module1
         HKCOptmParam optimize = item.Param.Optimize;
         bool[] free = Module1.FreeModules(item, halftone, importance);
         byte[] result = new byte[n * n];
+        // The module's weight of each cell: a Gaussian of SigmaM cells around the centre.
+        double[] weight = new double[cell * cell];
+        for (int c = 0; c < cell * cell; c++)
+            weight[c] = Math.Exp(-((c % cell - cell / 2) * (c % cell - cell / 2) + (c / cell - cell / 2) * (c / cell - cell / 2)) / (2 * optimize.SigmaM * optimize.SigmaM));
+        double total = weight.Sum();
+        // A border cell off its neighbour costs WeightS, less across an edge of the picture: a
+        // Gaussian of SigmaS grey levels of the difference.
+        double Smoothness(int a, int b) => optimize.WeightS * Math.Exp(-Math.Pow(255.0 * (grey[a] - grey[b]), 2) / (2 * optimize.SigmaS * optimize.SigmaS));
         for (int my = 0; my < width; my++)
             for (int mx = 0; mx < width; mx++)
             {
                 byte colour = free[my * width + mx] ? (halftone[(my * cell + cell / 2) * n + mx * cell + cell / 2] ? (byte)255 : (byte)0) : modules[(my * cell + cell / 2) * codeStep + mx * cell + cell / 2];
                 bool solid = IsFunctionModule(version, width, mx, my) || (importance != null && importance[(my * cell + cell / 2) * n + mx * cell + cell / 2] < 0.5f);
                 // Among the database patterns whose centre has the module's colour, the one of
-                // least energy: the cells off the module's halftone, WeightS times the cells off the
-                // neighbours already placed (left and above), and WeightR times exp(-SigmaM d) for
-                // each cell at distance d from the centre off the module's colour. A solid module
-                // aims at the plain one.
+                // least energy: the cells off the module's halftone, the smoothness of the cells off
+                // the neighbours already placed (left and above), and WeightR exp(-r / SigmaR) for
+                // the reliability r, the module's weight of the cells in the module's colour (over
+                // the whole weight with NormRel). The energy counts in steps of 1 / NScale. A solid
+                // module aims at the plain one.
                 int best = 0;
                 double bestEnergy = double.MaxValue;
                 for (int pattern = 0; pattern < count; pattern++)
@@ -130,7 +139,7 @@ internal partial class Module1
                     byte* cells = patterns + pattern * patternStep;
                     if (cells[centre] != colour)
                         continue;
-                    double energy = 0;
+                    double energy = 0, reliability = 0;
                     for (int c = 0; c < cell * cell; c++)
                     {
                         int x = mx * cell + c % cell, y = my * cell + c / cell;
@@ -138,12 +147,14 @@ internal partial class Module1
                         if (light != (solid ? colour != 0 : halftone[y * n + x]))
                             energy += 1;
                         if (c % cell == 0 && mx > 0 && light != (result[y * n + x - 1] != 0))
-                            energy += optimize.WeightS;
+                            energy += Smoothness(y * n + x, y * n + x - 1);
                         if (c / cell == 0 && my > 0 && light != (result[(y - 1) * n + x] != 0))
-                            energy += optimize.WeightS;
-                        if (light != (colour != 0))
-                            energy += optimize.WeightR * Math.Exp(-optimize.SigmaM * Math.Sqrt((c % cell - cell / 2) * (c % cell - cell / 2) + (c / cell - cell / 2) * (c / cell - cell / 2)));
+                            energy += Smoothness(y * n + x, (y - 1) * n + x);
+                        if (light == (colour != 0))
+                            reliability += weight[c];
                     }
+                    energy += optimize.WeightR * Math.Exp(-(optimize.NormRel ? reliability / total : reliability) / optimize.SigmaR);
+                    energy = Math.Round(energy * optimize.NScale);
                     if (energy < bestEnergy)
                     {
                         best = pattern;
@@ -158,7 +169,7 @@ internal partial class Module1
 
     /// <summary>
     /// The modules whose centre may follow the halftone instead of the code: in each RS block, the
-    /// MaxECNum code words (at most the block's correction capacity) of highest priority, a code
+    /// MaxECNum code words (at most the block's correction capacity, which -1 gives) of highest priority, a code
     /// word's priority being how many of its modules' centres the halftone (weighted by the
     /// importance) wants in the other colour. Modules run in the code's placement order, two
     /// columns at a time from the right, and code words interleave across the blocks.
@@ -170,7 +181,7 @@ internal partial class Module1
         bool[] free = new bool[width * width];
         int* spec = stackalloc int[5];
         Module1.QRspec_getEccSpec(version, (QRecLevel)(*(int*)((byte*)data + 8)), spec);
-        int blocks = spec[0] + spec[3], flips = Math.Min(item.Param.Optimize.MaxECNum, spec[2] / 2);
+        int blocks = spec[0] + spec[3], flips = item.Param.Optimize.MaxECNum < 0 ? spec[2] / 2 : Math.Min(item.Param.Optimize.MaxECNum, spec[2] / 2);
         if (flips <= 0 || blocks <= 0)
         {
             return free;
@@ -260,42 +271,35 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The halftone QR code of the app data's original frame (Mat 0): filtered as shown, its ROI
-    /// sampled at one grey a cell, the feature map's edges drawn into it, halftoned, the patterns
-    /// assigned by module from the pattern database (with the importance map when enhance is on),
-    /// into code at one byte a cell.
+    /// The halftone QR code of the app data's original frame (Mat 0): its ROI sampled at one grey a
+    /// cell, with enhance on the feature map's edges drawn into it (when FDoG is enabled),
+    /// halftoned, the patterns assigned by module from the pattern database (with enhance on, by
+    /// the importance map too), into code at one byte a cell.
     /// </summary>
     internal static unsafe void MakeHalftoneQR(HKCAppItem item, bool enhance, cv.Mat* code)
     {
         int n = item.Param.QRCode.ImgSize.Width;
-        cv.Mat* filtered = (cv.Mat*)Module1.calloc(1u, 56u);
-        try
+        float[] grey = Module1.SampleGrey((cv.Mat*)item.Data, Module1.GetResultROI(item), n);
+        flowabs.CFlowAbsProp fdog = item.Param.FetrMap.FDoG;
+        if (enhance && fdog.Enabled)
         {
-            Module1.FilterImage((cv.Mat*)item.Data, filtered, item.Param.Filter);
-            float[] grey = Module1.SampleGrey(item.Param.Halftone.Source == ImageSource.ORIGINAL ? (cv.Mat*)item.Data : filtered, Module1.GetResultROI(item), n);
             float[] tx, ty;
-            flowabs.CFlowAbsProp fdog = item.Param.FetrMap.FDoG;
             Module1.FlowField(grey, n, n, fdog.SST.Sigma, out tx, out ty);
             float[] edges = Module1.FlowEdges(grey, n, n, tx, ty, fdog);
             for (int i = 0; i < n * n; i++)
                 grey[i] *= edges[i];
-            new PatternDatabaseProcess().Execute(item);
-            byte[] cells = Module1.AssignPatterns(item, Module1.HalftoneCells(grey, n), enhance ? Module1.ImportanceMap(item, n) : null);
-            if (item.Param.ZBar.Enabled)
-            {
-                item.Param.ZBar.estimatedReliability = Module1.EstimateReliability(cells, n, item.Param.PDB.PSize, item.Param.QRCode.Text, item.Param.ZBar);
-            }
-            Module1.CreateMat(code, n, n, 0);
-            byte* pixels = (byte*)*(int*)((byte*)code + 16);
-            int step = *(int*)((byte*)code + 48);
-            for (int i = 0; i < n * n; i++)
-                pixels[(i / n) * step + i % n] = cells[i];
         }
-        finally
+        new PatternDatabaseProcess().Execute(item);
+        byte[] cells = Module1.AssignPatterns(item, grey, Module1.HalftoneCells(grey, n), enhance ? Module1.ImportanceMap(item, n) : null);
+        if (item.Param.ZBar.Enabled)
         {
-            Module1.cdh(filtered);
-            Module1.free(filtered);
+            item.Param.ZBar.estimatedReliability = Module1.EstimateReliability(cells, n, item.Param.PDB.PSize, item.Param.QRCode.Text, item.Param.ZBar);
         }
+        Module1.CreateMat(code, n, n, 0);
+        byte* pixels = (byte*)*(int*)((byte*)code + 16);
+        int step = *(int*)((byte*)code + 48);
+        for (int i = 0; i < n * n; i++)
+            pixels[(i / n) * step + i % n] = cells[i];
     }
 
     /// <summary>The region the result covers: the crop tool's ROI, or the whole frame when none is set.</summary>
@@ -323,7 +327,7 @@ internal partial class Module1
             int cn = *(int*)((byte*)mat + 52);
             float[] level = Module1.SampleChannel(mat, roi, n, cn - 1);
             for (int i = 0; i < n * n; i++)
-                if (level[i] > 0.5f)
+                if (level[i] > 0f)
                 {
                     marks[i] = 1f;
                     any = true;

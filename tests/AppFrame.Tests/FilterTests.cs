@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using AppFrame;
 using Xunit;
@@ -36,6 +37,25 @@ namespace AppFrame.Tests
             CheckBox box = StartTests.Field<CheckBox>(edit, button);
             box.Checked = check;
             DialogTests.Invoke(edit, "FilterCmd_Executed", box, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void FlowAbstraction_TakesTheColourMapAfterNaPasses_AndEachFilterWindow()
+        {
+            using (Form1 main = OpenEditor(ResultTests.NoisyPicture(), "flow"))
+            {
+                flowabs.CFlowAbsProp flow = main.AppItem.Param.Filter.FlowAbs;
+                flow.Enabled = true;
+                Func<byte[]> view = () => { DialogTests.Invoke(main.DialogEdit, "Filter_Action", ""); return Enumerable.Range(0, 40).Select(x => Shown(main.AppItem, x)).ToArray(); };
+                Action<Action> changes = change => { byte[] before = view(); change(); Assert.NotEqual(before, view()); };
+                flow.Na = 1;
+                flow.Ne = 3;
+                changes(() => flow.Na = 3);
+                changes(() => flow.OBF.nIter = 2);
+                changes(() => flow.Filter = flowabs.EFilter2T.SIZE_5x5);
+                changes(() => flow.CQ.Filter = flowabs.EFilterT.GAUSSIAN_5x5);
+                main.Close();
+            }
         }
 
         [Fact]

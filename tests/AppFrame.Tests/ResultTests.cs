@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using AppFrame;
 using Xunit;
 
@@ -60,6 +61,61 @@ namespace AppFrame.Tests
                 Assert.Equal("https://example.org/halftone", DialogTests.ZBar(output));
                 using (Bitmap result = new Bitmap(output))
                     Assert.True(WrongCentres(main.AppItem, result, border) > 0);
+                // -1 is half of each block's EC code words.
+                main.AppItem.Param.Optimize.MaxECNum = -1;
+                Generate(main, output, HKCAppItem.TYPE.NULL, io => { });
+                using (Bitmap result = new Bitmap(output))
+                    Assert.True(WrongCentres(main.AppItem, result, border) > 0);
+                main.Close();
+            }
+        }
+
+        /// <summary>A 40 x 30 grey ramp with noise.</summary>
+        internal static string NoisyPicture()
+        {
+            string picture = Path.Combine(Path.GetTempPath(), "noisy-" + Guid.NewGuid().ToString("N") + ".png");
+            Random random = new Random(1);
+            using (Bitmap bitmap = new Bitmap(40, 30))
+            {
+                for (int y = 0; y < 30; y++)
+                    for (int x = 0; x < 40; x++)
+                    {
+                        int grey = Math.Min(255, x * 5 + random.Next(80));
+                        bitmap.SetPixel(x, y, Color.FromArgb(grey, grey, grey));
+                    }
+                bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            return picture;
+        }
+
+        [Fact]
+        public void ResultParameters_EachChangeTheCode_FromASettingWhereTheirTermCounts()
+        {
+            string picture = NoisyPicture();
+            using (Form1 main = FilterTests.OpenEditor(picture, "parameters"))
+            {
+                HKCAppParam param = main.AppItem.Param;
+                Func<byte[]> code = () => { Generate(main, picture + ".result.png", HKCAppItem.TYPE.NULL, io => { }); return File.ReadAllBytes(picture + ".result.png"); };
+                Action<Action> changes = change => { byte[] before = code(); change(); Assert.NotEqual(before, code()); };
+                changes(() => param.Optimize.NScale = 1);
+                param.Optimize.WeightS = 2;
+                changes(() => param.Optimize.SigmaS = 2);
+                param.Optimize.WeightR = 50;
+                changes(() => param.Optimize.SigmaR = 1);
+                changes(() => param.Optimize.SigmaM = 0.5);
+                changes(() => param.Optimize.NormRel = true);
+                // The feature map's edges and the painter's strokes, a faint one too, count with Enhance on.
+                byte[] plain = code();
+                param.FetrMap.FDoG.Enabled = true;
+                Assert.Equal(plain, code());
+                changes(() => StartTests.Field<CheckBox>(main.DialogEdit, "EnhanceCheck").Checked = true);
+                param.FetrMap.FDoG.Enabled = false;
+                Assert.Equal(plain, code());
+                CheckBox paint = StartTests.Field<CheckBox>(main.DialogEdit, "PaintModeBtn");
+                paint.Checked = true;
+                main.DialogEdit.Painter_Action(paint.Tag.ToString());
+                ((HKCPntrProp)main.DialogEdit.ToolManager.Find(AppGlobal.g_PntrLabel).Prop).Alpha = 40;
+                changes(() => ToolTests.Drag(main.DialogEdit, MouseButtons.Left, new Point(5, 15), new Point(35, 15)));
                 main.Close();
             }
         }

@@ -17,7 +17,7 @@ namespace AppFrame.Tests
         }
 
         /// <summary>Presses at picture pixel a, moves to b, releases there.</summary>
-        static void Drag(FormEdit edit, MouseButtons button, Point a, Point b)
+        internal static void Drag(FormEdit edit, MouseButtons button, Point a, Point b)
         {
             DalviRia.DalviRiaControl panel = StartTests.Field<DalviRia.DalviRiaControl>(edit, "GLPanel");
             double zoom = panel.Camera_Property.Zoom;
