@@ -1,19 +1,16 @@
-// crt.cpp: stands in for the Windows C runtime MSVCR100.dll, the KERNEL32.dll calls, and the
-// plain CRT names (malloc, memmove, new, ...) that the C# imports from the obfuscated OpenCV world
-// DLLs. Sizes are 32-bit as in the C# DllImports. Every block lies below 2 GiB, because the C#
-// keeps addresses in 32-bit int slots: one arena is mapped there on first use and carved up by a
-// free list. Exported names carry asm labels so they can match the CRT names without clashing
-// with the libc declarations; new/delete are C++ keywords and are exported as hk_new/hk_delete.
-// Load it only with dlopen, as Mono does; never link a program against it (its malloc/free
+// crt.cpp: stands in for the Windows C runtime MSVCR100.dll and the plain CRT names (calloc,
+// memmove, new, ...) that the C# imports from the obfuscated OpenCV world DLLs. Sizes are 32-bit
+// as in the C# DllImports. Every block lies below 2 GiB, because the C# keeps addresses in 32-bit
+// int slots: one arena is mapped there on first use and carved up by a free list. Exported names
+// carry asm labels so they can match the CRT names without clashing with the libc declarations;
+// new/delete are C++ keywords and are exported as hk_new/hk_delete.
+// Load it only with dlopen, as Mono does; never link a program against it (its calloc/free
 // would replace libc's), nor link it with -Bsymbolic (its calls to memmove etc. must reach libc).
 #include <cstdint>
 #include <cstdio>
 #include <cstdlib>
 #include <pthread.h>
-#include <sched.h>
 #include <sys/mman.h>
-#include <time.h>
-#include <unistd.h>
 #include "arena.h"
 
 // EXPORT(return type, exported symbol, C++ name, (parameters)) { body }
@@ -119,7 +116,6 @@ void* hkArenaAlloc(uint64_t n) { return arenaAlloc(n); }
 void hkArenaFree(void* p) { arenaFree(p); }
 
 // ---- CRT: memory ----
-EXPORT(void*, "malloc", crt_malloc, (uint32_t n)) { return arenaAlloc(n); }
 EXPORT(void, "free", crt_free, (void* p)) { arenaFree(p); }
 
 EXPORT(void*, "calloc", crt_calloc, (uint32_t count, uint32_t size))
@@ -133,26 +129,6 @@ EXPORT(void*, "calloc", crt_calloc, (uint32_t count, uint32_t size))
     return p;
 }
 
-EXPORT(void*, "realloc", crt_realloc, (void* p, uint32_t n))
-{
-    if (!p)
-        return arenaAlloc(n);
-    if (n == 0) { arenaFree(p); return nullptr; }
-    pthread_mutex_lock(&lock);
-    Block* b = liveBlock(p);
-    uint64_t old = b ? b->size - sizeof(Block) : 0;
-    pthread_mutex_unlock(&lock);
-    if (!b)
-        return nullptr;
-    void* q = arenaAlloc(n);
-    if (q)
-    {
-        __builtin_memcpy(q, p, old < n ? old : n);
-        arenaFree(p);
-    }
-    return q;
-}
-
 EXPORT(void*, "hk_new", crt_new, (uint32_t n))
 {
     void* p = arenaAlloc(n);
@@ -164,54 +140,10 @@ EXPORT(void*, "hk_new", crt_new, (uint32_t n))
     return p;
 }
 
-// One argument: operator delete(p). The C# also calls a two-argument delete(place, target) with
-// both the same pointer: that is placement delete, which frees nothing, so it is skipped.
-EXPORT(void, "hk_delete", crt_delete, (void* p, void* second))
-{
-    if (p != second)
-        arenaFree(p);
-}
+// operator delete(p). The C#'s two-argument delete is placement delete, managed in Module1.8.cs.
+EXPORT(void, "hk_delete", crt_delete, (void* p)) { arenaFree(p); }
 
 EXPORT(void*, "memmove", crt_memmove, (void* d, const void* s, uint32_t n)) { return __builtin_memmove(d, s, n); }
-
-// ---- CRT: the rest ----
-static uint32_t randState = 1;
-EXPORT(void, "srand", crt_srand, (uint32_t seed)) { randState = seed; }
-EXPORT(int, "rand", crt_rand, ()) // MSVC's generator: RAND_MAX is 32767
-{
-    randState = randState * 214013u + 2531011u;
-    return (randState >> 16) & 0x7FFF;
-}
-
-struct ldiv32 { int32_t quot, rem; }; // Windows long is 32-bit
-EXPORT(ldiv32, "ldiv", crt_ldiv, (int32_t a, int32_t b)) { return { a / b, a % b }; }
-
-EXPORT(void, "exit", crt_exit, (int code)) { fflush(nullptr); _exit(code); }
-EXPORT(void, "_cexit", crt_cexit, ()) { fflush(nullptr); }
-EXPORT(void, "_amsg_exit", crt_amsg_exit, (int n)) { fprintf(stderr, "runtime error R6%03d\n", n); _exit(255); }
-EXPORT(int, "_purecall", crt_purecall, ()) { fprintf(stderr, "hkstub: pure virtual function call\n"); abort(); }
-EXPORT(void, "terminate", crt_terminate, ()) { fprintf(stderr, "hkstub: terminate called\n"); abort(); }
-
-// ---- KERNEL32 ----
-EXPORT(void*, "EncodePointer", k32_EncodePointer, (void* p)) { return p; }
-EXPORT(void*, "DecodePointer", k32_DecodePointer, (void* p)) { return p; }
-EXPORT(void*, "_encoded_null", crt_encoded_null, ()) { return k32_EncodePointer(nullptr); }
-
-EXPORT(int, "QueryPerformanceCounter", k32_QueryPerformanceCounter, (int64_t* count))
-{
-    timespec t;
-    clock_gettime(CLOCK_MONOTONIC, &t);
-    *count = (int64_t)t.tv_sec * 1000000000 + t.tv_nsec;
-    return 1;
-}
-EXPORT(int, "QueryPerformanceFrequency", k32_QueryPerformanceFrequency, (int64_t* freq)) { *freq = 1000000000; return 1; }
-
-EXPORT(void, "Sleep", k32_Sleep, (uint32_t ms))
-{
-    if (ms == 0) { sched_yield(); return; }
-    timespec t = { (time_t)(ms / 1000), (long)(ms % 1000) * 1000000 };
-    while (nanosleep(&t, &t) != 0) {}
-}
 
 // ---- obfuscated OpenCV/STL entries that are plain runtime helpers ----
 EXPORT(int, "gkc", cv_xadd, (int* counter, int delta)) { return __atomic_fetch_add(counter, delta, __ATOMIC_ACQ_REL); } // CV_XADD refcount add

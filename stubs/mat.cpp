@@ -193,40 +193,6 @@ ENTRY void cdg(HkMat* m, int ndims, const int* sizes, int type)
 // gkd: void Mat::deallocate(), called by the C#'s release once the refcount dropped to zero.
 ENTRY void gkd(HkMat* m) { deallocate(m); }
 
-// ccu: Mat::Mat(const Mat& m, const Rect& roi) into raw storage: shares the pixels.
-// (The same name is also imported as Mat(const CvMat*, bool), which this does not provide.)
-ENTRY HkMat* ccu(HkMat* dst, const HkMat* src, const int* roi)
-{
-    int x = roi[0], y = roi[1], w = roi[2], h = roi[3];
-    if (src->dims > 2 || x < 0 || y < 0 || w < 0 || h < 0 || x + w > src->cols || y + h > src->rows)
-    {
-        fprintf(stderr, "hkstub: Mat(Mat, Rect): (%d,%d %dx%d) is outside the %dx%d matrix\n", x, y, w, h, src->cols, src->rows);
-        hkMatInit(dst);
-        return dst;
-    }
-    *dst = *src;
-    uint32_t esz = CV_ELEM_SIZE(src->flags & HK_MAT_TYPE_MASK);
-    dst->dims = 2;
-    dst->rows = h;
-    dst->cols = w;
-    dst->data = src->data + (uint32_t)y * src->step[0] + (uint32_t)x * esz;
-    dst->sizeP = hkAddr(&dst->rows);
-    dst->stepP = hkAddr(dst->step);
-    dst->step[0] = src->step[0];
-    dst->step[1] = esz;
-    if (HkUMatData* u = (HkUMatData*)hkPtr(dst->u))
-        __atomic_fetch_add(&u->refcount, 1, __ATOMIC_ACQ_REL);
-    if (w < src->cols || h < src->rows)
-        dst->flags |= HK_MAT_SUBMATRIX;
-    if (h <= 1 || (uint64_t)w * esz >= dst->step[0])
-        dst->flags |= HK_MAT_CONTINUOUS;
-    else
-        dst->flags &= ~HK_MAT_CONTINUOUS;
-    if (h <= 0 || w <= 0)
-        hkMatRelease(dst);
-    return dst;
-}
-
 // ---- _InputArray / _OutputArray over a Mat ----
 static HkArray* initArray(HkArray* a, int flags, HkMat* m)
 {
@@ -323,11 +289,6 @@ ENTRY bool hkcv_VideoCapture_set(void* self, int prop, double value)
     GUARD("VideoCapture::set", return c && c->set(prop, value);)
     return false;
 }
-ENTRY void hkcv_VideoCapture_release(void* self)
-{
-    if (cv::VideoCapture* c = video<cv::VideoCapture>(self))
-        GUARD("VideoCapture::release", c->release();)
-}
 
 // VideoWriter::open(filename, fourcc, fps, Size(width, height), isColor)
 ENTRY bool hkcv_VideoWriter_open(void* self, const HkString* path, int fourcc, double fps, int width, int height, bool isColor)
@@ -336,18 +297,8 @@ ENTRY bool hkcv_VideoWriter_open(void* self, const HkString* path, int fourcc, d
     GUARD("VideoWriter::open", return w && w->open(hkStringRead(path), fourcc, fps, cv::Size(width, height), isColor);)
     return false;
 }
-ENTRY bool hkcv_VideoWriter_isOpened(void* self)
-{
-    cv::VideoWriter* w = video<cv::VideoWriter>(self);
-    return w && w->isOpened();
-}
 ENTRY void hkcv_VideoWriter_write(void* self, const HkArray* image)
 {
     if (cv::VideoWriter* w = video<cv::VideoWriter>(self))
         GUARD("VideoWriter::write", w->write(hkInput(image));)
-}
-ENTRY void hkcv_VideoWriter_release(void* self)
-{
-    if (cv::VideoWriter* w = video<cv::VideoWriter>(self))
-        GUARD("VideoWriter::release", w->release();)
 }

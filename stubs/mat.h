@@ -43,7 +43,7 @@ static_assert(sizeof(HkString) == 24 && sizeof(HkIntVector) == 12, "32-bit layou
 
 enum
 {
-    HK_MAT_MAGIC = 0x42FF0000, HK_MAT_CONTINUOUS = 0x4000, HK_MAT_SUBMATRIX = 0x8000, HK_MAT_TYPE_MASK = 0xFFF,
+    HK_MAT_MAGIC = 0x42FF0000, HK_MAT_CONTINUOUS = 0x4000, HK_MAT_TYPE_MASK = 0xFFF,
     HK_KIND_MAT = 1 << 16, HK_KIND_MASK = 31 << 16, HK_ACCESS_READ = 1 << 24, HK_ACCESS_WRITE = 1 << 25,
 };
 
