@@ -127,10 +127,7 @@ internal partial class Module1
             gauss[k + radius] = Math.Exp(-k * k / (2.0 * window_sigma * window_sigma));
         if (ssim_map != null)
         {
-            int* sizes = stackalloc int[2];
-            sizes[0] = rows;
-            sizes[1] = cols;
-            cdg(ssim_map, 2, sizes, 6);
+            CreateMat(ssim_map, rows, cols, 6);
         }
         bool masked = mask != null && *(int*)((byte*)mask + 8) > 0;
         double total = 0.0;

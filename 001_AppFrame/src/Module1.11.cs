@@ -39,10 +39,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe TelriTix.HKCMedia* ConstructMovie(TelriTix.HKCMedia* a)
     {
-        for (int offset = 0; offset < 104; offset += 4)
-        {
-            *(int*)((byte*)a + offset) = 0;
-        }
+        Module1.ClearMedia(a);
         if (Module1.MovieTable == 0)
             Module1.MovieTable = MakeStateTable((IntPtr)(delegate*<TelriTix.HKCMedia*, void>)&DestroyMovie);
         *(int*)a = Module1.MovieTable;

@@ -18,8 +18,9 @@ internal partial class Module1
 {
     internal const int CV_8UC1 = 0, CV_8UC4 = 24;
 
-    /// <summary>Stroke kinds in the GrabCut object's stroke Mat.</summary>
+    /// <summary>Stroke kinds in the GrabCut object's stroke Mat, and the colour of each (kind - 1).</summary>
     internal const int STROKE_FGD = 1, STROKE_BGD = 2, STROKE_MSKB = 3, STROKE_MSKW = 4;
+    internal static readonly System.Drawing.Color[] StrokeColors = { System.Drawing.Color.Red, System.Drawing.Color.Blue, System.Drawing.Color.Black, System.Drawing.Color.White };
 
     /// <summary>The projector: a table word at 0, the viewport at 4, the projection at 24, the modelview at 152.</summary>
     internal static unsafe HKUtils.HKCOGLProjector* cuo(HKUtils.HKCOGLProjector* a)
@@ -203,22 +204,21 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The GrabCut canvas: each stroke in its kind's colour (FGD red, BGD blue, MSKB black, MSKW
-    /// white) with the given alpha, what the cut takes away shaded.
+    /// The GrabCut canvas: each stroke in its kind's colour with the given alpha, what the cut takes
+    /// away shaded.
     /// </summary>
     internal static unsafe void DrawGrabCut(HKCV.HKCGrabCut* gc, cv.Mat* canvas, byte alpha)
     {
         byte* kinds = (byte*)*(int*)((byte*)Module1.GetMatField(gc) + 16);
         byte* labels = (byte*)*(int*)((byte*)Module1.GetGrabCutMat(gc) + 16);
         uint* pixels = (uint*)*(int*)((byte*)canvas + 16);
-        uint* colors = stackalloc uint[5] { 0x80000000u, 0xFFFF0000u, 0xFF0000FFu, 0xFF000000u, 0xFFFFFFFFu };
         int count = *(int*)((byte*)canvas + 8) * *(int*)((byte*)canvas + 12);
         for (int i = 0; i < count; i++)
         {
             if (kinds[i] != 0)
-                pixels[i] = (colors[kinds[i]] & 0xFFFFFFu) | ((uint)alpha << 24);
+                pixels[i] = ((uint)StrokeColors[kinds[i] - 1].ToArgb() & 0xFFFFFFu) | ((uint)alpha << 24);
             else
-                pixels[i] = GrabCutKeeps(gc, kinds, labels, i) ? 0u : colors[0];
+                pixels[i] = GrabCutKeeps(gc, kinds, labels, i) ? 0u : 0x80000000u;
         }
     }
 

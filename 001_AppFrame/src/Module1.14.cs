@@ -16,14 +16,10 @@ internal partial class Module1
     /// <summary>The grey levels of the frame's ROI (or all of it) at n by n cells, in [0, 1].</summary>
     internal static unsafe float[] SampleGrey(cv.Mat* frame, cv.IntRect roi, int n)
     {
-        if (*(int*)((byte*)frame + 52) < 3)
-        {
-            return Module1.SampleChannel(frame, roi, n, 0);
-        }
-        float[] blue = Module1.SampleChannel(frame, roi, n, 0), green = Module1.SampleChannel(frame, roi, n, 1), red = Module1.SampleChannel(frame, roi, n, 2);
-        for (int i = 0; i < n * n; i++)
-            blue[i] = 0.114f * blue[i] + 0.587f * green[i] + 0.299f * red[i];
-        return blue;
+        float[][] channels = new float[Math.Min(*(int*)((byte*)frame + 52), 3)][];
+        for (int c = 0; c < channels.Length; c++)
+            channels[c] = Module1.SampleChannel(frame, roi, n, c);
+        return Module1.Luminance(channels, n, n);
     }
 
     /// <summary>The structure-aware error diffusion of the grey cells: true where a cell is light.</summary>
@@ -279,7 +275,7 @@ internal partial class Module1
     internal static unsafe void MakeHalftoneQR(HKCAppItem item, bool enhance, cv.Mat* code)
     {
         int n = item.Param.QRCode.ImgSize.Width;
-        float[] grey = Module1.SampleGrey((cv.Mat*)item.Data, Module1.GetResultROI(item), n);
+        float[] grey = Module1.SampleGrey((cv.Mat*)item.Data, *HKCCropper.GetROI(item), n);
         flowabs.CFlowAbsProp fdog = item.Param.FetrMap.FDoG;
         if (enhance && fdog.Enabled)
         {
@@ -302,12 +298,6 @@ internal partial class Module1
             pixels[(i / n) * step + i % n] = cells[i];
     }
 
-    /// <summary>The region the result covers: the crop tool's ROI, or the whole frame when none is set.</summary>
-    internal static unsafe cv.IntRect GetResultROI(HKCAppItem item)
-    {
-        return *(cv.IntRect*)((byte*)item.Data + 948);
-    }
-
     /// <summary>
     /// The importance of each cell, from Min to Max: Max where the painter strokes (Mat 1's alpha)
     /// or the applied GrabCut mask (Mat 2) mark the picture, grown by DilateIter cells and
@@ -318,7 +308,7 @@ internal partial class Module1
         cv.Mat* strokes = (cv.Mat*)((byte*)item.Data + 56), mask = (cv.Mat*)((byte*)item.Data + 112);
         float[] marks = new float[n * n];
         bool any = false;
-        cv.IntRect roi = Module1.GetResultROI(item);
+        cv.IntRect roi = *HKCCropper.GetROI(item);
         foreach (int which in new[] { 1, 2 })
         {
             cv.Mat* mat = which == 1 ? strokes : mask;

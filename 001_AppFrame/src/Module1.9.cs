@@ -68,13 +68,17 @@ internal partial class Module1
         Module1.free(output);
     }
 
+    /// <summary>Zeroes the 104 bytes of a media block.</summary>
+    internal static unsafe void ClearMedia(void* a)
+    {
+        for (int offset = 0; offset < 104; offset += 4)
+            *(int*)((byte*)a + offset) = 0;
+    }
+
     /// <summary>Builds a picture media over a copy of the Mat's header (the pixels are shared).</summary>
     internal static unsafe HKCImage* gbp(HKCImage* a, cv.Mat* mat)
     {
-        for (int offset = 0; offset < 104; offset += 4)
-        {
-            *(int*)((byte*)a + offset) = 0;
-        }
+        Module1.ClearMedia(a);
         if (Module1.aqp == 0)
         {
             Module1.aqp = Module1.MakeStateTable((IntPtr)(delegate*<HKCMedia*, void>)&ReleaseMedia);
@@ -119,7 +123,7 @@ internal partial class Module1
         }
         int rows = *(int*)((byte*)frame + 8);
         int cols = *(int*)((byte*)frame + 12);
-        int channels = ((*(int*)frame >> 3) & 511) + 1;
+        int channels = *(int*)((byte*)frame + 52);
         uint format = channels == 1 ? 0x1909u : (channels == 4 ? 0x80E1u : 0x80E0u);
         Module1.glBindTexture(0x0DE1u, texture);
         Module1.glPixelStorei(0x0CF5u, 1);

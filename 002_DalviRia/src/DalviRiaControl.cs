@@ -51,14 +51,6 @@ namespace DalviRia
         [Category("DalviRia"), Description("Skip drawing the scene")]
         public bool Empty_Panel { get { return m_EmptyPanel; } set { m_EmptyPanel = value; Invalidate(); } }
 
-        /// <summary>The camera's position in picture units.</summary>
-        [Browsable(false)]
-        public PointF Camera_Center
-        {
-            get { return new PointF((float)m_CenterX, (float)m_CenterY); }
-            set { m_CenterX = value.X; m_CenterY = value.Y; Invalidate(); }
-        }
-
         /// <summary>Centres the camera on (x, y) and zooms so that a w by h area fills the panel.</summary>
         public void Look_At(double x, double y, double w, double h)
         {

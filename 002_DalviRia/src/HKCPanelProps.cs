@@ -21,20 +21,9 @@ namespace DalviRia
         private double m_Zoom = 1d;
         private CAMERATYPE m_Type = CAMERATYPE.PERSPECTIVE;
 
-        public event PanelPropEventHandler PropertyChanged;
-
         public override string ToString()
         {
             return "Camera Property";
-        }
-
-        private void OnPropertyChanged()
-        {
-            PanelPropEventHandler handler = PropertyChanged;
-            if (handler != null)
-            {
-                handler(this, new PanelPropEventArgs(PanelPropValue.CAMERA));
-            }
         }
 
         [Description("Enable the Camera")]
@@ -43,23 +32,23 @@ namespace DalviRia
             [return: MarshalAs(UnmanagedType.U1)]
             get { return m_Enabled; }
             [param: MarshalAs(UnmanagedType.U1)]
-            set { if (m_Enabled != value) { m_Enabled = value; OnPropertyChanged(); } }
+            set { m_Enabled = value; }
         }
 
         [Description("Far Plane")]
-        public double Far { get { return m_Far; } set { if (m_Far != value) { m_Far = value; OnPropertyChanged(); } } }
+        public double Far { get { return m_Far; } set { m_Far = value; } }
 
         [Description("Near Plane")]
-        public double Near { get { return m_Near; } set { if (m_Near != value) { m_Near = value; OnPropertyChanged(); } } }
+        public double Near { get { return m_Near; } set { m_Near = value; } }
 
         [Description("Field of View")]
-        public double Fov { get { return m_Fov; } set { if (m_Fov != value) { m_Fov = value; OnPropertyChanged(); } } }
+        public double Fov { get { return m_Fov; } set { m_Fov = value; } }
 
         [Description("Zoom")]
-        public double Zoom { get { return m_Zoom; } set { if (m_Zoom != value) { m_Zoom = value; OnPropertyChanged(); } } }
+        public double Zoom { get { return m_Zoom; } set { m_Zoom = value; } }
 
         [Description("Camera Type")]
-        public CAMERATYPE Type { get { return m_Type; } set { if (m_Type != value) { m_Type = value; OnPropertyChanged(); } } }
+        public CAMERATYPE Type { get { return m_Type; } set { m_Type = value; } }
     }
 
     [TypeConverter(typeof(SimpleTypeConverter))]
@@ -70,30 +59,19 @@ namespace DalviRia
         private Color m_GridLine = Color.DimGray;
         private bool m_GridDraw;
 
-        public event PanelPropEventHandler PropertyChanged;
-
         public override string ToString()
         {
             return "Display Property";
         }
 
-        private void OnPropertyChanged()
-        {
-            PanelPropEventHandler handler = PropertyChanged;
-            if (handler != null)
-            {
-                handler(this, new PanelPropEventArgs(PanelPropValue.DISPLAY));
-            }
-        }
-
         [Description("Background Color")]
-        public Color Back_Color { get { return m_BackColor; } set { if (m_BackColor != value) { m_BackColor = value; OnPropertyChanged(); } } }
+        public Color Back_Color { get { return m_BackColor; } set { m_BackColor = value; } }
 
         [Description("Grid Axis Color")]
-        public Color Grid_Axis { get { return m_GridAxis; } set { if (m_GridAxis != value) { m_GridAxis = value; OnPropertyChanged(); } } }
+        public Color Grid_Axis { get { return m_GridAxis; } set { m_GridAxis = value; } }
 
         [Description("Grid Line Color")]
-        public Color Grid_Line { get { return m_GridLine; } set { if (m_GridLine != value) { m_GridLine = value; OnPropertyChanged(); } } }
+        public Color Grid_Line { get { return m_GridLine; } set { m_GridLine = value; } }
 
         [Description("Draw the Grid")]
         public bool Grid_Draw
@@ -101,7 +79,7 @@ namespace DalviRia
             [return: MarshalAs(UnmanagedType.U1)]
             get { return m_GridDraw; }
             [param: MarshalAs(UnmanagedType.U1)]
-            set { if (m_GridDraw != value) { m_GridDraw = value; OnPropertyChanged(); } }
+            set { m_GridDraw = value; }
         }
     }
 

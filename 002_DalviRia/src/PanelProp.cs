@@ -5,24 +5,17 @@ using System.Windows.Forms;
 
 namespace DalviRia
 {
-    /// <summary>Which panel setting changed; NULL_VALUE when listeners are only told that one did.</summary>
+    /// <summary>Which panel setting changed: listeners are only told that one did.</summary>
     public enum PanelPropValue
     {
-        NULL_VALUE,
-        CAMERA,
-        DISPLAY
+        NULL_VALUE
     }
 
     public class PanelPropEventArgs : EventArgs
     {
-        private PanelPropValue m_Value;
-
         public PanelPropEventArgs(PanelPropValue _value)
         {
-            m_Value = _value;
         }
-
-        public PanelPropValue Value { get { return m_Value; } }
     }
 
     public delegate void PanelPropEventHandler(object sender, PanelPropEventArgs e);

@@ -73,12 +73,12 @@ namespace AppFrame.Tests
                 Assert.Equal(new byte[] { 255, 0, 0, 0, 0, 255 }, new[] { rgb[0], rgb[1], rgb[2], rgb[3], rgb[4], rgb[5] });
 
                 // Middle-drag moves the camera, the wheel zooms.
-                PointF centre = panel.Camera_Center;
+                double centre = StartTests.Field<double>(panel, "m_CenterX");
                 double zoom = panel.Camera_Property.Zoom;
                 DialogTests.Invoke(panel, "OnMouseDown", new MouseEventArgs(MouseButtons.Middle, 1, 100, 100, 0));
                 DialogTests.Invoke(panel, "OnMouseMove", new MouseEventArgs(MouseButtons.Middle, 0, 120, 100, 0));
                 DialogTests.Invoke(panel, "OnMouseUp", new MouseEventArgs(MouseButtons.Middle, 1, 120, 100, 0));
-                Assert.True(panel.Camera_Center.X < centre.X);
+                Assert.True(StartTests.Field<double>(panel, "m_CenterX") < centre);
                 DialogTests.Invoke(panel, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 120, 100, 120));
                 Assert.True(panel.Camera_Property.Zoom > zoom);
 

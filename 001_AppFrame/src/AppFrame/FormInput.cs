@@ -271,5 +271,13 @@ namespace AppFrame
 
         #endregion
 
+        /// <summary>Each time the dialog shows, it comes to the front for the next choice.</summary>
+        private void FormInput_VisibleChanged(object sender, EventArgs e)
+        {
+            if (Visible)
+            {
+                Activate();
+            }
+        }
     }
 }

@@ -101,7 +101,7 @@ namespace AppFrame
 			if (kind > 0)
 			{
 				m_Kind = kind;
-				mp_PntrProp.Color = new[] { System.Drawing.Color.Red, System.Drawing.Color.Blue, System.Drawing.Color.Black, System.Drawing.Color.White }[kind - 1];
+				mp_PntrProp.Color = Module1.StrokeColors[kind - 1];
 				Stroke = new HKCStrkBrush();
 				return true;
 			}

@@ -23,16 +23,4 @@ namespace AppFrame
             return "GrabCut Properties";
         }
     }
-
-    public partial class FormInput
-    {
-        /// <summary>Each time the dialog shows, it comes to the front for the next choice.</summary>
-        private void FormInput_VisibleChanged(object sender, EventArgs e)
-        {
-            if (Visible)
-            {
-                Activate();
-            }
-        }
-    }
 }

@@ -57,9 +57,6 @@ namespace TelriTix
     [TypeConverter(typeof(SimpleTypeConverter))]
     public class HKCMediaProp : IDisposable
     {
-        [Browsable(false)]
-        public virtual unsafe HKCMediaParam* Param { get { return null; } }
-
         public override string ToString()
         {
             return "Media Parameters";
@@ -73,50 +70,6 @@ namespace TelriTix
         {
             Dispose(true);
             GC.SuppressFinalize(this);
-        }
-    }
-
-    public partial class HKCIIOProp
-    {
-        /// <summary>Frees the image block and drops the texture view into it.</summary>
-        private unsafe void gms()
-        {
-            mp_Texture = null;
-            Module1.delete(mp_IParam);
-            mp_IParam = null;
-        }
-    }
-
-    public partial class HKCIRndrProp
-    {
-        protected override unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-        {
-            if (disposing)
-            {
-                Module1.delete(mp_IParam);
-                mp_IParam = null;
-            }
-        }
-    }
-
-    public partial class HKCPlayrProp
-    {
-        /// <summary>48 bytes: Repeat at 8, Speed, Frame and FPS at 16, 24 and 32, Sync at 40.</summary>
-        public unsafe HKCPlayrProp()
-        {
-            mp_Param = (HKCPlayrParam*)Module1.calloc(1u, 0x30u);
-            Speed = 1.0;
-            FPS = 30.0;
-            Sync = true;
-        }
-
-        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
-        {
-            if (disposing)
-            {
-                Module1.free(mp_Param);
-                mp_Param = null;
-            }
         }
     }
 }

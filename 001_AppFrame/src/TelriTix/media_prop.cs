@@ -427,6 +427,13 @@ namespace TelriTix
                 }
             }
         }
+        /// <summary>Frees the image block and drops the texture view into it.</summary>
+        private unsafe void gms()
+        {
+            mp_Texture = null;
+            Module1.delete(mp_IParam);
+            mp_IParam = null;
+        }
     }
     [TypeConverter(typeof(SimpleTypeConverter))]
     public partial class HKCIRndrProp : HKCRndrProp, IDisposable
@@ -566,6 +573,14 @@ namespace TelriTix
                 }
             }
         }
+        protected override unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                Module1.delete(mp_IParam);
+                mp_IParam = null;
+            }
+        }
     }
     [TypeConverter(typeof(SimpleTypeConverter))]
     public partial class HKCPlayrProp : IDisposable
@@ -644,6 +659,23 @@ namespace TelriTix
         {
             Dispose(true);
             GC.SuppressFinalize(this);
+        }
+        /// <summary>48 bytes: Repeat at 8, Speed, Frame and FPS at 16, 24 and 32, Sync at 40.</summary>
+        public unsafe HKCPlayrProp()
+        {
+            mp_Param = (HKCPlayrParam*)Module1.calloc(1u, 0x30u);
+            Speed = 1.0;
+            FPS = 30.0;
+            Sync = true;
+        }
+
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                Module1.free(mp_Param);
+                mp_Param = null;
+            }
         }
     }
 }
