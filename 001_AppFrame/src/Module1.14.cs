@@ -165,9 +165,9 @@ internal partial class Module1
 
     /// <summary>
     /// The modules whose centre may follow the halftone instead of the code: in each RS block, the
-    /// MaxECNum code words (at most the block's correction capacity, which -1 gives) of highest priority, a code
-    /// word's priority being how many of its modules' centres the halftone (weighted by the
-    /// importance) wants in the other colour. Modules run in the code's placement order, two
+    /// MaxECNum code words (at most the block's correction capacity, which -1 gives) of highest
+    /// priority, a code word's priority being how many of its modules' centres the halftone
+    /// (weighted by the importance) wants in the other colour. Modules run in the code's placement order, two
     /// columns at a time from the right, and code words interleave across the blocks.
     /// </summary>
     internal static unsafe bool[] FreeModules(HKCAppItem item, bool[] halftone, float[] importance)
