@@ -123,7 +123,6 @@ internal partial class Module1
             if (canvas != null)
             {
                 item.Delete(label);
-                canvas.Dispose();
             }
             cv.Mat* mat = shared != null ? shared : (cv.Mat*)Module1.calloc(1u, 56u);
             Module1.CreateMat(mat, *(int*)((byte*)frame + 8), *(int*)((byte*)frame + 12), CV_8UC4);

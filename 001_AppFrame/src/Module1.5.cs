@@ -291,14 +291,14 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// gkc is called only when a counter is present. A handle with a zero counter word needs no
-    /// release.
+    /// gkc takes one from the counter only when a counter is present. A handle with a zero counter
+    /// word needs no release.
     /// </summary>
     internal static void ReleaseSharedHandle(cv.tz* a)
     {
         uint b = *(uint*)((byte*)a + 4);
         if (b != 0u)
-            gkc((int*)b, 1);
+            gkc((int*)b, -1);
     }
 
     internal static uint* ForwardUIntPtr(uint* _Arg)

@@ -1463,7 +1463,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern uint glGetError();
 
-    [DllImport("KERNEL32.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe _iobuf* __iob_func();

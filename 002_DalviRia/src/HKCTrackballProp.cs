@@ -154,18 +154,20 @@ namespace DalviRia
             }
             else if (t == 0)
             {
-                // A release only needs e to be contained in the bound value. With Control|Shift
-                // bound, releasing Shift gives (Control|Shift) & Shift == Shift and clears
-                // Key_Down. Releasing Keys.None clears every trigger.
-                if ((mp_RotTrig.Keyboard & e) == e)
+                // A release only needs e's modifier bits to be contained in the bound value, but its
+                // key code, which is no bit flag, to match whole. With Control|Shift bound,
+                // releasing Shift gives (Control|Shift) & Shift == Shift and clears Key_Down; with
+                // G bound, releasing A does not. Releasing Keys.None clears every trigger.
+                Keys code = e & Keys.KeyCode;
+                if ((mp_RotTrig.Keyboard & e) == e && (code == Keys.None || (mp_RotTrig.Keyboard & Keys.KeyCode) == code))
                 {
                     mp_RotTrig.Key_Down = false;
                 }
-                if ((mp_MoveTrig.Keyboard & e) == e)
+                if ((mp_MoveTrig.Keyboard & e) == e && (code == Keys.None || (mp_MoveTrig.Keyboard & Keys.KeyCode) == code))
                 {
                     mp_MoveTrig.Key_Down = false;
                 }
-                if ((mp_ZoomTrig.Keyboard & e) == e)
+                if ((mp_ZoomTrig.Keyboard & e) == e && (code == Keys.None || (mp_ZoomTrig.Keyboard & Keys.KeyCode) == code))
                 {
                     mp_ZoomTrig.Key_Down = false;
                 }

@@ -28,7 +28,8 @@ namespace AppFrame.Tests
             using (Form1 main = new Form1())
             {
                 main.Show();
-                DropFile(main.DialogInput, "/tmp/notes.txt");
+                foreach (string refused in new[] { "/tmp/notes.txt", "/tmp/picture", "/tmp/picture.jp" })
+                    DropFile(main.DialogInput, refused);
                 Assert.Null(main.DialogInput.File);
                 Assert.False(main.DialogQRC.Visible);
 
@@ -52,8 +53,8 @@ namespace AppFrame.Tests
             using (HKCAppItem item = new HKCAppItem())
             using (FormQRC qrc = new FormQRC())
             {
-                qrc.Show();
                 qrc.AppItem = item;
+                qrc.Show();
                 StartTests.Field<TextBox>(qrc, "DataStrText").Text = "Halftone QR code test: 0123456789 abcdefghijklmnopqrstuvwxyz";
                 StartTests.Field<ComboBox>(qrc, "QRCVerCombo").SelectedIndex = 0;
                 StartTests.Field<ComboBox>(qrc, "QRCECLCombo").SelectedIndex = 2;

@@ -38,6 +38,10 @@ namespace AppFrame.Tests
             {
                 Assert.False(io.Read("/tmp/picture.xyz", item, panel));
                 Assert.True(io.Read(MakePicture(), item, panel));
+                // A second read replaces the item and releases the first one's media.
+                HKCMediaItem first = item.Item;
+                Assert.True(io.Read(MakePicture(), item, panel));
+                Assert.True(first.Media == null);
                 Assert.Equal(AppGlobal.g_SrcLabel, item.Item.Label);
                 byte* media = (byte*)item.Item.Media;
                 Assert.Equal((int)HKCAppItem.TYPE.NULL, *(int*)(media + 4));
@@ -47,6 +51,20 @@ namespace AppFrame.Tests
                 int step = *(int*)(media + 28 + 48);
                 Assert.Equal(new byte[] { 0, 0, 255 }, new[] { pixels[5 * step + 3], pixels[5 * step + 4], pixels[5 * step + 5] });
                 Assert.Equal(new byte[] { 255, 0, 0 }, new[] { pixels[5 * step + 90], pixels[5 * step + 91], pixels[5 * step + 92] });
+            }
+        }
+
+        [Fact]
+        public void Editor_KeepsAManagerSetBeforeItsFirstShow_AndARightClickWithNoItemOpensNoFilterDialog()
+        {
+            using (IoManagerDefault io = new IoManagerDefault())
+            using (FormEdit edit = new FormEdit())
+            {
+                edit.IOManager = io;
+                edit.Show();
+                Assert.Same(io, StartTests.Field<HKCAppIOMgr>(edit, "mp_AppIOMgr"));
+                DialogTests.Invoke(edit, "FilterCmd_MouseDown", StartTests.Field<CheckBox>(edit, "CntrstBtn"), new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+                Assert.False(StartTests.Field<FormFilter>(edit, "mp_DlgFiltr").Visible);
             }
         }
 
@@ -81,6 +99,11 @@ namespace AppFrame.Tests
                 Assert.True(StartTests.Field<double>(panel, "m_CenterX") < centre);
                 DialogTests.Invoke(panel, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 120, 100, 120));
                 Assert.True(panel.Camera_Property.Zoom > zoom);
+                // Releasing another letter leaves a key-bound trigger down.
+                panel.Trackball_Property.Move_Trigger.Keyboard = Keys.G;
+                DialogTests.Invoke(panel, "OnKeyDown", new KeyEventArgs(Keys.G));
+                DialogTests.Invoke(panel, "OnKeyUp", new KeyEventArgs(Keys.A));
+                Assert.True(panel.Trackball_Property.Move_Trigger.Key_Down);
 
                 StartTests.Field<CheckBox>(edit, "ExprtBtn").Checked = true;
                 Assert.True(StartTests.Field<GroupBox>(edit, "GCTools").Visible);
@@ -93,6 +116,17 @@ namespace AppFrame.Tests
                 DialogTests.Invoke(qrc, "QRCNextBtn_Click", qrc, EventArgs.Empty);
                 DialogTests.Invoke(edit, "RestartBtn_Click", edit, EventArgs.Empty);
                 Assert.True(main.DialogInput.Visible);
+
+                // A user's close hides each dialog; an application exit is not cancelled.
+                foreach (Form dialog in new Form[] { main.DialogInput, qrc, edit })
+                {
+                    dialog.Show();
+                    dialog.Close();
+                    Assert.False(dialog.Visible);
+                    FormClosingEventArgs exit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+                    DialogTests.Invoke(dialog, dialog.GetType().Name + "_FormClosing", dialog, exit);
+                    Assert.False(exit.Cancel);
+                }
                 main.Close();
             }
         }

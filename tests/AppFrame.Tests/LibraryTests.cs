@@ -26,10 +26,12 @@ namespace AppFrame.Tests
                 app.MoveTo("A", 999);
                 Assert.Equal(new[] { "D", "B", "C", "A" }, app.Items.Select(i => i.Label));
                 Assert.Equal(new[] { -999, 1, 2, 999 }, app.Items.Select(i => i.Order));
+                app.MoveTo("C", 1);
+                Assert.Equal(new[] { "D", "C", "B", "A" }, app.Items.Select(i => i.Label));
 
                 app.Select("D");
                 Assert.True(app.Delete("D"));
-                Assert.Equal("B", app.Item.Label);
+                Assert.Equal("C", app.Item.Label);
                 Assert.False(app.Delete("missing"));
                 app.DeleteEx(new[] { "C" });
                 Assert.Equal(new[] { "C" }, app.Items.Select(i => i.Label));

@@ -63,6 +63,8 @@ namespace AppFrame.Tests
                 Assert.Equal(HKETexFltr.Linear, video.Texture.MAG_Filter);
                 video.FPS = 25.0;
                 Assert.Equal(25.0, ((HKCAppIOProp)video).FPS);
+                video.Size = new System.Drawing.Size(64, 48);
+                Assert.Equal(new System.Drawing.Size(64, 48), System.ComponentModel.TypeDescriptor.GetProperties(video)["Size"].GetValue(video));
             }
         }
     }

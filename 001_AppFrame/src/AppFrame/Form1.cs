@@ -48,7 +48,6 @@ namespace AppFrame
             mp_DlgEdit.DialogEvent += Dialog_Event;
             mp_DlgCam.DialogEvent += Dialog_Event;
             mp_DlgState = (HKCDlgState*)Module1.eeo();
-            // The input dialog's Load clears its IO manager, so it is handed over after Show.
             mp_DlgInput.Show();
             mp_DlgInput.IOManager = mp_IOMgr;
         }

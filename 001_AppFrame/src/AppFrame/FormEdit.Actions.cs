@@ -116,7 +116,6 @@ namespace AppFrame
                         file = Path.Combine(Path.GetDirectoryName(file), Path.GetFileNameWithoutExtension(file) + "_" + frame.ToString("D4") + Path.GetExtension(file));
                     }
                     mp_AppIOMgr.Save(file, "Result", mp_AppItem);
-                    mp_AppItem.Find("Result").Dispose();
                     mp_AppItem.Delete("Result");
                     ProgressBar_Update("Frame " + (frame + 1) + " of " + frames, 1);
                     EditorBgWorker.ReportProgress((frame + 1) * 100 / frames);

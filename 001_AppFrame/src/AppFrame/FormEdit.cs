@@ -77,9 +77,6 @@ namespace AppFrame
         // 初始化表單資料
         private void Form_InitData()
         {
-            mp_AppItem = null;
-            mp_AppIOMgr = null;
-            
             // 初始化物件
             mp_AppRendr = new HKCRenderDef();
             mp_AppToolMgr = new HKCToolMgrDef();
@@ -145,6 +142,8 @@ namespace AppFrame
 
             if ( mp_DlgPrgrs != null ) mp_DlgPrgrs.Dispose();
             mp_DlgPrgrs = null;
+            if ( mp_DlgFiltr != null ) { mp_DlgFiltr.DialogEvent -= Dialog_Event; mp_DlgFiltr.Dispose(); }
+            mp_DlgFiltr = null;
         }
 
         // Event Handler
@@ -374,14 +373,18 @@ namespace AppFrame
         // 系統功能
         private void FormEdit_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // 一律取消關閉，蓋起來讓它消失即可
-            e.Cancel = true;
+            // A user's close is cancelled and the form hidden, to be shown again; an application
+            // exit closes it.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
         }
         private void FormEdit_Load(object sender, EventArgs e)
         {
-            // Tools, renderer and filter dialog are created on Load, not in the constructor. This
-            // line also nulls mp_AppItem and mp_AppIOMgr, so values set through AppItem or
-            // IOManager before the first load are lost.
+            // Tools, renderer and filter dialog are created on Load, not in the constructor. An
+            // AppItem or IOManager set before the first load is kept.
             Form_InitData();
         }
 
@@ -417,7 +420,8 @@ namespace AppFrame
         // 濾鏡處理
         private void FilterCmd_MouseDown(object sender, MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Right)
+            // The dialog edits the item's filter parameters, so it opens only once an item is loaded.
+            if (e.Button == MouseButtons.Right && mp_AppItem != null)
             {
                 string actn = ((CheckBox)sender).Tag.ToString();
                 mp_DlgFiltr.Show();
@@ -606,6 +610,7 @@ namespace AppFrame
                         Algorithm_Execute("HQRC",mp_OType);   
                     }                    
                 }
+                mp_DlgGrid.Dispose();
                 break;
             }
         }
@@ -613,8 +618,8 @@ namespace AppFrame
         private void QRCBtn_Click(object sender, EventArgs e)
         {
             raise_DialogEvent(new HKCDialogArgs(HKEDlgArg.QRC_STATE));
-            // The form is hidden, not closed, because FormClosing cancels every close. The owner
-            // reacts to the raised event.
+            // The form is hidden, not closed, so it can be shown again. The owner reacts to the
+            // raised event.
             this.Hide();
         }
         private void RestartBtn_Click(object sender, EventArgs e)
@@ -638,7 +643,8 @@ namespace AppFrame
             PntrTools.Enabled = true;
             GCTools.Enabled = true;
             GLPanel.Enabled = true;
-            MessageBox.Show("DONE!");
+            // A run that threw reports its error instead of success.
+            MessageBox.Show(e.Error == null ? "DONE!" : "HQRC: Failed! " + e.Error.Message);
         } // 運算結束
         #endregion
     }

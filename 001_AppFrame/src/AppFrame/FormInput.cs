@@ -28,8 +28,7 @@ namespace AppFrame
         #region [Properties] 
 
         /// <summary>
-        /// Must be set after the first Show, because Load clears it, and before either file path
-        /// handler runs.
+        /// Must be set before either file path handler runs.
         /// </summary>
         public HKCAppIOMgr IOManager
         {
@@ -149,8 +148,7 @@ namespace AppFrame
         /// </summary>
         private void Form_InitData()
         {
-            // Runs on Load, so any IOManager assigned before the first Show is lost.
-            mp_AppIOMgr = null;
+            // Runs on Load, so it keeps an IOManager assigned before the first Show.
         }
 
         /// <summary>
@@ -166,8 +164,13 @@ namespace AppFrame
         /// </summary>
         private void FormInput_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing is always cancelled; the dialog is reused by hiding it.
-            e.Cancel = true;
+            // A user's close is cancelled; the dialog is reused by hiding it. An application exit
+            // closes it.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
         }
 
         /// <summary>
@@ -211,9 +214,8 @@ namespace AppFrame
 
                 // Check file type
                 String f_ext = Path.GetExtension(f_path);
-                // Substring test against the same text used as the dialog filter, so the extension
-                // must appear there with matching case.
-                if (mp_AppIOMgr.Supported_Exts.Contains(f_ext) == true)
+                // The extension must be one of the dialog filter's patterns, with matching case.
+                if (Array.IndexOf(mp_AppIOMgr.Supported_Exts.Split('|', ';'), "*" + f_ext) >= 0)
                 {
                     // Goto next state and close this window
                     raise_DialogEvent(new HKCDialogArgs(HKEDlgArg.NEXT_STATE));
@@ -246,7 +248,7 @@ namespace AppFrame
 
                 // Check file type
                 String f_ext = Path.GetExtension(f_path);
-                if (mp_AppIOMgr.Supported_Exts.Contains(f_ext) == true)
+                if (Array.IndexOf(mp_AppIOMgr.Supported_Exts.Split('|', ';'), "*" + f_ext) >= 0)
                 {
                     // Goto next state and close this window
                     raise_DialogEvent(new HKCDialogArgs(HKEDlgArg.NEXT_STATE));

@@ -259,9 +259,7 @@ namespace AppFrame
         /// </summary>
         private void Form_InitData()
         {
-            // Load calls this, so an AppItem assigned before the first Show is discarded and the
-            // Next button would then dereference null.
-            mp_AppItem = null;
+            // Load calls this, so it keeps an AppItem assigned before the first Show.
         }
 
         /// <summary>
@@ -276,8 +274,13 @@ namespace AppFrame
         /// </summary>
         private void FormQRC_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Every close request is cancelled, so the instance survives and is only ever hidden.
-            e.Cancel = true;
+            // A user's close is cancelled and the dialog hidden, so the instance survives; an
+            // application exit closes it.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
         }
 
         /// <summary>

@@ -434,6 +434,8 @@ namespace AppFrame
 					this.Item = this.mp_Items[next];
 				}
 			}
+			// The removed item is released, as Clear releases every item.
+			this.mp_Items[pos].Dispose();
 			this.mp_Items.RemoveAt(pos);
 			this.Sort();
 			return true;
@@ -580,7 +582,11 @@ namespace AppFrame
 			{
 				for (int i = order; i < this.mp_Items.Count; i++)
 				{
-					item.Order = this.mp_Items[i].Order;
+					// The item takes the Order of the one at the target position.
+					if (i == order)
+					{
+						item.Order = this.mp_Items[i].Order;
+					}
 					// Items from the target position onward, other than the moved one and a tail
 					// pinned at 999, have Order raised by one to make room.
 					if (this.mp_Items[i] != item && this.mp_Items[i].Order != 999)

@@ -57,8 +57,8 @@ namespace TelriTix
         [Description("Video frame size")]
         unsafe public Size Size
         {
-            // Only a setter exists, so the grid cannot show the current size; Width and Height are
-            // written one after the other, not as one step.
+            // Width and Height are written one after the other, not as one step.
+            get { return new Size(mp_VParam->m_Width, mp_VParam->m_Height); }
             set
             {
                 mp_VParam->m_Width = value.Width;

@@ -279,9 +279,9 @@ internal partial class Module1
     internal static unsafe uint GetSize(std.PatternVector* vector)
     {
         // The three leading pointer fields are read as begin, last and end, in that order; this
-        // returns the span from the first to the third.
+        // returns the span from the first to the second, the slots in use.
         AppFrame.HKCPattern*** bounds = (AppFrame.HKCPattern***)vector;
-        return (uint)(bounds[2] - bounds[0]);
+        return (uint)(bounds[1] - bounds[0]);
     }
 
     internal static unsafe uint GetMaxSize(std.PatternVector* vector)
