@@ -92,7 +92,7 @@ namespace boost
 
 namespace boost
 {
-    /// <summary>The nested boost::detail types (graph storage); the struct itself is in cv/Module1.cs.</summary>
+    /// <summary>The nested boost::detail types (graph storage); the struct itself is in Module1.Layouts.cs.</summary>
     public partial struct detail
     {
         public struct hy
@@ -867,7 +867,7 @@ public struct ElementRawIterator
 {
 }
 
-/// <summary>The halftone's frequency analysis, 12 bytes (Module1.10.cs).</summary>
+/// <summary>The halftone's frequency analysis, 12 bytes (Module1.Similarity.cs).</summary>
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 12)]
 public struct FrequencyContent
 {
@@ -921,7 +921,7 @@ public struct HKCXForm
 {
 }
 
-/// <summary>The halftone's image, 20 bytes (Module1.10.cs).</summary>
+/// <summary>The halftone's image, 20 bytes (Module1.Similarity.cs).</summary>
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 20)]
 public struct Image
 {

@@ -11,8 +11,9 @@ using System;
 /// allocateFrequencyContent(w, h, fc), localFrequencyAnalysis(src, w, h, fc), allocateImage(w, h,
 /// dst), structureAwareErrorDiffusion(src, fc, dst); getRed(dst, x, y) is then 0 or 255. The ready*
 /// and lockImage calls are made on first need too. freeImage and freeFrequencyContent release.
-/// Then the native template code that the container glue of Module1.3.cs, Module1.5.cs and
-/// Module1.6.cs calls, declared extern with no DllImport as in Module1.8.cs.
+/// Then the native template code that the container glue of Module1.CodeWords.cs,
+/// Module1.Containers.cs and Module1.HashMaps.cs calls, declared extern with no DllImport as in
+/// Module1.StateTables.cs.
 /// </summary>
 internal partial class Module1
 {
