@@ -1,5 +1,4 @@
 using System;
-using NativeInterop = std;
 using System.Runtime.InteropServices;
 
 internal partial class Module1
@@ -10,7 +9,7 @@ internal partial class Module1
     /// addresses.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsIteratorInBounds(NativeInterop.BaseIterator* vector, AppFrame.HKCModule** _Ptr)
+    internal static unsafe bool IsIteratorInBounds(std.BaseIterator* vector, AppFrame.HKCModule** _Ptr)
     {
         return (uint)_Ptr < (uint)*(int*)((byte*)vector + 4) && (uint)*(int*)vector <= (uint)_Ptr;
     }
@@ -20,11 +19,11 @@ internal partial class Module1
     /// null first word and frees nothing. The words at offsets 0, 4 and 8 are read as 32-bit ints,
     /// so this layout only matches a 32-bit process.
     /// </summary>
-    internal static unsafe void ReleaseVectorStorage(NativeInterop.BaseIterator* vector)
+    internal static unsafe void ReleaseVectorStorage(std.BaseIterator* vector)
     {
         if (*(int*)vector != 0)
         {
-            Module1.gjh((NativeInterop._Container_base0*)vector);
+            Module1.gjh((std._Container_base0*)vector);
             Module1.delete((void*)*(int*)vector);
         }
         *(int*)vector = 0;
@@ -32,7 +31,7 @@ internal partial class Module1
         *(int*)((byte*)vector + 8) = 0;
     }
 
-    internal static unsafe void CheckRange(NativeInterop.BaseIterator* vector, AppFrame.HKCModule** first, AppFrame.HKCModule** last)
+    internal static unsafe void CheckRange(std.BaseIterator* vector, AppFrame.HKCModule** first, AppFrame.HKCModule** last)
     {
     }
 
@@ -40,7 +39,7 @@ internal partial class Module1
     /// Sets first, last and end to null so the vector starts empty with no block. The allocator
     /// argument is not read.
     /// </summary>
-    internal static unsafe NativeInterop.ModuleVectorStorage* InitVectorStorage(NativeInterop.ModuleVectorStorage* storage, NativeInterop.CopyAssignableIterator* _Al)
+    internal static unsafe std.ModuleVectorStorage* InitVectorStorage(std.ModuleVectorStorage* storage, std.CopyAssignableIterator* _Al)
     {
         *(int*)storage = 0;
         *(int*)((byte*)storage + 4) = 0;
@@ -48,37 +47,37 @@ internal partial class Module1
         return storage;
     }
 
-    internal static unsafe void DisposeVectorStorage(NativeInterop.ModuleVectorStorage* storage)
+    internal static unsafe void DisposeVectorStorage(std.ModuleVectorStorage* storage)
     {
     }
 
-    internal static unsafe NativeInterop.CopyAssignableIterator* ReturnAllocator(NativeInterop.CopyAssignableIterator* allocator)
+    internal static unsafe std.CopyAssignableIterator* ReturnAllocator(std.CopyAssignableIterator* allocator)
     {
         return allocator;
     }
 
-    internal static unsafe System.UInt32 GetElementCount(NativeInterop.RSBlockVector* vector)
+    internal static unsafe System.UInt32 GetElementCount(std.RSBlockVector* vector)
     {
         // The count is the byte distance from first (offset 0) to last (offset 4) divided by 4.
         // First 0x1000 and last 0x1010 give 4 elements.
         return (uint)(*(int*)((byte*)vector + 4) - *(int*)vector >> 2);
     }
 
-    internal static unsafe System.UInt32 GetCapacity(NativeInterop.BaseIterator* vector)
+    internal static unsafe System.UInt32 GetCapacity(std.BaseIterator* vector)
     {
         // Same arithmetic against the end word at offset 8. Capacity is never below the count
         // while last stays between first and end.
         return (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 2);
     }
 
-    internal static unsafe System.UInt32 GetMaxSize(NativeInterop.BaseIterator* vector)
+    internal static unsafe System.UInt32 GetMaxSize(std.BaseIterator* vector)
     {
         // 1073741823 is 2^30 − 1, the largest count of 4-byte slots whose byte size, 4294967292,
         // still fits a 32-bit unsigned length.
         return 1073741823u;
     }
 
-    internal static unsafe void ReleaseRange(NativeInterop.BaseIterator* vector, AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last)
+    internal static unsafe void ReleaseRange(std.BaseIterator* vector, AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last)
     {
     }
 
@@ -87,7 +86,7 @@ internal partial class Module1
     /// the current capacity, or _Count when _Count is larger. For example, capacity 8 asking for 9
     /// gives 12, and asking for 20 gives 20.
     /// </summary>
-    internal static unsafe System.UInt32 GetGrownCapacity(NativeInterop.BaseIterator* vector, System.UInt32 _Count)
+    internal static unsafe System.UInt32 GetGrownCapacity(std.BaseIterator* vector, System.UInt32 _Count)
     {
         uint capacity = (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 2);
         uint half = capacity >> 1;
@@ -112,7 +111,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DeallocateBuffer(NativeInterop.CopyAssignableIterator* allocator, AppFrame.HKCModule** _Ptr, System.UInt32 __unnamed001)
+    internal static unsafe void DeallocateBuffer(std.CopyAssignableIterator* allocator, AppFrame.HKCModule** _Ptr, System.UInt32 __unnamed001)
     {
         Module1.delete((void*)_Ptr);
     }
@@ -122,7 +121,7 @@ internal partial class Module1
     /// slot written. A _Count of 0 writes nothing and returns _Ptr. The vector argument is not
     /// read.
     /// </summary>
-    internal static unsafe AppFrame.HKCCodeWord** FillCodeWords(NativeInterop.CodeWordVector* vector, AppFrame.HKCCodeWord** _Ptr, System.UInt32 _Count, AppFrame.HKCCodeWord** _Pval)
+    internal static unsafe AppFrame.HKCCodeWord** FillCodeWords(std.CodeWordVector* vector, AppFrame.HKCCodeWord** _Ptr, System.UInt32 _Count, AppFrame.HKCCodeWord** _Pval)
     {
         uint remaining = _Count;
         AppFrame.HKCCodeWord** ptr = (AppFrame.HKCCodeWord**)_Ptr;
@@ -142,21 +141,21 @@ internal partial class Module1
         return (AppFrame.HKCCodeWord**)(_Count * 4u + (byte*)_Ptr);
     }
 
-    internal static unsafe System.UInt32 GetCapacity(NativeInterop.RSBlockVector* vector)
+    internal static unsafe System.UInt32 GetCapacity(std.RSBlockVector* vector)
     {
         return (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 2);
     }
 
-    internal static unsafe System.UInt32 GetMaxSize(NativeInterop.RSBlockVector* vector)
+    internal static unsafe System.UInt32 GetMaxSize(std.RSBlockVector* vector)
     {
         return 1073741823u;
     }
 
-    internal static unsafe void ReleaseRange(NativeInterop.RSBlockVector* vector, AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last)
+    internal static unsafe void ReleaseRange(std.RSBlockVector* vector, AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last)
     {
     }
 
-    internal static unsafe System.UInt32 GetGrownCapacity(NativeInterop.RSBlockVector* vector, System.UInt32 _Count)
+    internal static unsafe System.UInt32 GetGrownCapacity(std.RSBlockVector* vector, System.UInt32 _Count)
     {
         uint capacity = (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 2);
         uint half = capacity >> 1;
@@ -177,7 +176,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe AppFrame.HKCRSBlock** FillRSBlocks(NativeInterop.RSBlockVector* vector, AppFrame.HKCRSBlock** _Ptr, System.UInt32 _Count, AppFrame.HKCRSBlock** _Pval)
+    internal static unsafe AppFrame.HKCRSBlock** FillRSBlocks(std.RSBlockVector* vector, AppFrame.HKCRSBlock** _Ptr, System.UInt32 _Count, AppFrame.HKCRSBlock** _Pval)
     {
         uint remaining = _Count;
         AppFrame.HKCRSBlock** ptr = (AppFrame.HKCRSBlock**)_Ptr;
@@ -194,16 +193,16 @@ internal partial class Module1
         return (AppFrame.HKCRSBlock**)(_Count * 4u + (byte*)_Ptr);
     }
 
-    internal static unsafe void ReleaseRangeRS(NativeInterop.RSBlockVector* vector, AppFrame.HKCRSBlock** first, AppFrame.HKCRSBlock** last)
+    internal static unsafe void ReleaseRangeRS(std.RSBlockVector* vector, AppFrame.HKCRSBlock** first, AppFrame.HKCRSBlock** last)
     {
     }
 
-    internal static unsafe void DeallocateRSBuffer(NativeInterop.CopyAssignableCursor* allocator, AppFrame.HKCRSBlock** _Ptr, System.UInt32 __unnamed001)
+    internal static unsafe void DeallocateRSBuffer(std.CopyAssignableCursor* allocator, AppFrame.HKCRSBlock** _Ptr, System.UInt32 __unnamed001)
     {
         Module1.delete((void*)_Ptr);
     }
 
-    internal static unsafe AppFrame.HKCRSBlock** AllocateRSBlocks(NativeInterop.CopyAssignableCursor* allocator, System.UInt32 _Count)
+    internal static unsafe AppFrame.HKCRSBlock** AllocateRSBlocks(std.CopyAssignableCursor* allocator, System.UInt32 _Count)
     {
         return Module1.AllocateRSBlockArray(_Count, null);
     }
@@ -212,52 +211,52 @@ internal partial class Module1
     /// _Off counts elements, not bytes: 3 moves the stored address 12 bytes forward and −2 moves it
     /// 8 bytes back. The iterator is changed in place and also returned.
     /// </summary>
-    internal static unsafe NativeInterop.IteratorCursor* AdvancePointer(NativeInterop.IteratorCursor* iterator, System.Int32 _Off)
+    internal static unsafe std.IteratorCursor* AdvancePointer(std.IteratorCursor* iterator, System.Int32 _Off)
     {
         *(int*)iterator = *(int*)iterator + (_Off << 2);
         return iterator;
     }
 
-    internal static unsafe NativeInterop.CodeWordIterator* AdvancePointer(NativeInterop.CodeWordIterator* iterator, System.Int32 _Off)
+    internal static unsafe std.CodeWordIterator* AdvancePointer(std.CodeWordIterator* iterator, System.Int32 _Off)
     {
         *(int*)iterator = *(int*)iterator + (_Off << 2);
         return iterator;
     }
 
-    internal static unsafe NativeInterop.RSBlockIterator* AdvancePointer(NativeInterop.RSBlockIterator* iterator, System.Int32 _Off)
+    internal static unsafe std.RSBlockIterator* AdvancePointer(std.RSBlockIterator* iterator, System.Int32 _Off)
     {
         *(int*)iterator = *(int*)iterator + (_Off << 2);
         return iterator;
     }
 
-    internal static unsafe AppFrame.HKCModule** AllocateModules(NativeInterop.CopyAssignableIterator* allocator, System.UInt32 _Count)
+    internal static unsafe AppFrame.HKCModule** AllocateModules(std.CopyAssignableIterator* allocator, System.UInt32 _Count)
     {
         return Module1.AllocateModuleArray(_Count, null);
     }
 
-    internal static unsafe System.UInt32 GetMaxSize(NativeInterop.CopyAssignableIterator* allocator)
+    internal static unsafe System.UInt32 GetMaxSize(std.CopyAssignableIterator* allocator)
     {
         return 1073741823u;
     }
 
-    internal static unsafe System.UInt32 GetMaxSize(NativeInterop.CopyAssignableCursor* allocator)
+    internal static unsafe System.UInt32 GetMaxSize(std.CopyAssignableCursor* allocator)
     {
         return 1073741823u;
     }
 
-    internal static unsafe NativeInterop.ModuleIterator* AdvancePointer(NativeInterop.ModuleIterator* iterator, System.Int32 _Off)
+    internal static unsafe std.ModuleIterator* AdvancePointer(std.ModuleIterator* iterator, System.Int32 _Off)
     {
         *(int*)iterator = *(int*)iterator + (_Off << 2);
         return iterator;
     }
 
-    internal static unsafe NativeInterop.CodeWordConstIterator* AdvancePointer(NativeInterop.CodeWordConstIterator* iterator, System.Int32 _Off)
+    internal static unsafe std.CodeWordConstIterator* AdvancePointer(std.CodeWordConstIterator* iterator, System.Int32 _Off)
     {
         *(int*)iterator = *(int*)iterator + (_Off << 2);
         return iterator;
     }
 
-    internal static unsafe NativeInterop.RSBlockConstIterator* AdvancePointer(NativeInterop.RSBlockConstIterator* iterator, System.Int32 _Off)
+    internal static unsafe std.RSBlockConstIterator* AdvancePointer(std.RSBlockConstIterator* iterator, System.Int32 _Off)
     {
         *(int*)iterator = *(int*)iterator + (_Off << 2);
         return iterator;
@@ -272,7 +271,7 @@ internal partial class Module1
     /// Copies one pointer into _Pdest. A null _Pdest skips the copy but still counts as done, and
     /// the finally block calls delete only when the copy throws before constructed is set.
     /// </summary>
-    internal static unsafe void ConstructModuleWithRollback(NativeInterop.CopyAssignableIterator* _Alval, AppFrame.HKCModule** _Pdest, AppFrame.HKCModule** _Src)
+    internal static unsafe void ConstructModuleWithRollback(std.CopyAssignableIterator* _Alval, AppFrame.HKCModule** _Pdest, AppFrame.HKCModule** _Src)
     {
         AppFrame.HKCModule** ptr = _Pdest;
         bool constructed = false;
@@ -293,7 +292,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ConstructModuleWithRollback2(NativeInterop.CopyAssignableIterator* _Alval, AppFrame.HKCModule** _Pdest, AppFrame.HKCModule** _Src)
+    internal static unsafe void ConstructModuleWithRollback2(std.CopyAssignableIterator* _Alval, AppFrame.HKCModule** _Pdest, AppFrame.HKCModule** _Src)
     {
         void* rawDest = _Pdest;
         AppFrame.HKCModule** ptr = _Pdest;
@@ -383,7 +382,7 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocksToPointer(NativeInterop.RSBlockVector* vector, AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Ptr)
+    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocksToPointer(std.RSBlockVector* vector, AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Ptr)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         // memmove returns its destination, so adding the byte count gives the end of the copied
@@ -418,17 +417,17 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe AppFrame.HKCModule** CopyModulesToPointer(NativeInterop.BaseIterator* vector, AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Ptr)
+    internal static unsafe AppFrame.HKCModule** CopyModulesToPointer(std.BaseIterator* vector, AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Ptr)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         return (AppFrame.HKCModule**)((byte*)Module1.memmove((void*)_Ptr, (void*)_First, byteCount) + byteCount);
     }
 
-    internal static unsafe void ReleaseModuleRange(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, NativeInterop.CopyAssignableIterator* _Al)
+    internal static unsafe void ReleaseModuleRange(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, std.CopyAssignableIterator* _Al)
     {
     }
 
-    internal static unsafe void FillCodeWordsN(AppFrame.HKCCodeWord** _First, System.UInt32 _Count, AppFrame.HKCCodeWord** _Pval, NativeInterop.CopyAssignableMarker* _Al)
+    internal static unsafe void FillCodeWordsN(AppFrame.HKCCodeWord** _First, System.UInt32 _Count, AppFrame.HKCCodeWord** _Pval, std.CopyAssignableMarker* _Al)
     {
         uint remaining = _Count;
         AppFrame.HKCCodeWord** ptr = (AppFrame.HKCCodeWord**)_First;
@@ -444,11 +443,11 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ReleaseRSRange(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, NativeInterop.CopyAssignableCursor* _Al)
+    internal static unsafe void ReleaseRSRange(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, std.CopyAssignableCursor* _Al)
     {
     }
 
-    internal static unsafe void FillRSBlocksN(AppFrame.HKCRSBlock** _First, System.UInt32 _Count, AppFrame.HKCRSBlock** _Pval, NativeInterop.CopyAssignableCursor* _Al)
+    internal static unsafe void FillRSBlocksN(AppFrame.HKCRSBlock** _First, System.UInt32 _Count, AppFrame.HKCRSBlock** _Pval, std.CopyAssignableCursor* _Al)
     {
         uint remaining = _Count;
         AppFrame.HKCRSBlock** ptr = (AppFrame.HKCRSBlock**)_First;
@@ -502,7 +501,7 @@ internal partial class Module1
         return (void*)module;
     }
 
-    internal static unsafe void ConstructModuleWithRollback3(NativeInterop.CopyAssignableIterator* allocator, AppFrame.HKCModule** _Ptr, AppFrame.HKCModule** _Val)
+    internal static unsafe void ConstructModuleWithRollback3(std.CopyAssignableIterator* allocator, AppFrame.HKCModule** _Ptr, AppFrame.HKCModule** _Val)
     {
         AppFrame.HKCModule** ptr = _Ptr;
         bool constructed = false;
@@ -523,37 +522,37 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe NativeInterop.IteratorCursor* ZeroInitIterator(NativeInterop.IteratorCursor* iterator)
+    internal static unsafe std.IteratorCursor* ZeroInitIterator(std.IteratorCursor* iterator)
     {
         *(int*)iterator = 0;
         return iterator;
     }
 
-    internal static unsafe NativeInterop.CodeWordIterator* ZeroInitIterator(NativeInterop.CodeWordIterator* iterator)
+    internal static unsafe std.CodeWordIterator* ZeroInitIterator(std.CodeWordIterator* iterator)
     {
         *(int*)iterator = 0;
         return iterator;
     }
 
-    internal static unsafe NativeInterop.RSBlockIterator* ZeroInitIterator(NativeInterop.RSBlockIterator* iterator)
+    internal static unsafe std.RSBlockIterator* ZeroInitIterator(std.RSBlockIterator* iterator)
     {
         *(int*)iterator = 0;
         return iterator;
     }
 
-    internal static unsafe NativeInterop.ModuleIterator* ZeroInitIterator(NativeInterop.ModuleIterator* iterator)
+    internal static unsafe std.ModuleIterator* ZeroInitIterator(std.ModuleIterator* iterator)
     {
         *(int*)iterator = 0;
         return iterator;
     }
 
-    internal static unsafe NativeInterop.CodeWordConstIterator* ZeroInitIterator(NativeInterop.CodeWordConstIterator* iterator)
+    internal static unsafe std.CodeWordConstIterator* ZeroInitIterator(std.CodeWordConstIterator* iterator)
     {
         *(int*)iterator = 0;
         return iterator;
     }
 
-    internal static unsafe NativeInterop.RSBlockConstIterator* ZeroInitIterator(NativeInterop.RSBlockConstIterator* iterator)
+    internal static unsafe std.RSBlockConstIterator* ZeroInitIterator(std.RSBlockConstIterator* iterator)
     {
         *(int*)iterator = 0;
         return iterator;
@@ -567,9 +566,9 @@ internal partial class Module1
     /// <summary>
     /// Returns an empty tag whose only use is to pick the tagged copy and fill overloads.
     /// </summary>
-    internal static unsafe NativeInterop._Scalar_ptr_iterator_tag GetIteratorTag(AppFrame.HKCModule** first, AppFrame.HKCModule** last)
+    internal static unsafe std._Scalar_ptr_iterator_tag GetIteratorTag(AppFrame.HKCModule** first, AppFrame.HKCModule** last)
     {
-        return default(NativeInterop._Scalar_ptr_iterator_tag);
+        return default(std._Scalar_ptr_iterator_tag);
     }
 
     internal static unsafe AppFrame.HKCModule** ReturnPointer2(AppFrame.HKCModule** _Arg)
@@ -577,7 +576,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void ConstructModuleWithRollback4(NativeInterop.CopyAssignableIterator* allocator, AppFrame.HKCModule** _Ptr, AppFrame.HKCModule** _Val)
+    internal static unsafe void ConstructModuleWithRollback4(std.CopyAssignableIterator* allocator, AppFrame.HKCModule** _Ptr, AppFrame.HKCModule** _Val)
     {
         AppFrame.HKCModule** ptr = _Ptr;
         bool constructed = false;
@@ -607,14 +606,14 @@ internal partial class Module1
     /// The tag parameter only selects this overload; the copy is the same memmove as the untagged
     /// form.
     /// </summary>
-    internal static unsafe AppFrame.HKCModule** CopyModules(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Dest, NativeInterop._Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe AppFrame.HKCModule** CopyModules(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Dest, std._Scalar_ptr_iterator_tag __unnamed003)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         Module1.memmove((void*)_Dest, (void*)_First, byteCount);
         return (AppFrame.HKCModule**)(byteCount + (byte*)_Dest);
     }
 
-    internal static unsafe AppFrame.HKCCodeWord** CopyCodeWords(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, AppFrame.HKCCodeWord** _Dest, NativeInterop._Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe AppFrame.HKCCodeWord** CopyCodeWords(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, AppFrame.HKCCodeWord** _Dest, std._Scalar_ptr_iterator_tag __unnamed003)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         Module1.memmove((void*)_Dest, (void*)_First, byteCount);
@@ -634,7 +633,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe AppFrame.HKCCodeWord** CopyCodeWordsBackward(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, AppFrame.HKCCodeWord** _Dest, NativeInterop._Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe AppFrame.HKCCodeWord** CopyCodeWordsBackward(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, AppFrame.HKCCodeWord** _Dest, std._Scalar_ptr_iterator_tag __unnamed003)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         AppFrame.HKCCodeWord** ptr = (AppFrame.HKCCodeWord**)((byte*)_Dest - byteCount);
@@ -642,19 +641,19 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe NativeInterop._Scalar_ptr_iterator_tag GetIteratorTag(AppFrame.HKCRSBlock** first, AppFrame.HKCRSBlock** last)
+    internal static unsafe std._Scalar_ptr_iterator_tag GetIteratorTag(AppFrame.HKCRSBlock** first, AppFrame.HKCRSBlock** last)
     {
-        return default(NativeInterop._Scalar_ptr_iterator_tag);
+        return default(std._Scalar_ptr_iterator_tag);
     }
 
-    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocks(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, NativeInterop._Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocks(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, std._Scalar_ptr_iterator_tag __unnamed003)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         Module1.memmove((void*)_Dest, (void*)_First, byteCount);
         return (AppFrame.HKCRSBlock**)(byteCount + (byte*)_Dest);
     }
 
-    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocksAllocator(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, NativeInterop.CopyAssignableCursor* _Al)
+    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocksAllocator(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, std.CopyAssignableCursor* _Al)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         return (AppFrame.HKCRSBlock**)((byte*)Module1.memmove((void*)_Dest, (void*)_First, byteCount) + byteCount);
@@ -678,7 +677,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocksBackward(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, NativeInterop._Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocksBackward(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, std._Scalar_ptr_iterator_tag __unnamed003)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         AppFrame.HKCRSBlock** ptr = (AppFrame.HKCRSBlock**)((byte*)_Dest - byteCount);
@@ -686,17 +685,17 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe AppFrame.HKCModule** CopyModulesAllocator(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Dest, NativeInterop.CopyAssignableIterator* _Al)
+    internal static unsafe AppFrame.HKCModule** CopyModulesAllocator(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Dest, std.CopyAssignableIterator* _Al)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         return (AppFrame.HKCModule**)((byte*)Module1.memmove((void*)_Dest, (void*)_First, byteCount) + byteCount);
     }
 
-    internal static unsafe void ReleaseModuleRange(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, NativeInterop.CopyAssignableIterator* _Al, NativeInterop._Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe void ReleaseModuleRange(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, std.CopyAssignableIterator* _Al, std._Scalar_ptr_iterator_tag __unnamed003)
     {
     }
 
-    internal static unsafe void FillCodeWordsN(AppFrame.HKCCodeWord** _First, System.UInt32 _Count, AppFrame.HKCCodeWord** _Pval, NativeInterop.CopyAssignableMarker* __unnamed003, AppFrame.HKCCodeWord** __unnamed004, NativeInterop._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe void FillCodeWordsN(AppFrame.HKCCodeWord** _First, System.UInt32 _Count, AppFrame.HKCCodeWord** _Pval, std.CopyAssignableMarker* __unnamed003, AppFrame.HKCCodeWord** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
     {
         uint remaining = _Count;
         AppFrame.HKCCodeWord** ptr = (AppFrame.HKCCodeWord**)_First;
@@ -712,7 +711,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ReleaseRSRange(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, NativeInterop.CopyAssignableCursor* _Al, NativeInterop._Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe void ReleaseRSRange(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, std.CopyAssignableCursor* _Al, std._Scalar_ptr_iterator_tag __unnamed003)
     {
     }
 
@@ -721,7 +720,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe void FillRSBlocksN(AppFrame.HKCRSBlock** _First, System.UInt32 _Count, AppFrame.HKCRSBlock** _Pval, NativeInterop.CopyAssignableCursor* __unnamed003, AppFrame.HKCRSBlock** __unnamed004, NativeInterop._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe void FillRSBlocksN(AppFrame.HKCRSBlock** _First, System.UInt32 _Count, AppFrame.HKCRSBlock** _Pval, std.CopyAssignableCursor* __unnamed003, AppFrame.HKCRSBlock** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
     {
         uint remaining = _Count;
         AppFrame.HKCRSBlock** ptr = (AppFrame.HKCRSBlock**)_First;
@@ -777,13 +776,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocksTagged(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, NativeInterop.CopyAssignableCursor* __unnamed003, AppFrame.HKCRSBlock** __unnamed004, NativeInterop._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocksTagged(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, std.CopyAssignableCursor* __unnamed003, AppFrame.HKCRSBlock** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         return (AppFrame.HKCRSBlock**)((byte*)Module1.memmove((void*)_Dest, (void*)_First, byteCount) + byteCount);
     }
 
-    internal static unsafe AppFrame.HKCModule** CopyModulesTagged(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Dest, NativeInterop.CopyAssignableIterator* __unnamed003, AppFrame.HKCModule** __unnamed004, NativeInterop._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe AppFrame.HKCModule** CopyModulesTagged(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Dest, std.CopyAssignableIterator* __unnamed003, AppFrame.HKCModule** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         return (AppFrame.HKCModule**)((byte*)Module1.memmove((void*)_Dest, (void*)_First, byteCount) + byteCount);
@@ -820,12 +819,12 @@ internal partial class Module1
     /// <summary>
     /// Reads the 32-bit word at byte offset 16 of the string object.
     /// </summary>
-    internal static unsafe System.UInt32 GetSizeField(NativeInterop.ByteString* text)
+    internal static unsafe System.UInt32 GetSizeField(std.ByteString* text)
     {
         return (uint)(*(int*)((byte*)text + 16));
     }
 
-    internal static unsafe NativeInterop.ByteString* CopyFrom(NativeInterop.ByteString* _this, NativeInterop.ByteString* _Right)
+    internal static unsafe std.ByteString* CopyFrom(std.ByteString* _this, std.ByteString* _Right)
     {
         return Module1.MoveStringAssign(_this, _Right);
     }
@@ -889,9 +888,9 @@ internal partial class Module1
         AppFrame.PatternDatabase* patternData = (AppFrame.PatternDatabase*)((byte*)appData + 836);
         *(sbyte*)patternData = 0;
         *(int*)((byte*)patternData + 4) = -1;
-        Module1.InitFlagVector((NativeInterop.PatternVector*)((byte*)patternData + 8));
-        Module1.InitPointVector((NativeInterop.PatternVector*)((byte*)patternData + 24));
-        Module1.InitPointVector((NativeInterop.PatternVector*)((byte*)patternData + 40));
+        Module1.InitFlagVector((std.PatternVector*)((byte*)patternData + 8));
+        Module1.InitPointVector((std.PatternVector*)((byte*)patternData + 24));
+        Module1.InitPointVector((std.PatternVector*)((byte*)patternData + 40));
         Module1.ConstructMat((cv.Mat*)((byte*)patternData + 56));
         *(int*)((byte*)appData + 948) = 0;
         *(int*)((byte*)appData + 948 + 4) = 0;
@@ -928,13 +927,13 @@ internal partial class Module1
     /// at offset 12 before the block is freed. The three words are then zeroed, so a repeat call
     /// does nothing.
     /// </summary>
-    internal static unsafe void ReleaseGzVector(NativeInterop.VertexVector* vector)
+    internal static unsafe void ReleaseGzVector(std.VertexVector* vector)
     {
         if (*(int*)vector != 0)
         {
-            Module1.gjh((NativeInterop._Container_base0*)vector);
-            NativeInterop._Nonscalar_ptr_iterator_tag tag = default(NativeInterop._Nonscalar_ptr_iterator_tag);
-            Module1.DestroyVertexRange((stored_vertex*)*(int*)vector, (stored_vertex*)*(int*)((byte*)vector + 4), (NativeInterop.CopyAssignableTag*)((byte*)vector + 12), tag);
+            Module1.gjh((std._Container_base0*)vector);
+            std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+            Module1.DestroyVertexRange((stored_vertex*)*(int*)vector, (stored_vertex*)*(int*)((byte*)vector + 4), (std.CopyAssignableTag*)((byte*)vector + 12), tag);
             Module1.delete((void*)*(int*)vector);
         }
         *(int*)vector = 0;
@@ -951,7 +950,7 @@ internal partial class Module1
         Module1.delete((void*)*(int*)holder);
     }
 
-    internal static unsafe NativeInterop.RSBlockVector* InitEmptyVector(NativeInterop.RSBlockVector* vector)
+    internal static unsafe std.RSBlockVector* InitEmptyVector(std.RSBlockVector* vector)
     {
         *(int*)vector = 0;
         *(int*)((byte*)vector + 4) = 0;
@@ -959,11 +958,11 @@ internal partial class Module1
         return vector;
     }
 
-    internal static unsafe void ReleaseVector(NativeInterop.RSBlockVector* vector)
+    internal static unsafe void ReleaseVector(std.RSBlockVector* vector)
     {
         if (*(int*)vector != 0)
         {
-            Module1.gjh((NativeInterop._Container_base0*)vector);
+            Module1.gjh((std._Container_base0*)vector);
             Module1.delete((void*)*(int*)vector);
         }
         *(int*)vector = 0;
@@ -971,7 +970,7 @@ internal partial class Module1
         *(int*)((byte*)vector + 8) = 0;
     }
 
-    internal static unsafe NativeInterop.PatternVector* InitEmptyBuffer(NativeInterop.PatternVector* buffer)
+    internal static unsafe std.PatternVector* InitEmptyBuffer(std.PatternVector* buffer)
     {
         *(int*)buffer = 0;
         *(int*)((byte*)buffer + 4) = 0;
@@ -979,11 +978,11 @@ internal partial class Module1
         return buffer;
     }
 
-    internal static unsafe void ReleaseBuffer(NativeInterop.PatternVector* buffer)
+    internal static unsafe void ReleaseBuffer(std.PatternVector* buffer)
     {
         if (*(int*)buffer != 0)
         {
-            Module1.gjh((NativeInterop._Container_base0*)buffer);
+            Module1.gjh((std._Container_base0*)buffer);
             Module1.delete((void*)*(int*)buffer);
         }
         *(int*)buffer = 0;
@@ -991,18 +990,18 @@ internal partial class Module1
         *(int*)((byte*)buffer + 8) = 0;
     }
 
-    internal static unsafe void DeleteHolder(NativeInterop.PointerHolder* holder)
+    internal static unsafe void DeleteHolder(std.PointerHolder* holder)
     {
         Module1.delete((void*)*(int*)holder);
     }
 
-    internal static unsafe void ReleaseGzVector2(NativeInterop.VertexVector* vector)
+    internal static unsafe void ReleaseGzVector2(std.VertexVector* vector)
     {
         if (*(int*)vector != 0)
         {
-            Module1.gjh((NativeInterop._Container_base0*)vector);
-            NativeInterop._Nonscalar_ptr_iterator_tag tag = default(NativeInterop._Nonscalar_ptr_iterator_tag);
-            Module1.DestroyVertexRange((stored_vertex*)*(int*)vector, (stored_vertex*)*(int*)((byte*)vector + 4), (NativeInterop.CopyAssignableTag*)((byte*)vector + 12), tag);
+            Module1.gjh((std._Container_base0*)vector);
+            std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
+            Module1.DestroyVertexRange((stored_vertex*)*(int*)vector, (stored_vertex*)*(int*)((byte*)vector + 4), (std.CopyAssignableTag*)((byte*)vector + 12), tag);
             Module1.delete((void*)*(int*)vector);
         }
         *(int*)vector = 0;
@@ -1010,7 +1009,7 @@ internal partial class Module1
         *(int*)((byte*)vector + 8) = 0;
     }
 
-    internal static unsafe void NoOp(NativeInterop.VertexStorage* storage)
+    internal static unsafe void NoOp(std.VertexStorage* storage)
     {
     }
 
@@ -1023,11 +1022,11 @@ internal partial class Module1
         return holder;
     }
 
-    internal static unsafe void ReleaseVector2(NativeInterop.RSBlockVector* vector)
+    internal static unsafe void ReleaseVector2(std.RSBlockVector* vector)
     {
         if (*(int*)vector != 0)
         {
-            Module1.gjh((NativeInterop._Container_base0*)vector);
+            Module1.gjh((std._Container_base0*)vector);
             Module1.delete((void*)*(int*)vector);
         }
         *(int*)vector = 0;
@@ -1035,7 +1034,7 @@ internal partial class Module1
         *(int*)((byte*)vector + 8) = 0;
     }
 
-    internal static unsafe NativeInterop.RSBlockStorage* InitEmptyHolder(NativeInterop.RSBlockStorage* storage, NativeInterop.CopyAssignableCursor* _Al)
+    internal static unsafe std.RSBlockStorage* InitEmptyHolder(std.RSBlockStorage* storage, std.CopyAssignableCursor* _Al)
     {
         *(int*)storage = 0;
         *(int*)((byte*)storage + 4) = 0;
@@ -1043,20 +1042,20 @@ internal partial class Module1
         return storage;
     }
 
-    internal static unsafe void NoOp(NativeInterop.RSBlockStorage* storage)
+    internal static unsafe void NoOp(std.RSBlockStorage* storage)
     {
     }
 
-    internal static unsafe NativeInterop.CopyAssignableCursor* ReturnAllocator(NativeInterop.CopyAssignableCursor* allocator)
+    internal static unsafe std.CopyAssignableCursor* ReturnAllocator(std.CopyAssignableCursor* allocator)
     {
         return allocator;
     }
 
-    internal static unsafe void ReleaseBuffer2(NativeInterop.PatternVector* buffer)
+    internal static unsafe void ReleaseBuffer2(std.PatternVector* buffer)
     {
         if (*(int*)buffer != 0)
         {
-            Module1.gjh((NativeInterop._Container_base0*)buffer);
+            Module1.gjh((std._Container_base0*)buffer);
             Module1.delete((void*)*(int*)buffer);
         }
         *(int*)buffer = 0;
@@ -1064,7 +1063,7 @@ internal partial class Module1
         *(int*)((byte*)buffer + 8) = 0;
     }
 
-    internal static unsafe NativeInterop.SlotStorage* InitEmptyHolder(NativeInterop.SlotStorage* storage, NativeInterop.CopyAssignableSlot* _Al)
+    internal static unsafe std.SlotStorage* InitEmptyHolder(std.SlotStorage* storage, std.CopyAssignableSlot* _Al)
     {
         *(int*)storage = 0;
         *(int*)((byte*)storage + 4) = 0;
@@ -1072,16 +1071,16 @@ internal partial class Module1
         return storage;
     }
 
-    internal static unsafe void NoOp(NativeInterop.SlotStorage* storage)
+    internal static unsafe void NoOp(std.SlotStorage* storage)
     {
     }
 
-    internal static unsafe NativeInterop.CopyAssignableSlot* ReturnAllocator(NativeInterop.CopyAssignableSlot* allocator)
+    internal static unsafe std.CopyAssignableSlot* ReturnAllocator(std.CopyAssignableSlot* allocator)
     {
         return allocator;
     }
 
-    internal static unsafe NativeInterop.VertexVector* InitEmpty(NativeInterop.VertexVector* vector)
+    internal static unsafe std.VertexVector* InitEmpty(std.VertexVector* vector)
     {
         *(int*)vector = 0;
         *(int*)((byte*)vector + 4) = 0;
@@ -1089,12 +1088,12 @@ internal partial class Module1
         return vector;
     }
 
-    internal static unsafe NativeInterop.CopyAssignableRange* ReturnAllocator(NativeInterop.CopyAssignableRange* allocator)
+    internal static unsafe std.CopyAssignableRange* ReturnAllocator(std.CopyAssignableRange* allocator)
     {
         return allocator;
     }
 
-    internal static unsafe NativeInterop.VertexStorage* InitEmptyHolder(NativeInterop.VertexStorage* storage, NativeInterop.CopyAssignableTag* _Al)
+    internal static unsafe std.VertexStorage* InitEmptyHolder(std.VertexStorage* storage, std.CopyAssignableTag* _Al)
     {
         *(int*)storage = 0;
         *(int*)((byte*)storage + 4) = 0;
@@ -1102,12 +1101,12 @@ internal partial class Module1
         return storage;
     }
 
-    internal static unsafe NativeInterop.CopyAssignableTag* ReturnAllocator(NativeInterop.CopyAssignableTag* allocator)
+    internal static unsafe std.CopyAssignableTag* ReturnAllocator(std.CopyAssignableTag* allocator)
     {
         return allocator;
     }
 
-    internal static unsafe NativeInterop.RangeStorage* ReturnAllocator(NativeInterop.RangeStorage* storage, NativeInterop.CopyAssignableRange* _Al)
+    internal static unsafe std.RangeStorage* ReturnAllocator(std.RangeStorage* storage, std.CopyAssignableRange* _Al)
     {
         return storage;
     }
@@ -1117,7 +1116,7 @@ internal partial class Module1
         Module1.delete(property);
     }
 
-    internal static unsafe NativeInterop.RangeStorageBase* ReturnAllocator(NativeInterop.RangeStorageBase* storage, NativeInterop.CopyAssignableRange* allocator)
+    internal static unsafe std.RangeStorageBase* ReturnAllocator(std.RangeStorageBase* storage, std.CopyAssignableRange* allocator)
     {
         return storage;
     }
