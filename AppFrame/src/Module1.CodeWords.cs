@@ -63,7 +63,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Copy-constructs a Mat into storage that is already allocated. A null target constructs
-    /// nothing. The flag is set only after ccu returns, so if ccu throws, the finally block
+    /// nothing. The flag is set only after ConstructMat returns, so if ConstructMat throws, the finally block
     /// releases the storage.
     /// </summary>
     internal static void AssignMatWithRollback(std.ei* allocator, cv.Mat* _Ptr, cv.Mat* _Val)
@@ -78,7 +78,7 @@ internal unsafe partial class Module1
             }
             else
             {
-                ccu(_Ptr, _Val);
+                ConstructMat(_Ptr, _Val);
                 p_bDidInit = true;
             }
         }
@@ -196,7 +196,7 @@ internal unsafe partial class Module1
             }
             else
             {
-                ccu(_Ptr, _Val);
+                ConstructMat(_Ptr, _Val);
                 p_bDidInit = true;
             }
         }
@@ -612,7 +612,7 @@ internal unsafe partial class Module1
             }
             else
             {
-                ccu(_Pdest, _Src);
+                ConstructMat(_Pdest, _Src);
                 p_bDidInit = true;
             }
         }
@@ -673,7 +673,7 @@ internal unsafe partial class Module1
             }
             else
             {
-                ccu(_Ptr, _Val);
+                ConstructMat(_Ptr, _Val);
                 p_bDidInit = true;
             }
         }
@@ -889,14 +889,14 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void ReleaseImageMats(AppFrame.HKCImgData* self)
     {
-        cdh((cv.Mat*)self);
-        cdh((cv.Mat*)((int)self + 56));
-        cdh((cv.Mat*)((int)self + 112));
-        cdh((cv.Mat*)((int)self + 168));
-        cdh((cv.Mat*)((int)self + 224));
-        cdh((cv.Mat*)((int)self + 280));
-        cdh((cv.Mat*)((int)self + 336));
-        cdh((cv.Mat*)((int)self + 392));
+        ReleaseMat((cv.Mat*)self);
+        ReleaseMat((cv.Mat*)((int)self + 56));
+        ReleaseMat((cv.Mat*)((int)self + 112));
+        ReleaseMat((cv.Mat*)((int)self + 168));
+        ReleaseMat((cv.Mat*)((int)self + 224));
+        ReleaseMat((cv.Mat*)((int)self + 280));
+        ReleaseMat((cv.Mat*)((int)self + 336));
+        ReleaseMat((cv.Mat*)((int)self + 392));
     }
 
     /// <summary>

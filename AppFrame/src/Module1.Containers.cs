@@ -543,13 +543,13 @@ internal unsafe partial class Module1
             std.ByteString* h = (std.ByteString*)(i * 28 + *(int*)a);
             c = (std.ByteString*)*(int*)((byte*)a + 4);
             // The raw slot is first set to an empty inline string (capacity 15, length 0, empty
-            // text). cbz then copies into it as if into a constructed string.
+            // text). AssignString then copies into it as if into a constructed string.
             if (c != null)
             {
                 *(int*)((byte*)c + 20) = 15;
                 *(int*)((byte*)c + 16) = 0;
                 *(byte*)c = 0;
-                cbz(c, h, 0u, uint.MaxValue);
+                AssignString(c, h, 0u, uint.MaxValue);
             }
             *(int*)((byte*)a + 4) = *(int*)((byte*)a + 4) + 28;
         }
@@ -563,7 +563,7 @@ internal unsafe partial class Module1
                 *(int*)((byte*)b + 20) = 15;
                 *(int*)((byte*)b + 16) = 0;
                 *(byte*)b = 0;
-                cbz((std.ByteString*)b, _Val, 0u, uint.MaxValue);
+                AssignString((std.ByteString*)b, _Val, 0u, uint.MaxValue);
             }
             *(int*)((byte*)a + 4) = *(int*)((byte*)a + 4) + 28;
         }
@@ -1049,7 +1049,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// A null destination is skipped. Otherwise the slot is made an empty inline string first, so
-    /// cbz copies into a valid object.
+    /// AssignString copies into a valid object.
     /// </summary>
     internal static void ConstructElementAt(std.Allocator3* _Alval, std.ByteString* _Pdest, std.ByteString* _Src)
     {
@@ -1058,7 +1058,7 @@ internal unsafe partial class Module1
             *(int*)((byte*)_Pdest + 20) = 15;
             *(int*)((byte*)_Pdest + 16) = 0;
             *(byte*)_Pdest = 0;
-            cbz(_Pdest, _Src, 0u, uint.MaxValue);
+            AssignString(_Pdest, _Src, 0u, uint.MaxValue);
         }
     }
 
@@ -1069,7 +1069,7 @@ internal unsafe partial class Module1
             *(int*)((byte*)_Pdest + 20) = 15;
             *(int*)((byte*)_Pdest + 16) = 0;
             *(byte*)_Pdest = 0;
-            cbz(_Pdest, _Src, 0u, uint.MaxValue);
+            AssignString(_Pdest, _Src, 0u, uint.MaxValue);
         }
     }
 
@@ -1165,7 +1165,7 @@ internal unsafe partial class Module1
             *(int*)((byte*)_Ptr + 20) = 15;
             *(int*)((byte*)_Ptr + 16) = 0;
             *(byte*)_Ptr = 0;
-            cbz(_Ptr, _Val, 0u, uint.MaxValue);
+            AssignString(_Ptr, _Val, 0u, uint.MaxValue);
         }
     }
 

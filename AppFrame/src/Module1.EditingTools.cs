@@ -23,7 +23,7 @@ internal partial class Module1
     internal static readonly System.Drawing.Color[] StrokeColors = { System.Drawing.Color.Red, System.Drawing.Color.Blue, System.Drawing.Color.Black, System.Drawing.Color.White };
 
     /// <summary>The projector: a table word at 0, the viewport at 4, the projection at 24, the modelview at 152.</summary>
-    internal static unsafe HKUtils.HKCOGLProjector* cuo(HKUtils.HKCOGLProjector* a)
+    internal static unsafe HKUtils.HKCOGLProjector* InitProjector(HKUtils.HKCOGLProjector* a)
     {
         for (int offset = 0; offset < 280; offset += 4)
         {
@@ -130,7 +130,7 @@ internal partial class Module1
             canvas = item.New(mat, label, source.glContext);
             if (shared == null)
             {
-                Module1.cdh(mat);
+                Module1.ReleaseMat(mat);
                 Module1.free(mat);
             }
             ((TelriTix.HKCIRndrProp)((TelriTix.HKCImageProp)canvas.Prop).Render).Blend = true;
@@ -188,7 +188,7 @@ internal partial class Module1
     {
         for (int offset = 24; offset < 248; offset += 56)
         {
-            Module1.cdh((cv.Mat*)((byte*)gc + offset));
+            Module1.ReleaseMat((cv.Mat*)((byte*)gc + offset));
         }
         Module1.free(gc);
     }

@@ -93,7 +93,7 @@ internal partial class Module1
         }
         finally
         {
-            Module1.cdh(blur);
+            Module1.ReleaseMat(blur);
             Module1.free(blur);
             Module1.free(input);
             Module1.free(output);

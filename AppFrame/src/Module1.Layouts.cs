@@ -702,12 +702,12 @@ internal partial class Module1
 
     internal static unsafe std.ByteString* AssignString(std.ByteString* text, std.ByteString* _Right)
     {
-        return cbz(text, _Right, 0u, uint.MaxValue);
+        return AssignString(text, _Right, 0u, uint.MaxValue);
     }
 
     internal static unsafe std.ByteString* CopyString(std.ByteString* text, std.ByteString* _Right)
     {
-        return cbz(text, _Right, 0u, uint.MaxValue);
+        return AssignString(text, _Right, 0u, uint.MaxValue);
     }
 
     /// <summary>
@@ -806,7 +806,7 @@ internal partial class Module1
 
     internal static unsafe double ComputeSsim(cv.Mat* src1, cv.Mat* src2, HKCV.NFSSIM.NFParam* param, cv.Mat* mask, cv.Mat* ssim_map)
     {
-        return cqh(src1, src2, param->dimension, param->maxpixel, mask, param->K1, param->K2, param->L, param->levels, param->window_size, param->window_sigma, ssim_map);
+        return MeanSsim(src1, src2, param->dimension, param->maxpixel, mask, param->K1, param->K2, param->L, param->levels, param->window_size, param->window_sigma, ssim_map);
     }
 
     /// <summary>
@@ -1129,7 +1129,7 @@ internal partial class Module1
         {
             end++;
         }
-        return cbz(text, _Ptr, (uint)(end - _Ptr));
+        return AssignString(text, _Ptr, (uint)(end - _Ptr));
     }
 
     /// <summary>
@@ -1201,7 +1201,7 @@ internal partial class Module1
             if (slot != null)
             {
                 // A matrix is copy-constructed into raw storage, not assigned as a plain value.
-                ccu(slot, source);
+                ConstructMat(slot, source);
             }
             constructed = true;
         }

@@ -11,10 +11,10 @@ using TelriTix;
 internal partial class Module1
 {
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static int aqp;
+    internal static int PictureTable;
 
     /// <summary>Assigns count chars to a 32-bit std::string: inline below 16 chars, else in an arena buffer.</summary>
-    internal static unsafe std.ByteString* cbz(std.ByteString* a, sbyte* b, uint count)
+    internal static unsafe std.ByteString* AssignString(std.ByteString* a, sbyte* b, uint count)
     {
         if (*(uint*)((byte*)a + 20) >= 16u)
         {
@@ -45,7 +45,7 @@ internal partial class Module1
         byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text);
         fixed (byte* p = bytes)
         {
-            Module1.cbz(result, (sbyte*)p, (uint)bytes.Length);
+            Module1.AssignString(result, (sbyte*)p, (uint)bytes.Length);
         }
         return result;
     }
@@ -76,25 +76,25 @@ internal partial class Module1
     }
 
     /// <summary>Builds a picture media over a copy of the Mat's header (the pixels are shared).</summary>
-    internal static unsafe HKCImage* gbp(HKCImage* a, cv.Mat* mat)
+    internal static unsafe HKCImage* ConstructPicture(HKCImage* a, cv.Mat* mat)
     {
         Module1.ClearMedia(a);
-        if (Module1.aqp == 0)
+        if (Module1.PictureTable == 0)
         {
-            Module1.aqp = Module1.MakeStateTable((IntPtr)(delegate*<HKCMedia*, void>)&ReleaseMedia);
+            Module1.PictureTable = Module1.MakeStateTable((IntPtr)(delegate*<HKCMedia*, void>)&ReleaseMedia);
         }
-        *(int*)a = Module1.aqp;
+        *(int*)a = Module1.PictureTable;
         HKCMediaParam* param = (HKCMediaParam*)Module1.calloc(1u, 36u);
         Module1.InitTextureParams((HKCTexParam*)param);
         *(int*)((byte*)a + 24) = (int)param;
-        Module1.ccu(Module1.GetMediaFrame((HKCMedia*)a), mat);
+        Module1.ConstructMat(Module1.GetMediaFrame((HKCMedia*)a), mat);
         return a;
     }
 
     /// <summary>Slot 0 of a picture's table: releases the frame and the parameter block.</summary>
     internal static unsafe void ReleaseMedia(HKCMedia* media)
     {
-        Module1.cdh(Module1.GetMediaFrame(media));
+        Module1.ReleaseMat(Module1.GetMediaFrame(media));
         Module1.free((void*)*(int*)((byte*)media + 24));
         *(int*)((byte*)media + 24) = 0;
     }

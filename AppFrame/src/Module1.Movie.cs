@@ -72,7 +72,7 @@ internal partial class Module1
     internal static unsafe void DestroyMovie(TelriTix.HKCMedia* a)
     {
         Module1.gmi(GetMovieCapture(a));
-        Module1.cdh(GetMediaFrame(a));
+        Module1.ReleaseMat(GetMediaFrame(a));
         Module1.delete((void*)*(int*)((byte*)a + 24));
         *(int*)((byte*)a + 24) = 0;
     }
@@ -126,14 +126,14 @@ internal partial class Module1
             {
                 return false;
             }
-            Module1.cdh(GetMediaFrame(a));
-            Module1.ccu(GetMediaFrame(a), frame);
+            Module1.ReleaseMat(GetMediaFrame(a));
+            Module1.ConstructMat(GetMediaFrame(a), frame);
             *GetMovieIndex(a) = index;
             return true;
         }
         finally
         {
-            Module1.cdh(frame);
+            Module1.ReleaseMat(frame);
             Module1.delete(frame);
         }
     }

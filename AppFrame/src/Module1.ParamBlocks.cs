@@ -11,7 +11,7 @@ internal partial class Module1
     /// The 36-byte image I/O block: texture parameters at 4, the imread colour flag at 28 (COLOR),
     /// Normalize at 32 (off) and Center at 33 (on).
     /// </summary>
-    internal static unsafe TelriTix.HKCIIOParam* cxk(TelriTix.HKCIIOParam* a)
+    internal static unsafe TelriTix.HKCIIOParam* InitImageIOParams(TelriTix.HKCIIOParam* a)
     {
         *(int*)a = 0;
         Module1.InitTextureParams((TelriTix.HKCTexParam*)((byte*)a + 4));
@@ -25,7 +25,7 @@ internal partial class Module1
     /// The 28-byte image render block: no blending, constant alpha 1, a clear background, no
     /// rectangle, line width 1 and an opaque red rectangle colour.
     /// </summary>
-    internal static unsafe TelriTix.HKCIRndrParam* edd(TelriTix.HKCIRndrParam* a)
+    internal static unsafe TelriTix.HKCIRndrParam* InitImageRenderParams(TelriTix.HKCIRndrParam* a)
     {
         *(int*)a = 0;
         *(sbyte*)((byte*)a + 4) = 0;
@@ -43,7 +43,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe TelriTix.HKCVIOParam* InitVideoIOParams(TelriTix.HKCVIOParam* a)
     {
-        Module1.cxk((TelriTix.HKCIIOParam*)a);
+        Module1.InitImageIOParams((TelriTix.HKCIIOParam*)a);
         *Module1.GetVideoIOChannels(a) = 0x47504A4D;
         *Module1.GetVideoIOScale(a) = 30.0;
         *(int*)((byte*)a + 48) = 0;
@@ -57,7 +57,7 @@ internal partial class Module1
     /// database at 836 (its index at 4 starting at -1) and 16 bytes at 948. Empty Mats and
     /// vectors are all-zero words.
     /// </summary>
-    internal static unsafe AppFrame.HKCAppData* ebk(AppFrame.HKCAppData* a)
+    internal static unsafe AppFrame.HKCAppData* ConstructAppData(AppFrame.HKCAppData* a)
     {
         for (int i = 0; i < 964; i += 4)
         {

@@ -1001,7 +1001,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// Both leading ints start at -1, and both doubles at +64 and +72 start at 0. The matrix at +8
-	/// is then passed to cdh.
+	/// is then passed to ReleaseMat.
 	/// </summary>
 	internal unsafe static void InitPatternEntry(AppFrame.HKCPattern* a)
 	{
@@ -1009,7 +1009,7 @@ internal partial class Module1
 		*(int*)((byte*)a + 4) = -1;
 		*(double*)((byte*)a + 64) = 0.0;
 		*(double*)((byte*)a + 72) = 0.0;
-		cdh((cv.Mat*)((byte*)a + 8));
+		ReleaseMat((cv.Mat*)((byte*)a + 8));
 	}
 
 	/// <summary>
@@ -1024,13 +1024,13 @@ internal partial class Module1
 		dao((std.PatternVector*)((byte*)a + 8));
 		czg((std.PatternVector*)((byte*)a + 24));
 		czg((std.PatternVector*)((byte*)a + 40));
-		cdh((cv.Mat*)((byte*)a + 56));
+		ReleaseMat((cv.Mat*)((byte*)a + 56));
 	}
 
 	internal unsafe static void DestroyMatBuffer(cv.MatHolder* a)
 	{
 		// The matrix is released before its buffer pointer is examined.
-		cdh((cv.Mat*)a);
+		ReleaseMat((cv.Mat*)a);
 		uint ptr = (uint)(*(int*)((byte*)a + 44));
 		// The buffer pointer at +44 is released only when it differs from the inline storage at
 		// +48. That inline storage belongs to the object itself and must not be passed to gke.

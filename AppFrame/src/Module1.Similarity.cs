@@ -103,7 +103,7 @@ internal partial class Module1
     /// PSNR in dB for the 8-bit range, as cv::PSNR: 20 log10(255 / (sqrt(MSE) + DBL_EPSILON)).
     /// Identical Mats give 361.2 dB; an MSE of 25 gives 20 log10(51) = 34.15 dB.
     /// </summary>
-    internal static unsafe double cee(cv.Mat* a, cv.Mat* b)
+    internal static unsafe double Psnr(cv.Mat* a, cv.Mat* b)
     {
         return 20.0 * Math.Log10(255.0 / (Math.Sqrt(AppFrame.MseSimilarity.cvu.PSMSE(a, b)) + 2.220446049250313E-16));
     }
@@ -114,7 +114,7 @@ internal partial class Module1
     /// averaged. Only pixels where mask (if not null and not empty) is non-zero count. ssim_map,
     /// if not null, receives the map as CV_64F. dimension, maxpixel and levels are not used.
     /// </summary>
-    internal static unsafe double cqh(cv.Mat* src1, cv.Mat* src2, int dimension, int maxpixel, cv.Mat* mask, double K1, double K2, int L, int levels, int window_size, double window_sigma, cv.Mat* ssim_map)
+    internal static unsafe double MeanSsim(cv.Mat* src1, cv.Mat* src2, int dimension, int maxpixel, cv.Mat* mask, double K1, double K2, int L, int levels, int window_size, double window_sigma, cv.Mat* ssim_map)
     {
         CheckSameMats(src1, src2);
         int rows = *(int*)((byte*)src1 + 8);

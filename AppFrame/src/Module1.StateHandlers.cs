@@ -99,7 +99,7 @@ internal partial class Module1
     form.File = form.DialogCam.File;
     // The dialog state is swapped before the next dialog is shown, so any callback raised by Show
     // already runs against the QR state.
-    form.DialogState = (HKCDlgState*) edj();
+    form.DialogState = (HKCDlgState*) GetQrcStateSingleton();
     form.DialogQRC.Show();
     form.DialogQRC.AppItem = form.AppItem;
   }
@@ -110,7 +110,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void CropStateMouseDown(HKCStateCrop* state, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)
   {
-    ehw((HKCToolState*) state, sender, panel, e);
+    ToolStateMouseDown((HKCToolState*) state, sender, panel, e);
     if (e.Button != MouseButtons.Left && e.Button != MouseButtons.Right)
       return;
     if (GetImagePoint(panel, e, ((FormEdit) sender).AppItem, (IntOffset*) ((IntPtr) state + 24)))
@@ -140,7 +140,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void CropStateMouseUp(HKCStateCrop* state, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)
   {
-    ehy((HKCToolState*) state, sender, panel, e);
+    ToolStateMouseUp((HKCToolState*) state, sender, panel, e);
     switch (e.Button)
     {
       case MouseButtons.Left:
@@ -161,12 +161,12 @@ internal partial class Module1
     switch (args.Property)
     {
       case HKEDlgArg.QRC_STATE:
-        form.DialogState = (HKCDlgState*) edj();
+        form.DialogState = (HKCDlgState*) GetQrcStateSingleton();
         form.DialogQRC.Show();
         form.DialogQRC.AppItem = form.AppItem;
         break;
       case HKEDlgArg.INPUT_STATE:
-        form.DialogState = (HKCDlgState*) eeo();
+        form.DialogState = (HKCDlgState*) GetInputStateSingleton();
         form.DialogInput.Show();
         form.DialogInput.IOManager = form.IOManager;
         break;
@@ -179,7 +179,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void GcStateMouseDown(HKCStateGC* state, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)
   {
-    ehw((HKCToolState*) state, sender, panel, e);
+    ToolStateMouseDown((HKCToolState*) state, sender, panel, e);
     if (e.Button != MouseButtons.Left)
       return;
     *(int*) ((IntPtr) state + 20) = 1;
@@ -198,7 +198,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void GcStateMouseUp(HKCStateGC* state, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)
   {
-    ehy((HKCToolState*) state, sender, panel, e);
+    ToolStateMouseUp((HKCToolState*) state, sender, panel, e);
     if (e.Button != MouseButtons.Left)
       return;
     *(int*) ((IntPtr) state + 20) = 0;
@@ -212,7 +212,7 @@ internal partial class Module1
 
   internal static unsafe void IdleStateMouseMove(HKCStateIdle* state, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)
   {
-    ehw((HKCToolState*) state, sender, panel, e);
+    ToolStateMouseDown((HKCToolState*) state, sender, panel, e);
   }
 
   internal static unsafe void IdleStateKeyDown(HKCStateIdle* state, object sender, DalviRia.DalviRiaControl panel, KeyEventArgs e)
@@ -230,12 +230,12 @@ internal partial class Module1
     switch (args.Property)
     {
       case HKEDlgArg.CAMERA_STATE:
-        form.DialogState = (HKCDlgState*) egg();
+        form.DialogState = (HKCDlgState*) GetCamStateSingleton();
         form.DialogCam.Show();
         break;
       case HKEDlgArg.NEXT_STATE:
         form.File = form.DialogInput.File;
-        form.DialogState = (HKCDlgState*) edj();
+        form.DialogState = (HKCDlgState*) GetQrcStateSingleton();
         form.DialogQRC.Show();
         form.DialogQRC.AppItem = form.AppItem;
         break;
@@ -248,7 +248,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void PaintStateMouseDown(HKCStatePaint* state, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)
   {
-    ehw((HKCToolState*) state, sender, panel, e);
+    ToolStateMouseDown((HKCToolState*) state, sender, panel, e);
     if (e.Button != MouseButtons.Left)
       return;
     *(int*) ((IntPtr) state + 20) = 1;
@@ -263,7 +263,7 @@ internal partial class Module1
 
   internal static unsafe void PaintStateMouseUp(HKCStatePaint* state, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)
   {
-    ehy((HKCToolState*) state, sender, panel, e);
+    ToolStateMouseUp((HKCToolState*) state, sender, panel, e);
     if (e.Button != MouseButtons.Left)
       return;
     *(int*) ((IntPtr) state + 20) = 0;
@@ -279,7 +279,7 @@ internal partial class Module1
     Form1 form = sender as Form1;
     if (args.Property != HKEDlgArg.NEXT_STATE)
       return;
-    form.DialogState = (HKCDlgState*) ehl();
+    form.DialogState = (HKCDlgState*) GetEditStateSingleton();
     form.DialogEdit.Show();
     form.DialogEdit.AppItem = form.AppItem;
     form.DialogEdit.IOManager = form.IOManager;
@@ -420,14 +420,14 @@ internal partial class Module1
   /// </summary>
   internal static unsafe HKCOGLProjector* GetProjectorSingleton()
   {
-    if (Module1.akk == null)
+    if (Module1.Projector == null)
     {
       HKCOGLProjector* allocated = (HKCOGLProjector*) Module1.@new(280U);
       HKCOGLProjector* projector;
       bool constructed = false;
       try
       {
-        projector = allocated != null ? Module1.cuo(allocated) : null;
+        projector = allocated != null ? Module1.InitProjector(allocated) : null;
         constructed = true;
       }
       finally
@@ -435,9 +435,9 @@ internal partial class Module1
         if (!constructed)
           Module1.delete((void*) allocated);
       }
-      Module1.akk = projector;
+      Module1.Projector = projector;
     }
-    return Module1.akk;
+    return Module1.Projector;
   }
 
   /// <summary>
@@ -445,7 +445,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe HKCColorTable_GRAY* GetGrayColorTable()
   {
-    if (Module1.agp == null)
+    if (Module1.GrayColorTable == null)
     {
       HKCColorTable_GRAY* allocated = (HKCColorTable_GRAY*) Module1.@new(24U);
       HKCColorTable_GRAY* colorTable;
@@ -460,9 +460,9 @@ internal partial class Module1
         if (!constructed)
           Module1.delete((void*) allocated);
       }
-      Module1.agp = colorTable;
+      Module1.GrayColorTable = colorTable;
     }
-    return Module1.agp;
+    return Module1.GrayColorTable;
   }
 
   [SpecialName]
@@ -1020,14 +1020,14 @@ internal partial class Module1
   /// </summary>
   internal static unsafe HKCStateCrop* GetCropStateSingleton()
   {
-    if (Module1.avx == null)
+    if (Module1.CropState == null)
     {
       HKCStateCrop* allocated = (HKCStateCrop*) Module1.@new(32U);
       HKCStateCrop* cropState;
       bool constructed = false;
       try
       {
-        cropState = allocated != null ? Module1.edv(allocated) : null;
+        cropState = allocated != null ? Module1.InitCropState(allocated) : null;
         constructed = true;
       }
       finally
@@ -1035,21 +1035,21 @@ internal partial class Module1
         if (!constructed)
           Module1.delete((void*) allocated);
       }
-      Module1.avx = cropState;
+      Module1.CropState = cropState;
     }
-    return Module1.avx;
+    return Module1.CropState;
   }
 
   internal static unsafe HKCStatePaint* GetPaintStateSingleton()
   {
-    if (Module1.awc == null)
+    if (Module1.PaintState == null)
     {
       HKCStatePaint* allocated = (HKCStatePaint*) Module1.@new(24U);
       HKCStatePaint* paintState;
       bool constructed = false;
       try
       {
-        paintState = allocated != null ? Module1.egr(allocated) : null;
+        paintState = allocated != null ? Module1.InitPaintState(allocated) : null;
         constructed = true;
       }
       finally
@@ -1057,21 +1057,21 @@ internal partial class Module1
         if (!constructed)
           Module1.delete((void*) allocated);
       }
-      Module1.awc = paintState;
+      Module1.PaintState = paintState;
     }
-    return Module1.awc;
+    return Module1.PaintState;
   }
 
   internal static unsafe HKCStateGC* GetGcStateSingleton()
   {
-    if (Module1.avz == null)
+    if (Module1.GcState == null)
     {
       HKCStateGC* allocated = (HKCStateGC*) Module1.@new(24U);
       HKCStateGC* gcState;
       bool constructed = false;
       try
       {
-        gcState = allocated != null ? Module1.eez(allocated) : null;
+        gcState = allocated != null ? Module1.InitGcState(allocated) : null;
         constructed = true;
       }
       finally
@@ -1079,9 +1079,9 @@ internal partial class Module1
         if (!constructed)
           Module1.delete((void*) allocated);
       }
-      Module1.avz = gcState;
+      Module1.GcState = gcState;
     }
-    return Module1.avz;
+    return Module1.GcState;
   }
 
   /// <summary>

@@ -16,34 +16,34 @@ using HKUtils;
 internal partial class Module1
 {
     [FixedAddressValueType]
-    internal static unsafe HKCOGLProjector* akk;
+    internal static unsafe HKCOGLProjector* Projector;
 
     [FixedAddressValueType]
-    internal static unsafe HKCColorTable_GRAY* agp;
+    internal static unsafe HKCColorTable_GRAY* GrayColorTable;
 
     [FixedAddressValueType]
-    internal static unsafe HKCStateCrop* avx;
+    internal static unsafe HKCStateCrop* CropState;
 
     [FixedAddressValueType]
-    internal static unsafe HKCStatePaint* awc;
+    internal static unsafe HKCStatePaint* PaintState;
 
     [FixedAddressValueType]
-    internal static unsafe HKCStateGC* avz;
+    internal static unsafe HKCStateGC* GcState;
 
     [FixedAddressValueType]
-    internal static unsafe HKCStateIdle* aqi;
+    internal static unsafe HKCStateIdle* IdleState;
 
     [FixedAddressValueType]
-    internal static unsafe HKCDlgState* aqa;
+    internal static unsafe HKCDlgState* InputDialogState;
 
     [FixedAddressValueType]
-    internal static unsafe HKCDlgState* aqb;
+    internal static unsafe HKCDlgState* QrcDialogState;
 
     [FixedAddressValueType]
-    internal static unsafe HKCDlgState* aqc;
+    internal static unsafe HKCDlgState* EditDialogState;
 
     [FixedAddressValueType]
-    internal static unsafe HKCDlgState* aqd;
+    internal static unsafe HKCDlgState* CamDialogState;
 
     /// <summary>A native table of the given handlers, one 8-byte slot each.</summary>
     internal static unsafe int MakeStateTable(params IntPtr[] handlers)
@@ -64,32 +64,32 @@ internal partial class Module1
         return state;
     }
 
-    internal static unsafe HKCDlgState* eeo()
+    internal static unsafe HKCDlgState* GetInputStateSingleton()
     {
-        if (Module1.aqa == null)
-            Module1.aqa = MakeDialogState((IntPtr)(delegate*<HKCStateInput*, object, HKCDialogArgs, void>)&InputStateOnDialog);
-        return Module1.aqa;
+        if (Module1.InputDialogState == null)
+            Module1.InputDialogState = MakeDialogState((IntPtr)(delegate*<HKCStateInput*, object, HKCDialogArgs, void>)&InputStateOnDialog);
+        return Module1.InputDialogState;
     }
 
-    internal static unsafe HKCDlgState* edj()
+    internal static unsafe HKCDlgState* GetQrcStateSingleton()
     {
-        if (Module1.aqb == null)
-            Module1.aqb = MakeDialogState((IntPtr)(delegate*<HKCStateQRC*, object, HKCDialogArgs, void>)&QrcStateOnDialog);
-        return Module1.aqb;
+        if (Module1.QrcDialogState == null)
+            Module1.QrcDialogState = MakeDialogState((IntPtr)(delegate*<HKCStateQRC*, object, HKCDialogArgs, void>)&QrcStateOnDialog);
+        return Module1.QrcDialogState;
     }
 
-    internal static unsafe HKCDlgState* ehl()
+    internal static unsafe HKCDlgState* GetEditStateSingleton()
     {
-        if (Module1.aqc == null)
-            Module1.aqc = MakeDialogState((IntPtr)(delegate*<HKCStateEdit*, object, HKCDialogArgs, void>)&EditStateOnDialog);
-        return Module1.aqc;
+        if (Module1.EditDialogState == null)
+            Module1.EditDialogState = MakeDialogState((IntPtr)(delegate*<HKCStateEdit*, object, HKCDialogArgs, void>)&EditStateOnDialog);
+        return Module1.EditDialogState;
     }
 
-    internal static unsafe HKCDlgState* egg()
+    internal static unsafe HKCDlgState* GetCamStateSingleton()
     {
-        if (Module1.aqd == null)
-            Module1.aqd = MakeDialogState((IntPtr)(delegate*<HKCStateCam*, object, HKCDialogArgs, void>)&CamStateOnDialog);
-        return Module1.aqd;
+        if (Module1.CamDialogState == null)
+            Module1.CamDialogState = MakeDialogState((IntPtr)(delegate*<HKCStateCam*, object, HKCDialogArgs, void>)&CamStateOnDialog);
+        return Module1.CamDialogState;
     }
 
     /// <summary>
@@ -114,18 +114,18 @@ internal partial class Module1
 
     internal static unsafe HKCStateIdle* GetDefaultStateSingleton()
     {
-        if (Module1.aqi == null)
+        if (Module1.IdleState == null)
         {
             HKCStateIdle* allocated = (HKCStateIdle*)Module1.@new(20U);
-            Module1.aqi = (HKCStateIdle*)InitToolState((HKCToolState*)allocated, 20U,
-                (IntPtr)(delegate*<HKCToolState*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&ehw,
+            Module1.IdleState = (HKCStateIdle*)InitToolState((HKCToolState*)allocated, 20U,
+                (IntPtr)(delegate*<HKCToolState*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&ToolStateMouseDown,
                 (IntPtr)(delegate*<HKCStateIdle*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&IdleStateMouseMove,
-                (IntPtr)(delegate*<HKCToolState*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&ehy);
+                (IntPtr)(delegate*<HKCToolState*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&ToolStateMouseUp);
         }
-        return Module1.aqi;
+        return Module1.IdleState;
     }
 
-    internal static unsafe HKCStateCrop* edv(HKCStateCrop* state)
+    internal static unsafe HKCStateCrop* InitCropState(HKCStateCrop* state)
     {
         return (HKCStateCrop*)InitToolState((HKCToolState*)state, 32U,
             (IntPtr)(delegate*<HKCStateCrop*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&CropStateMouseDown,
@@ -133,7 +133,7 @@ internal partial class Module1
             (IntPtr)(delegate*<HKCStateCrop*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&CropStateMouseUp);
     }
 
-    internal static unsafe HKCStatePaint* egr(HKCStatePaint* state)
+    internal static unsafe HKCStatePaint* InitPaintState(HKCStatePaint* state)
     {
         return (HKCStatePaint*)InitToolState((HKCToolState*)state, 24U,
             (IntPtr)(delegate*<HKCStatePaint*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&PaintStateMouseDown,
@@ -141,7 +141,7 @@ internal partial class Module1
             (IntPtr)(delegate*<HKCStatePaint*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&PaintStateMouseUp);
     }
 
-    internal static unsafe HKCStateGC* eez(HKCStateGC* state)
+    internal static unsafe HKCStateGC* InitGcState(HKCStateGC* state)
     {
         return (HKCStateGC*)InitToolState((HKCToolState*)state, 24U,
             (IntPtr)(delegate*<HKCStateGC*, object, DalviRia.DalviRiaControl, MouseEventArgs, void>)&GcStateMouseDown,
@@ -150,13 +150,13 @@ internal partial class Module1
     }
 
     /// <summary>The shared press handler: adds the event's buttons to the pressed buttons at 16.</summary>
-    internal static unsafe void ehw(HKCToolState* state, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)
+    internal static unsafe void ToolStateMouseDown(HKCToolState* state, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)
     {
         *(int*)((byte*)state + 16) |= (int)e.Button;
     }
 
     /// <summary>The shared release handler: clears the released buttons at 16.</summary>
-    internal static unsafe void ehy(HKCToolState* state, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)
+    internal static unsafe void ToolStateMouseUp(HKCToolState* state, object sender, DalviRia.DalviRiaControl panel, MouseEventArgs e)
     {
         *(int*)((byte*)state + 16) &= ~(int)e.Button;
     }
@@ -184,7 +184,7 @@ internal partial class Module1
     /// Mat::release on the 32-bit header: the last reference (refcount at 12 of the block at 36)
     /// deallocates; the header is left empty.
     /// </summary>
-    internal static unsafe void cdh(cv.Mat* a)
+    internal static unsafe void ReleaseMat(cv.Mat* a)
     {
         int u = *(int*)((byte*)a + 36);
         if (u != 0 && Module1.gkc((int*)(u + 12), -1) == 1)
@@ -198,7 +198,7 @@ internal partial class Module1
     }
 
     /// <summary>Mat's copy constructor: the header is copied and the data gains a reference.</summary>
-    internal static unsafe cv.Mat* ccu(cv.Mat* a, cv.Mat* b)
+    internal static unsafe cv.Mat* ConstructMat(cv.Mat* a, cv.Mat* b)
     {
         for (int offset = 0; offset < 56; offset += 4)
         {
@@ -220,7 +220,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ReleaseQRCData(AppFrame.HKCQRCData* a)
     {
-        Module1.cdh((cv.Mat*)((byte*)a + 96));
+        Module1.ReleaseMat((cv.Mat*)((byte*)a + 96));
         for (int offset = 0; offset < 96; offset += 4)
         {
             *(int*)((byte*)a + offset) = 0;
@@ -236,7 +236,6 @@ internal partial class Module1
     }
 
     internal static extern unsafe HKCColorTable_GRAY* cqu(HKCColorTable_GRAY* a);
-    internal static extern unsafe std.ByteString* cbz(std.ByteString* a, std.ByteString* b, uint pos, uint count);
     internal static extern unsafe osg.ColorBytes* csf(osg.ColorBytes* first, osg.ColorBytes* last, osg.ColorBytes* dest, std.Allocator2* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
     internal static extern unsafe void cul(std.ByteBuffer* a);
     internal static extern unsafe void cyd(AppFrame.HKCPattern* a);

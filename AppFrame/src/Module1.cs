@@ -309,10 +309,10 @@ internal partial class Module1
     /// Shares its name with the overload below, but resolves against the other DLL path. Each
     /// overload binds to its own module.
     /// </summary>
-    [DllImport("IPP2019_X86/opencv_world440_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("IPP2019_X86/opencv_world440_x86.dll", EntryPoint = "ccu", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe cv.Mat* ccu(cv.Mat* p0, cv.Mat* p1, cv.IntRect* p2);
+    internal static extern unsafe cv.Mat* ConstructMat(cv.Mat* p0, cv.Mat* p1, cv.IntRect* p2);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -373,10 +373,10 @@ internal partial class Module1
     /// MarshalAs U1 sends the bool as one byte, matching a native C++ bool. The default marshalling
     /// would send a four-byte value.
     /// </summary>
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "ccu", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe cv.Mat* ccu(cv.Mat* p0, CvMat* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+    internal static extern unsafe cv.Mat* ConstructMat(cv.Mat* p0, CvMat* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]

@@ -124,7 +124,7 @@ namespace AppFrame
             }
             finally
             {
-                Module1.cdh(result);
+                Module1.ReleaseMat(result);
                 Module1.free(result);
                 if (movie)
                 {

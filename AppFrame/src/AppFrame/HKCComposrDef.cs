@@ -26,9 +26,9 @@ namespace AppFrame
             cv.Mat* frame = Module1.GetMediaFrame(result.Media);
             cv.Mat* composed = (cv.Mat*)Module1.calloc(1u, 56u);
             Module1.ComposeResult(frame, item, Options, composed);
-            Module1.cdh(frame);
-            Module1.ccu(frame, composed);
-            Module1.cdh(composed);
+            Module1.ReleaseMat(frame);
+            Module1.ConstructMat(frame, composed);
+            Module1.ReleaseMat(composed);
             Module1.free(composed);
             return true;
         }

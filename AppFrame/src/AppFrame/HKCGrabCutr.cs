@@ -68,7 +68,7 @@ namespace AppFrame
 			}
 			if (canvas != old || this.mp_GrabCut == null)
 			{
-				this.grn();
+				this.ReleaseGrabCut();
 				cv.Mat* frame = Module1.GetMediaFrame(canvas.Media);
 				this.mp_GrabCut = Module1.NewGrabCut(*(int*)((byte*)frame + 8), *(int*)((byte*)frame + 12));
 			}
@@ -163,7 +163,7 @@ namespace AppFrame
 		}
 
 		/// <summary>Frees the cut object, if one was made.</summary>
-		private unsafe void grn()
+		private unsafe void ReleaseGrabCut()
 		{
 			if (this.mp_GrabCut != null)
 			{
@@ -184,7 +184,7 @@ namespace AppFrame
 		}
 
 		/// <summary>
-		/// grn runs before the painter's cleanup. The base is disposed in finally, even if grn
+		/// ReleaseGrabCut runs before the painter's cleanup. The base is disposed in finally, even if ReleaseGrabCut
 		/// throws.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
@@ -194,7 +194,7 @@ namespace AppFrame
 			{
 				try
 				{
-					this.grn();
+					this.ReleaseGrabCut();
 				}
 				finally
 				{

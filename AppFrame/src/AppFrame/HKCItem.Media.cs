@@ -84,7 +84,7 @@ namespace AppFrame
         }
 
         /// <summary>Releases the properties, the transform, the texture and the media.</summary>
-        private unsafe void gqp()
+        private unsafe void ReleaseResources()
         {
             IDisposable prop = this.mp_Prop;
             if (prop != null)
@@ -123,7 +123,7 @@ namespace AppFrame
         }
 
         /// <summary>Disposes every item and frees the application data.</summary>
-        private unsafe void gqq()
+        private unsafe void ReleaseResources()
         {
             this.Clear();
             Module1.delete(this.mp_Data);

@@ -142,7 +142,7 @@ namespace AppFrame
 		{
 			if (disposing)
 			{
-				this.gqp();
+				this.ReleaseResources();
 			}
 		}
 
@@ -238,7 +238,7 @@ namespace AppFrame
 			{
 				if (ptr != null)
 				{
-					data = Module1.ebk(ptr);
+					data = Module1.ConstructAppData(ptr);
 				}
 				else
 				{
@@ -332,7 +332,7 @@ namespace AppFrame
 			{
 				if (ptr != null)
 				{
-					pImg = Module1.gbp(ptr, pMat);
+					pImg = Module1.ConstructPicture(ptr, pMat);
 				}
 				else
 				{
@@ -608,7 +608,7 @@ namespace AppFrame
 		{
 			if (disposing)
 			{
-				this.gqq();
+				this.ReleaseResources();
 			}
 		}
 

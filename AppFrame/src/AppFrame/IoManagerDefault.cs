@@ -98,7 +98,7 @@ namespace AppFrame
 			}
 			finally
 			{
-				Module1.cdh(colour);
+				Module1.ReleaseMat(colour);
 				Module1.free(colour);
 				Module1.free(noParams);
 				Module1.free(input);
@@ -120,12 +120,12 @@ namespace AppFrame
 				Module1.gmg(mat, path, *(int*)((byte*)((HKCIIOProp)mp_Prop).Param + 28));
 				if (*(int*)((byte*)mat + 16) != 0)
 				{
-					media = (HKCMedia*)Module1.gbp((HKCImage*)Module1.@new(104u), mat);
+					media = (HKCMedia*)Module1.ConstructPicture((HKCImage*)Module1.@new(104u), mat);
 				}
 			}
 			finally
 			{
-				Module1.cdh(mat);
+				Module1.ReleaseMat(mat);
 				Module1.free(mat);
 				Module1.FreeString(path);
 			}

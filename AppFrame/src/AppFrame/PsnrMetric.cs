@@ -10,12 +10,12 @@ namespace AppFrame
 	public class PsnrMetric : HKCPSFunc
 	{
 		/// <summary>
-		/// Returns whatever Module1.cee yields for the two matrices. Both pointers go straight
+		/// Returns whatever Module1.Psnr yields for the two matrices. Both pointers go straight
 		/// through unchecked.
 		/// </summary>
 		public unsafe override double Compute(cv.Mat* _m1, cv.Mat* _m2)
 		{
-			return Module1.cee(_m1, _m2);
+			return Module1.Psnr(_m1, _m2);
 		}
 
 		/// <summary>

@@ -52,7 +52,7 @@ namespace TelriTix
         #endregion
 
         #region Finalizers  
-        private void dsp()
+        private void DisposeTextureAndRender()
         {
             // Nulling each field after disposal makes a second call a no-op. Render is released
             // only if it implements IDisposable, and mp_IParam is not freed here.
@@ -68,7 +68,7 @@ namespace TelriTix
         {
             // Members are released only when called with true.
             if (isDisposeCalled)
-                dsp();
+                DisposeTextureAndRender();
         }
 
         /// <summary>

@@ -387,7 +387,7 @@ namespace TelriTix
         {
             // Cleanup runs only when disposing is true.
             if (disposing) {
-                gms();
+                ReleaseParams();
             }
         }
         public unsafe void Dispose()
@@ -401,12 +401,12 @@ namespace TelriTix
             HKCIIOParam* param;
             // 0x24 is 36 bytes, enough for the fields read at offsets up to 33.
             HKCIIOParam* mem = (HKCIIOParam*) Module1.@new((uint)0x24);
-            // flag turns true only after cxk returns, so the finally deletes mem only when that
+            // flag turns true only after InitImageIOParams returns, so the finally deletes mem only when that
             // call throws.
             bool flag = false;
             try {
                 if (mem != null) {
-                    ptr = Module1.cxk(mem);
+                    ptr = Module1.InitImageIOParams(mem);
                     flag = true;
                     param = ptr;
                 } else {
@@ -428,7 +428,7 @@ namespace TelriTix
             }
         }
         /// <summary>Frees the image block and drops the texture view into it.</summary>
-        private unsafe void gms()
+        private unsafe void ReleaseParams()
         {
             mp_Texture = null;
             Module1.delete(mp_IParam);
@@ -554,12 +554,12 @@ namespace TelriTix
             // 0x1c is 28 bytes: Blend at 4, ConstAlpha 8, Back_Color 12, Rect 16, Line_Width 20,
             // Rect_Color 24 to 27.
             HKCIRndrParam* mem = (HKCIRndrParam*) Module1.@new((uint)0x1c);
-            // flag turns true only after edd returns, so the finally deletes mem only when that
+            // flag turns true only after InitImageRenderParams returns, so the finally deletes mem only when that
             // call throws.
             bool flag = false;
             try {
                 if (mem != null) {
-                    ptr = Module1.edd(mem);
+                    ptr = Module1.InitImageRenderParams(mem);
                     flag = true;
                     param = ptr;
                 } else {
