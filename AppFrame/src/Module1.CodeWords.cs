@@ -993,7 +993,7 @@ internal unsafe partial class Module1
     {
         if (0 != *(int*)self)
         {
-            gjh((std._Container_base0*)self);
+            OrphanAll((std._Container_base0*)self);
             delete(*(int*)self);
         }
         *(int*)self = 0;

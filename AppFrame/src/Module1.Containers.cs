@@ -48,14 +48,14 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// gjh runs before the storage is freed. All three pointers are then zeroed, so a repeated call
+    /// OrphanAll runs before the storage is freed. All three pointers are then zeroed, so a repeated call
     /// is a no-op.
     /// </summary>
     internal static void ReleaseVector(std.rr* a)
     {
         if (*(int*)a != 0)
         {
-            gjh((std._Container_base0*)a);
+            OrphanAll((std._Container_base0*)a);
             delete((void*)*(int*)a);
         }
         *(int*)a = 0;
@@ -129,7 +129,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)a != 0)
         {
-            gjh((std._Container_base0*)a);
+            OrphanAll((std._Container_base0*)a);
             delete((void*)*(int*)a);
         }
         *(int*)a = 0;
@@ -259,7 +259,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Both words of the handle are copied. The counter at offset 4 is passed to gkc only when it
+    /// Both words of the handle are copied. The counter at offset 4 is passed to AtomicAdd only when it
     /// is non-zero, so an empty handle copies without touching any counter.
     /// </summary>
     [SpecialName]
@@ -269,7 +269,7 @@ internal unsafe partial class Module1
         int b = *(int*)((byte*)ptr + 4);
         *(int*)((byte*)a + 4) = b;
         if (b != 0)
-            gkc((int*)b, 1);
+            AtomicAdd((int*)b, 1);
         return a;
     }
 
@@ -291,14 +291,14 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// gkc takes one from the counter only when a counter is present. A handle with a zero counter
+    /// AtomicAdd takes one from the counter only when a counter is present. A handle with a zero counter
     /// word needs no release.
     /// </summary>
     internal static void ReleaseSharedHandle(cv.tz* a)
     {
         uint b = *(uint*)((byte*)a + 4);
         if (b != 0u)
-            gkc((int*)b, -1);
+            AtomicAdd((int*)b, -1);
     }
 
     internal static uint* ForwardUIntPtr(uint* _Arg)
@@ -589,7 +589,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)a != 0)
         {
-            gjh((std._Container_base0*)a);
+            OrphanAll((std._Container_base0*)a);
             std.ByteString* b;
             std.ByteString* c = (std.ByteString*)*(int*)((byte*)a + 4);
             b = (std.ByteString*)*(int*)a;
@@ -656,7 +656,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)a != 0)
         {
-            gjh((std._Container_base0*)a);
+            OrphanAll((std._Container_base0*)a);
             delete((void*)*(int*)a);
         }
         *(int*)a = 0;
@@ -799,7 +799,7 @@ internal unsafe partial class Module1
     {
         if (*(int*)a != 0)
         {
-            gjh((std._Container_base0*)a);
+            OrphanAll((std._Container_base0*)a);
             delete((void*)*(int*)a);
         }
         *(int*)a = 0;

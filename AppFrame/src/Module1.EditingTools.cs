@@ -86,7 +86,7 @@ internal partial class Module1
         int* sizes = stackalloc int[2];
         sizes[0] = rows;
         sizes[1] = cols;
-        Module1.cdg(m, 2, sizes, type);
+        Module1.CreateMat(m, 2, sizes, type);
     }
 
     /// <summary>Sets every element to the first element-size bytes of (b0, b1, b2, b3).</summary>
@@ -161,9 +161,9 @@ internal partial class Module1
     {
         Module1.FillMat(canvas, 0, 0, 0, 96);
         double* color = stackalloc double[4];
-        Module1.glq(canvas, roi, (cv.cm*)color, -1, 8, 0);
+        Module1.rectangle(canvas, roi, (cv.cm*)color, -1, 8, 0);
         color[1] = color[2] = color[3] = 255.0;
-        Module1.glq(canvas, roi, (cv.cm*)color, 2, 8, 0);
+        Module1.rectangle(canvas, roi, (cv.cm*)color, 2, 8, 0);
     }
 
     /// <summary>A new GrabCut object for a picture of rows x cols: no strokes, no cut, 3 iterations.</summary>
@@ -254,11 +254,11 @@ internal partial class Module1
         cv.IntRect* rect = (cv.IntRect*)Module1.calloc(1u, 16u);
         try
         {
-            Module1.cda(input, image);
-            Module1.gwd(arrays, mask);
-            Module1.gwd((cv._OutputArray*)((byte*)arrays + 16), (cv.Mat*)((byte*)gc + 136));
-            Module1.gwd((cv._OutputArray*)((byte*)arrays + 32), (cv.Mat*)((byte*)gc + 192));
-            Module1.gji(input, arrays, rect, (cv._OutputArray*)((byte*)arrays + 16), (cv._OutputArray*)((byte*)arrays + 32), *Module1.GetIntField(gc), 1);
+            Module1.ConstructInputArray(input, image);
+            Module1.ConstructInputOutputArray(arrays, mask);
+            Module1.ConstructInputOutputArray((cv._OutputArray*)((byte*)arrays + 16), (cv.Mat*)((byte*)gc + 136));
+            Module1.ConstructInputOutputArray((cv._OutputArray*)((byte*)arrays + 32), (cv.Mat*)((byte*)gc + 192));
+            Module1.grabCut(input, arrays, rect, (cv._OutputArray*)((byte*)arrays + 16), (cv._OutputArray*)((byte*)arrays + 32), *Module1.GetIntField(gc), 1);
         }
         finally
         {
@@ -327,6 +327,6 @@ internal partial class Module1
         points[1] = (int)*(double*)((byte*)from + 8);
         points[2] = (int)*(double*)to;
         points[3] = (int)*(double*)((byte*)to + 8);
-        Module1.glr(m, (cv.IntOffset*)points, (cv.IntOffset*)(points + 2), color, Math.Max(thickness, 1), 8, 0);
+        Module1.line(m, (cv.IntOffset*)points, (cv.IntOffset*)(points + 2), color, Math.Max(thickness, 1), 8, 0);
     }
 }

@@ -71,9 +71,9 @@ internal partial class Module1
         cv.IntSize* kernel = (cv.IntSize*)Module1.calloc(1u, 8u);
         try
         {
-            Module1.cda(input, mat);
-            Module1.gjr(output, blur);
-            Module1.gkg(input, output, kernel, radius, radius, 4);
+            Module1.ConstructInputArray(input, mat);
+            Module1.ConstructOutputArray(output, blur);
+            Module1.GaussianBlur(input, output, kernel, radius, radius, 4);
             int rows = *(int*)((byte*)mat + 8);
             int rowBytes = *(int*)((byte*)mat + 12) * *(int*)((byte*)mat + 52);
             int step = *(int*)((byte*)mat + 48);

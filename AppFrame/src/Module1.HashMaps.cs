@@ -427,7 +427,7 @@ internal partial class Module1
     {
         if (*(void**)vector != null)
         {
-            gjh((std._Container_base0*)vector);
+            OrphanAll((std._Container_base0*)vector);
             delete(*(void**)vector);
         }
         *(int*)vector = 0;
@@ -500,7 +500,7 @@ internal partial class Module1
     {
         if (*(void**)vector != null)
         {
-            gjh((std._Container_base0*)vector);
+            OrphanAll((std._Container_base0*)vector);
             delete(*(void**)vector);
         }
         *(int*)vector = 0;
@@ -1009,7 +1009,7 @@ internal partial class Module1
     {
         if (*(void**)storage != null)
         {
-            gjh((std._Container_base0*)storage);
+            OrphanAll((std._Container_base0*)storage);
             delete(*(void**)storage);
         }
         *(int*)storage = 0;
@@ -1085,7 +1085,7 @@ internal partial class Module1
     {
         if (*(void**)storage != null)
         {
-            gjh((std._Container_base0*)storage);
+            OrphanAll((std._Container_base0*)storage);
             delete(*(void**)storage);
         }
         *(int*)storage = 0;

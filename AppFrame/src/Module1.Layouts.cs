@@ -1046,7 +1046,7 @@ internal partial class Module1
         int** bounds = (int**)range;
         if (bounds[0] != null)
         {
-            gjh((std._Container_base0*)range);
+            OrphanAll((std._Container_base0*)range);
             delete(bounds[0]);
         }
         bounds[0] = null;
@@ -1059,7 +1059,7 @@ internal partial class Module1
         int** bounds = (int**)range;
         if (bounds[0] != null)
         {
-            gjh((std._Container_base0*)range);
+            OrphanAll((std._Container_base0*)range);
             delete(bounds[0]);
         }
         bounds[0] = null;
@@ -1249,7 +1249,7 @@ internal partial class Module1
     {
         if (vector->_Myfirst != null)
         {
-            gjh((std._Container_base0*)vector);
+            OrphanAll((std._Container_base0*)vector);
             delete(vector->_Myfirst);
         }
         vector->_Myfirst = null;

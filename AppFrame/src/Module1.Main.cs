@@ -23,7 +23,7 @@ internal partial class Module1
     {
         if (*(int*)vector != 0)
         {
-            Module1.gjh((std._Container_base0*)vector);
+            Module1.OrphanAll((std._Container_base0*)vector);
             Module1.delete((void*)*(int*)vector);
         }
         *(int*)vector = 0;
@@ -931,7 +931,7 @@ internal partial class Module1
     {
         if (*(int*)vector != 0)
         {
-            Module1.gjh((std._Container_base0*)vector);
+            Module1.OrphanAll((std._Container_base0*)vector);
             std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
             Module1.DestroyVertexRange((stored_vertex*)*(int*)vector, (stored_vertex*)*(int*)((byte*)vector + 4), (std.CopyAssignableTag*)((byte*)vector + 12), tag);
             Module1.delete((void*)*(int*)vector);
@@ -962,7 +962,7 @@ internal partial class Module1
     {
         if (*(int*)vector != 0)
         {
-            Module1.gjh((std._Container_base0*)vector);
+            Module1.OrphanAll((std._Container_base0*)vector);
             Module1.delete((void*)*(int*)vector);
         }
         *(int*)vector = 0;
@@ -982,7 +982,7 @@ internal partial class Module1
     {
         if (*(int*)buffer != 0)
         {
-            Module1.gjh((std._Container_base0*)buffer);
+            Module1.OrphanAll((std._Container_base0*)buffer);
             Module1.delete((void*)*(int*)buffer);
         }
         *(int*)buffer = 0;
@@ -999,7 +999,7 @@ internal partial class Module1
     {
         if (*(int*)vector != 0)
         {
-            Module1.gjh((std._Container_base0*)vector);
+            Module1.OrphanAll((std._Container_base0*)vector);
             std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
             Module1.DestroyVertexRange((stored_vertex*)*(int*)vector, (stored_vertex*)*(int*)((byte*)vector + 4), (std.CopyAssignableTag*)((byte*)vector + 12), tag);
             Module1.delete((void*)*(int*)vector);
@@ -1026,7 +1026,7 @@ internal partial class Module1
     {
         if (*(int*)vector != 0)
         {
-            Module1.gjh((std._Container_base0*)vector);
+            Module1.OrphanAll((std._Container_base0*)vector);
             Module1.delete((void*)*(int*)vector);
         }
         *(int*)vector = 0;
@@ -1055,7 +1055,7 @@ internal partial class Module1
     {
         if (*(int*)buffer != 0)
         {
-            Module1.gjh((std._Container_base0*)buffer);
+            Module1.OrphanAll((std._Container_base0*)buffer);
             Module1.delete((void*)*(int*)buffer);
         }
         *(int*)buffer = 0;

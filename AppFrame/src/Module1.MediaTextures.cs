@@ -63,8 +63,8 @@ internal partial class Module1
     internal static unsafe void CopyMat(cv.Mat* src, cv.Mat* dst)
     {
         cv._OutputArray* output = (cv._OutputArray*)Module1.calloc(1u, 16u);
-        Module1.gjr(output, dst);
-        Module1.gjv(src, output);
+        Module1.ConstructOutputArray(output, dst);
+        Module1.CopyMatTo(src, output);
         Module1.free(output);
     }
 

@@ -53,7 +53,7 @@ internal partial class Module1
                 *(int*)(param + offset) = 0;
             }
             Module1.InitTextureParams((TelriTix.HKCTexParam*)param);
-            Module1.glh(GetMovieCapture(a));
+            Module1.ConstructVideoCapture(GetMovieCapture(a));
             constructed = true;
         }
         finally
@@ -71,7 +71,7 @@ internal partial class Module1
     /// <summary>The movie's destructor: closes the file, releases the frame, frees the parameter block.</summary>
     internal static unsafe void DestroyMovie(TelriTix.HKCMedia* a)
     {
-        Module1.gmi(GetMovieCapture(a));
+        Module1.DestroyVideoCapture(GetMovieCapture(a));
         Module1.ReleaseMat(GetMediaFrame(a));
         Module1.delete((void*)*(int*)((byte*)a + 24));
         *(int*)((byte*)a + 24) = 0;

@@ -276,8 +276,8 @@ internal partial class Module1
 	{
 		if (*(sbyte**)a != null)
 		{
-			// gjh receives the container before its storage is deleted.
-			gjh((std._Container_base0*)a);
+			// OrphanAll receives the container before its storage is deleted.
+			OrphanAll((std._Container_base0*)a);
 			delete((void*)(*(sbyte**)a));
 		}
 		*(sbyte**)a = null;
@@ -293,7 +293,7 @@ internal partial class Module1
 	{
 		if (*(sbyte**)a != null)
 		{
-			gjh((std._Container_base0*)a);
+			OrphanAll((std._Container_base0*)a);
 			delete((void*)(*(sbyte**)a));
 		}
 		*(sbyte**)a = null;
@@ -1033,10 +1033,10 @@ internal partial class Module1
 		ReleaseMat((cv.Mat*)a);
 		uint ptr = (uint)(*(int*)((byte*)a + 44));
 		// The buffer pointer at +44 is released only when it differs from the inline storage at
-		// +48. That inline storage belongs to the object itself and must not be passed to gke.
+		// +48. That inline storage belongs to the object itself and must not be passed to fastFree.
 		if (ptr != (uint)((byte*)a + 48))
 		{
-			gke(ptr);
+			fastFree(ptr);
 		}
 	}
 

@@ -629,7 +629,7 @@ internal partial class Module1
   {
     if (*(int*) vector != 0)
     {
-      gjh((_Container_base0*) vector);
+      OrphanAll((_Container_base0*) vector);
       Module1.delete((void*) *(int*) vector);
     }
     *(int*) vector = 0;
@@ -652,13 +652,13 @@ internal partial class Module1
       return;
     if (*(int*) vector != 0)
     {
-      gjh((_Container_base0*) vector);
+      OrphanAll((_Container_base0*) vector);
       Module1.delete((void*) *(int*) vector);
     }
     *(int*) vector = 0;
     *(int*) ((IntPtr) vector + 4) = 0;
     *(int*) ((IntPtr) vector + 8) = 0;
-    gkj((_Container_base0*) vector, (_Container_base0*) _Right);
+    SwapAll((_Container_base0*) vector, (_Container_base0*) _Right);
     *(int*) vector = *(int*) _Right;
     *(int*) ((IntPtr) vector + 4) = *(int*) ((IntPtr) _Right + 4);
     *(int*) ((IntPtr) vector + 8) = *(int*) ((IntPtr) _Right + 8);
@@ -671,7 +671,7 @@ internal partial class Module1
   {
     if (*(int*) vector != 0)
     {
-      gjh((_Container_base0*) vector);
+      OrphanAll((_Container_base0*) vector);
       Module1.delete((void*) *(int*) vector);
     }
     *(int*) vector = 0;

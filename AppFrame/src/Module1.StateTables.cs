@@ -187,9 +187,9 @@ internal partial class Module1
     internal static unsafe void ReleaseMat(cv.Mat* a)
     {
         int u = *(int*)((byte*)a + 36);
-        if (u != 0 && Module1.gkc((int*)(u + 12), -1) == 1)
+        if (u != 0 && Module1.AtomicAdd((int*)(u + 12), -1) == 1)
         {
-            Module1.gkd(a);
+            Module1.DeallocateMat(a);
         }
         for (int offset = 8; offset <= 36; offset += 4)
         {
@@ -207,7 +207,7 @@ internal partial class Module1
         int u = *(int*)((byte*)a + 36);
         if (u != 0)
         {
-            Module1.gkc((int*)(u + 12), 1);
+            Module1.AtomicAdd((int*)(u + 12), 1);
         }
         *(int*)((byte*)a + 40) = (int)((byte*)a + 8);
         *(int*)((byte*)a + 44) = (int)((byte*)a + 48);
@@ -230,9 +230,9 @@ internal partial class Module1
     [DllImport("libqrencode.so.4")]
     internal static extern unsafe void QRcode_free(QRcode* qrcode);
 
-    internal static unsafe void gke(uint p0)
+    internal static unsafe void fastFree(uint p0)
     {
-        Module1.gke((void*)p0);
+        Module1.fastFree((void*)p0);
     }
 
     internal static extern unsafe HKCColorTable_GRAY* cqu(HKCColorTable_GRAY* a);

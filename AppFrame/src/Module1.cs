@@ -147,15 +147,15 @@ internal partial class Module1
     /// ThisCall imports take the target object as the first argument. p0 must point to a live,
     /// correctly laid-out native instance, or the callee reads garbage.
     /// </summary>
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "gjh", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void gjh(std._Container_base0* p0);
+    internal static extern unsafe void OrphanAll(std._Container_base0* p0);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "gji", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void gji(cv._InputArray* p0, cv._OutputArray* p1, cv.IntRect* p2, cv._OutputArray* p3, cv._OutputArray* p4, int p5, int p6);
+    internal static extern unsafe void grabCut(cv._InputArray* p0, cv._OutputArray* p1, cv.IntRect* p2, cv._OutputArray* p3, cv._OutputArray* p4, int p5, int p6);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -270,10 +270,10 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void gjq(cv.Exception* p0);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "gjr", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe cv._OutputArray* gjr(cv._OutputArray* p0, cv.Mat* p1);
+    internal static extern unsafe cv._OutputArray* ConstructOutputArray(cv._OutputArray* p0, cv.Mat* p1);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -290,15 +290,15 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe cv.MatExpr* gju(cv.MatExpr* p0, cv.Mat* p1, double p2);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "gjv", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void gjv(cv.Mat* p0, cv._OutputArray* p1);
+    internal static extern unsafe void CopyMatTo(cv.Mat* p0, cv._OutputArray* p1);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "gwd", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe cv._OutputArray* gwd(cv._OutputArray* p0, cv.Mat* p1);
+    internal static extern unsafe cv._OutputArray* ConstructInputOutputArray(cv._OutputArray* p0, cv.Mat* p1);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -314,10 +314,10 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe cv.Mat* ConstructMat(cv.Mat* p0, cv.Mat* p1, cv.IntRect* p2);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "cda", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe cv._InputArray* cda(cv._InputArray* p0, cv.Mat* p1);
+    internal static extern unsafe cv._InputArray* ConstructInputArray(cv._InputArray* p0, cv.Mat* p1);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -349,25 +349,25 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void delete(void* p0);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "cdg", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void cdg(cv.Mat* p0, int p1, int* p2, int p3);
+    internal static extern unsafe void CreateMat(cv.Mat* p0, int p1, int* p2, int p3);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "gkc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int gkc(int* p0, int p1);
+    internal static extern unsafe int AtomicAdd(int* p0, int p1);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "gkd", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void gkd(cv.Mat* p0);
+    internal static extern unsafe void DeallocateMat(cv.Mat* p0);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "gke", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void gke(void* p0);
+    internal static extern unsafe void fastFree(void* p0);
 
     /// <summary>
     /// MarshalAs U1 sends the bool as one byte, matching a native C++ bool. The default marshalling
@@ -383,10 +383,10 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void gkf(cv.Mat* p0, cv._OutputArray* p1, int p2, double p3, double p4);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "gkg", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void gkg(cv._InputArray* p0, cv._OutputArray* p1, cv.IntSize* p2, double p3, double p4, int p5);
+    internal static extern unsafe void GaussianBlur(cv._InputArray* p0, cv._OutputArray* p1, cv.IntSize* p2, double p3, double p4, int p5);
 
     /// <summary>
     /// The methods without DllImport carry no library name. They bind to native code linked into
@@ -679,10 +679,10 @@ internal partial class Module1
     /// <summary>
     /// Both arguments are ThisCall-style container bases. The first is the object acted upon.
     /// </summary>
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "gkj", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void gkj(std._Container_base0* p0, std._Container_base0* p1);
+    internal static extern unsafe void SwapAll(std._Container_base0* p0, std._Container_base0* p1);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -747,10 +747,10 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe cv.MatExpr* gkh(cv.MatExpr* p0, cv.IntSize* p1, int p2);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "gjv", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void gjv(cv.Mat* p0, cv._OutputArray* p1, cv._InputArray* p2);
+    internal static extern unsafe void CopyMatTo(cv.Mat* p0, cv._OutputArray* p1, cv._InputArray* p2);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1063,25 +1063,25 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern void glPushAttrib(uint p0);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "glf", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe cv.VideoWriter* glf(cv.VideoWriter* p0);
+    internal static extern unsafe cv.VideoWriter* ConstructVideoWriter(cv.VideoWriter* p0);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "glg", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void glg(cv.VideoWriter* p0);
+    internal static extern unsafe void DestroyVideoWriter(cv.VideoWriter* p0);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "glh", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe cv.VideoCapture* glh(cv.VideoCapture* p0, int p1);
+    internal static extern unsafe cv.VideoCapture* ConstructVideoCapture(cv.VideoCapture* p0, int p1);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "cda", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe cv._InputArray* cda(cv._InputArray* p0, double* p1);
+    internal static extern unsafe cv._InputArray* ConstructInputArray(cv._InputArray* p0, double* p1);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1162,10 +1162,10 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern void changeColorFlag([MarshalAs(UnmanagedType.U1)] bool p0);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "glq", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void glq(cv.Mat* p0, cv.IntRect* p1, cv.cm* p2, int p3, int p4, int p5);
+    internal static extern unsafe void rectangle(cv.Mat* p0, cv.IntRect* p1, cv.cm* p2, int p3, int p4, int p5);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1226,10 +1226,10 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern void glLineWidth(float p0);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "glr", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void glr(cv.Mat* p0, cv.IntOffset* p1, cv.IntOffset* p2, cv.cm* p3, int p4, int p5, int p6);
+    internal static extern unsafe void line(cv.Mat* p0, cv.IntOffset* p1, cv.IntOffset* p2, cv.cm* p3, int p4, int p5, int p6);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1294,11 +1294,11 @@ internal partial class Module1
     /// <summary>
     /// MarshalAs U1 reads the native one-byte bool return value.
     /// </summary>
-    [DllImport("IPP2019_X86/opencv_world440_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("IPP2019_X86/opencv_world440_x86.dll", EntryPoint = "gme", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool gme(std.ByteString* p0, cv._InputArray* p1, std.IntRange* p2);
+    internal static extern unsafe bool imwrite(std.ByteString* p0, cv._InputArray* p1, std.IntRange* p2);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1400,10 +1400,10 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern void glReadBuffer(uint p0);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "gmg", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe cv.Mat* gmg(cv.Mat* p0, std.ByteString* p1, int p2);
+    internal static extern unsafe cv.Mat* imread(cv.Mat* p0, std.ByteString* p1, int p2);
 
     [DllImport("IPP2019_X86/opencv_world440_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1478,15 +1478,15 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void gmh(cv.SharedHandle* p0);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "gmi", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void gmi(cv.VideoCapture* p0);
+    internal static extern unsafe void DestroyVideoCapture(cv.VideoCapture* p0);
 
-    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "glh", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe cv.VideoCapture* glh(cv.VideoCapture* p0);
+    internal static extern unsafe cv.VideoCapture* ConstructVideoCapture(cv.VideoCapture* p0);
 
     /// <summary>
     /// Reads four bytes: red, green, blue and alpha.

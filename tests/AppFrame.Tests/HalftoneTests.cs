@@ -10,7 +10,8 @@ namespace AppFrame.Tests
         private static object Call(string name, params object[] args)
         {
             MethodInfo method = typeof(PsnrMetric).Assembly.GetType("Module1").GetMethods(BindingFlags.Static | BindingFlags.NonPublic)
-                .Single(m => m.Name == name && m.GetParameters().Length == args.Length);
+                .Single(m => m.Name == name && m.GetParameters().Select(p => p.ParameterType.IsPointer ? typeof(IntPtr) : p.ParameterType)
+                    .SequenceEqual(args.Select(a => a.GetType())));
             return method.Invoke(null, args);
         }
 
@@ -24,7 +25,7 @@ namespace AppFrame.Tests
         {
             cv.Mat* m = (cv.Mat*)Alloc(56);
             int* sizes = stackalloc int[] { rows, cols };
-            Call("cdg", (IntPtr)m, 2, (IntPtr)sizes, type);
+            Call("CreateMat", (IntPtr)m, 2, (IntPtr)sizes, type);
             for (int i = 0; i < values.Length; i++)
             {
                 byte* row = (byte*)*(int*)((byte*)m + 16) + i / cols * *(int*)((byte*)m + 48);

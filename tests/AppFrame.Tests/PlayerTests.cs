@@ -19,10 +19,10 @@ namespace AppFrame.Tests
         }
 
         [DllImport("libhkstub.so")] static extern byte* hk_new(uint n);
-        [DllImport("libhkstub.so")] static extern void cdg(byte* mat, int dims, int* sizes, int type);
-        [DllImport("libhkstub.so")] static extern void cda(byte* array, byte* mat);
-        [DllImport("libhkstub.so")] static extern void glf(byte* writer);
-        [DllImport("libhkstub.so")] static extern void glg(byte* writer);
+        [DllImport("libhkstub.so", EntryPoint = "cdg")] static extern void CreateMat(byte* mat, int dims, int* sizes, int type);
+        [DllImport("libhkstub.so", EntryPoint = "cda")] static extern void ConstructInputArray(byte* array, byte* mat);
+        [DllImport("libhkstub.so", EntryPoint = "glf")] static extern void ConstructVideoWriter(byte* writer);
+        [DllImport("libhkstub.so", EntryPoint = "glg")] static extern void DestroyVideoWriter(byte* writer);
         [DllImport("libhkstub.so")] static extern byte hkcv_VideoWriter_open(byte* writer, byte* path, int fourcc, double fps, int w, int h, byte color);
         [DllImport("libhkstub.so")] static extern void hkcv_VideoWriter_write(byte* writer, byte* array);
 
@@ -49,19 +49,19 @@ namespace AppFrame.Tests
             *(long*)path = (long)chars;
             *(uint*)(path + 16) = (uint)name.Length;
             *(uint*)(path + 20) = (uint)Math.Max(name.Length, 16);
-            glf(writer);
+            ConstructVideoWriter(writer);
             Assert.Equal(1, hkcv_VideoWriter_open(writer, path, 0x47504A4D, 10.0, 32, 24, 1));
             for (int i = 0; i < 56; i++) mat[i] = 0;
             int* sizes = stackalloc int[] { 24, 32 };
-            cdg(mat, 2, sizes, 16);
+            CreateMat(mat, 2, sizes, 16);
             byte* array = stackalloc byte[16];
-            cda(array, mat);
+            ConstructInputArray(array, mat);
             for (int grey = 40; grey <= 220; grey += 60)
             {
                 for (int i = 0; i < 24 * 32 * 3; i++) ((byte*)*(int*)(mat + 16))[i] = (byte)grey;
                 hkcv_VideoWriter_write(writer, array);
             }
-            glg(writer);
+            DestroyVideoWriter(writer);
             return file;
         }
 

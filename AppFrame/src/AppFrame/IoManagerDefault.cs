@@ -55,7 +55,7 @@ namespace AppFrame
 			bool video = extension.Length > 1 && m_VideoExts.Contains(extension);
 			if (mp_Writer != null && (item == null || !video || m_WriterFile != filePath))
 			{
-				Module1.glg(mp_Writer);
+				Module1.DestroyVideoWriter(mp_Writer);
 				Module1.free(mp_Writer);
 				mp_Writer = null;
 			}
@@ -72,8 +72,8 @@ namespace AppFrame
 			{
 				if (!video)
 				{
-					Module1.cda(input, frame);
-					return Module1.gme(path, input, noParams);
+					Module1.ConstructInputArray(input, frame);
+					return Module1.imwrite(path, input, noParams);
 				}
 				HKCAppIOProp io = (HKCAppIOProp)mp_Prop;
 				if (io.isColor && (*(int*)frame & 0xFF8) == 0)
@@ -84,7 +84,7 @@ namespace AppFrame
 				if (mp_Writer == null)
 				{
 					mp_Writer = (cv.VideoWriter*)Module1.calloc(1u, 4u);
-					Module1.glf(mp_Writer);
+					Module1.ConstructVideoWriter(mp_Writer);
 					m_WriterFile = filePath;
 					if (!Module1.hkcv_VideoWriter_open(mp_Writer, path, io.FOURCC, io.FPS, *(int*)((byte*)frame + 12), *(int*)((byte*)frame + 8), io.isColor))
 					{
@@ -92,7 +92,7 @@ namespace AppFrame
 						return false;
 					}
 				}
-				Module1.cda(input, frame);
+				Module1.ConstructInputArray(input, frame);
 				Module1.hkcv_VideoWriter_write(mp_Writer, input);
 				return true;
 			}
@@ -117,7 +117,7 @@ namespace AppFrame
 			HKCMedia* media = null;
 			try
 			{
-				Module1.gmg(mat, path, *(int*)((byte*)((HKCIIOProp)mp_Prop).Param + 28));
+				Module1.imread(mat, path, *(int*)((byte*)((HKCIIOProp)mp_Prop).Param + 28));
 				if (*(int*)((byte*)mat + 16) != 0)
 				{
 					media = (HKCMedia*)Module1.ConstructPicture((HKCImage*)Module1.@new(104u), mat);
