@@ -487,7 +487,7 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static std.rq* InitDequeEmpty(std.rq* a)
+    internal static std.rq* InitStringVectorEmpty(std.rq* a)
     {
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
@@ -495,21 +495,21 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static void ClearDequeStorage(std.rq* a)
+    internal static void ClearStringVectorStorage(std.rq* a)
     {
-        ReleaseDequeBuffer(a);
+        ReleaseStringVectorBuffer(a);
     }
 
     /// <summary>
     /// The number of stored elements is (end - begin) / 28. An empty buffer with all pointers zero
     /// gives 0.
     /// </summary>
-    internal static uint GetDequeElementCount(std.rq* a)
+    internal static uint GetStringVectorElementCount(std.rq* a)
     {
         return (uint)((*(int*)((byte*)a + 4) - *(int*)a) / 28);
     }
 
-    internal static std.ByteString* GetDequeElementAt(std.rq* a, uint _Pos)
+    internal static std.ByteString* GetStringVectorElementAt(std.rq* a, uint _Pos)
     {
         return (std.ByteString*)((int)(_Pos * 28u) + *(int*)a);
     }
@@ -570,7 +570,7 @@ internal unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsDequeIteratorValid(std.rq* a, std.ByteString* _Ptr)
+    internal static bool IsStringVectorIteratorValid(std.rq* a, std.ByteString* _Ptr)
     {
         int b;
         if ((uint)_Ptr < *(uint*)((byte*)a + 4) && *(uint*)a <= (uint)_Ptr)
@@ -585,7 +585,7 @@ internal unsafe partial class Module1
     /// would be lost. All three pointers are zeroed afterwards, so a second release sees a null
     /// begin and does nothing.
     /// </summary>
-    internal static void ReleaseDequeBuffer(std.rq* a)
+    internal static void ReleaseStringVectorBuffer(std.rq* a)
     {
         if (*(int*)a != 0)
         {
@@ -615,7 +615,7 @@ internal unsafe partial class Module1
         *(int*)((byte*)a + 8) = 0;
     }
 
-    internal static void CheckDequeRange(std.rq* a, std.ByteString* b, std.ByteString* c)
+    internal static void CheckStringVectorRange(std.rq* a, std.ByteString* b, std.ByteString* c)
     {
     }
 
@@ -667,7 +667,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// The value stored in a node starts 8 bytes in, after its two link pointers.
     /// </summary>
-    internal static std.ValueRef* GetNodeHeader(std.ValueNode* a)
+    internal static std.ValueRef* GetIteratorValueSlot(std.ValueNode* a)
     {
         return (std.ValueRef*)(*(int*)a + 8);
     }
@@ -680,14 +680,14 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// This divides the end-of-storage pointer (offset 8) by the 28-byte element size, so it
-    /// reports capacity. Use GetDequeElementCount for the number of stored elements.
+    /// reports capacity. Use GetStringVectorElementCount for the number of stored elements.
     /// </summary>
-    internal static uint GetDequeSize(std.rq* a)
+    internal static uint GetStringVectorCapacity(std.rq* a)
     {
         return (uint)((*(int*)((byte*)a + 8) - *(int*)a) / 28);
     }
 
-    internal static uint GetMaxDequeSize(std.rq* a)
+    internal static uint GetMaxStringVectorSize(std.rq* a)
     {
         return 153391689u;
     }
@@ -696,7 +696,7 @@ internal unsafe partial class Module1
     /// This is the same per-element release as DestroyElementRange. Both ends must lie in the same
     /// buffer and step in 28-byte units, or the loop never meets _Last.
     /// </summary>
-    internal static void DestroyDequeRange(std.rq* a, std.ByteString* _First, std.ByteString* _Last)
+    internal static void DestroyStringVectorRange(std.rq* a, std.ByteString* _First, std.ByteString* _Last)
     {
         std.ByteString* b = _First;
         if (_First != _Last)
@@ -719,7 +719,7 @@ internal unsafe partial class Module1
     /// give 15. If that would pass the 153391689 maximum, the proposal drops to 0, and the
     /// requested _Count wins instead.
     /// </summary>
-    internal static uint GetDequeGrowCount(std.rq* a, uint _Count)
+    internal static uint GetStringVectorGrowCount(std.rq* a, uint _Count)
     {
         uint b;
         // This measures capacity (end of storage minus begin), not the used length.
@@ -964,15 +964,14 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Byte distance shifted right by 2 gives a count of 4-byte slots, despite the Bytes in the
-    /// name.
+    /// Byte distance shifted right by 2 gives a count of 4-byte slots.
     /// </summary>
-    internal static uint GetVectorCapacityBytes(std.zx* a)
+    internal static uint GetVectorCapacity(std.zx* a)
     {
         return (uint)(*(int*)((byte*)a + 8) - *(int*)a >> 2);
     }
 
-    internal static uint GetVectorSizeBytes(std.zx* a)
+    internal static uint GetVectorSize(std.zx* a)
     {
         return (uint)(*(int*)((byte*)a + 4) - *(int*)a >> 2);
     }

@@ -11,8 +11,9 @@ using AppFrame;
 /// where painted, shared with the "Painter" canvas); the applied GrabCut mask, Mat 2 at 112
 /// (8-bit, 255 where a cut kept the picture, 0 where it cut it away; empty before the first ADD).
 /// The GrabCut object (256 bytes): the grabCut label mask at 24 (GetGrabCutMat), the stroke kinds
-/// at 80 (GetMatField: 0 none or STROKE_*), the background and foreground models at 136 and 192,
-/// 1 at 248 once a cut was made (GetByteField), the iteration count at 252 (GetIntField).
+/// at 80 (GetGrabCutStrokes: 0 none or STROKE_*), the background and foreground models at 136 and
+/// 192, 1 at 248 once a cut was made (GetGrabCutDone), the iteration count at 252
+/// (GetGrabCutIterations).
 /// </summary>
 internal partial class Module1
 {
@@ -171,17 +172,17 @@ internal partial class Module1
     {
         HKCV.HKCGrabCut* gc = (HKCV.HKCGrabCut*)Module1.calloc(1u, 256u);
         Module1.CreateMat(Module1.GetGrabCutMat(gc), rows, cols, CV_8UC1);
-        Module1.CreateMat(Module1.GetMatField(gc), rows, cols, CV_8UC1);
+        Module1.CreateMat(Module1.GetGrabCutStrokes(gc), rows, cols, CV_8UC1);
         Module1.ResetGrabCut(gc);
-        *Module1.GetIntField(gc) = 3;
+        *Module1.GetGrabCutIterations(gc) = 3;
         return gc;
     }
 
     internal static unsafe void ResetGrabCut(HKCV.HKCGrabCut* gc)
     {
         Module1.FillMat(Module1.GetGrabCutMat(gc), 0, 0, 0, 0);
-        Module1.FillMat(Module1.GetMatField(gc), 0, 0, 0, 0);
-        *Module1.GetByteField(gc) = 0;
+        Module1.FillMat(Module1.GetGrabCutStrokes(gc), 0, 0, 0, 0);
+        *Module1.GetGrabCutDone(gc) = 0;
     }
 
     internal static unsafe void DeleteGrabCut(HKCV.HKCGrabCut* gc)
@@ -199,7 +200,7 @@ internal partial class Module1
     /// </summary>
     private static unsafe bool GrabCutKeeps(HKCV.HKCGrabCut* gc, byte* kinds, byte* labels, int i)
     {
-        return kinds[i] == STROKE_MSKW || (kinds[i] != STROKE_MSKB && (*Module1.GetByteField(gc) == 0 || (labels[i] & 1) != 0));
+        return kinds[i] == STROKE_MSKW || (kinds[i] != STROKE_MSKB && (*Module1.GetGrabCutDone(gc) == 0 || (labels[i] & 1) != 0));
     }
 
     /// <summary>
@@ -208,7 +209,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DrawGrabCut(HKCV.HKCGrabCut* gc, cv.Mat* canvas, byte alpha)
     {
-        byte* kinds = (byte*)*(int*)((byte*)Module1.GetMatField(gc) + 16);
+        byte* kinds = (byte*)*(int*)((byte*)Module1.GetGrabCutStrokes(gc) + 16);
         byte* labels = (byte*)*(int*)((byte*)Module1.GetGrabCutMat(gc) + 16);
         uint* pixels = (uint*)*(int*)((byte*)canvas + 16);
         int count = *(int*)((byte*)canvas + 8) * *(int*)((byte*)canvas + 12);
@@ -229,10 +230,10 @@ internal partial class Module1
     internal static unsafe bool CutGrabCut(HKCV.HKCGrabCut* gc, cv.Mat* image)
     {
         cv.Mat* mask = Module1.GetGrabCutMat(gc);
-        byte* kinds = (byte*)*(int*)((byte*)Module1.GetMatField(gc) + 16);
+        byte* kinds = (byte*)*(int*)((byte*)Module1.GetGrabCutStrokes(gc) + 16);
         byte* labels = (byte*)*(int*)((byte*)mask + 16);
         int count = *(int*)((byte*)mask + 8) * *(int*)((byte*)mask + 12);
-        bool cut = *Module1.GetByteField(gc) != 0;
+        bool cut = *Module1.GetGrabCutDone(gc) != 0;
         byte unmarked = 3;
         for (int i = 0; i < count; i++)
         {
@@ -258,21 +259,21 @@ internal partial class Module1
             Module1.ConstructInputOutputArray(arrays, mask);
             Module1.ConstructInputOutputArray((cv._OutputArray*)((byte*)arrays + 16), (cv.Mat*)((byte*)gc + 136));
             Module1.ConstructInputOutputArray((cv._OutputArray*)((byte*)arrays + 32), (cv.Mat*)((byte*)gc + 192));
-            Module1.grabCut(input, arrays, rect, (cv._OutputArray*)((byte*)arrays + 16), (cv._OutputArray*)((byte*)arrays + 32), *Module1.GetIntField(gc), 1);
+            Module1.grabCut(input, arrays, rect, (cv._OutputArray*)((byte*)arrays + 16), (cv._OutputArray*)((byte*)arrays + 32), *Module1.GetGrabCutIterations(gc), 1);
         }
         finally
         {
             Module1.free(input);
             Module1.free(rect);
         }
-        *Module1.GetByteField(gc) = 1;
+        *Module1.GetGrabCutDone(gc) = 1;
         return true;
     }
 
     /// <summary>ADD: what the cut keeps is added (255) to the picture's mask, made empty (0) first if needed.</summary>
     internal static unsafe void AddGrabCut(HKCV.HKCGrabCut* gc, cv.Mat* mask)
     {
-        cv.Mat* kindMat = Module1.GetMatField(gc);
+        cv.Mat* kindMat = Module1.GetGrabCutStrokes(gc);
         if (*(long*)((byte*)mask + 8) != *(long*)((byte*)kindMat + 8))
         {
             Module1.CreateMat(mask, *(int*)((byte*)kindMat + 8), *(int*)((byte*)kindMat + 12), CV_8UC1);

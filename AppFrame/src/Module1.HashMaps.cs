@@ -180,7 +180,7 @@ internal partial class Module1
     /// Builds an empty string and then moves source into it, so source may be left empty
     /// afterwards.
     /// </summary>
-    internal static unsafe void ConstructStringCopy(std.Allocator3* allocator, std.ByteString* target, std.ByteString* source)
+    internal static unsafe void ConstructStringMove(std.Allocator3* allocator, std.ByteString* target, std.ByteString* source)
     {
         if (target == null)
             return;
@@ -461,7 +461,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HashKeysEqual(std.HashKeyComparer* comparer, flowabs.texture_2d.buffer_t** keyValue1, flowabs.texture_2d.buffer_t** keyValue2)
+    internal static unsafe bool TextureKeysDiffer(std.HashKeyComparer* comparer, flowabs.texture_2d.buffer_t** keyValue1, flowabs.texture_2d.buffer_t** keyValue2)
     {
         flowabs.texture_2d.buffer_t* second = *keyValue2;
         flowabs.texture_2d.buffer_t* first = *keyValue1;
@@ -607,10 +607,8 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool VectorIteratorEquals(std.VectorIterator* left, std.VectorIterator* right)
+    internal static unsafe bool VectorIteratorsDiffer(std.VectorIterator* left, std.VectorIterator* right)
     {
-        // Despite the name this tests inequality of the two stored positions; VectorIteratorSame
-        // is the equality form.
         return *(void**)left != *(void**)right;
     }
 
@@ -736,7 +734,7 @@ internal partial class Module1
         return value;
     }
 
-    internal static unsafe std._Nonscalar_ptr_iterator_tag IteratorDistance(std.HashIterator* first, std.HashIterator* last)
+    internal static unsafe std._Nonscalar_ptr_iterator_tag HashIteratorTag(std.HashIterator* first, std.HashIterator* last)
     {
         return default(std._Nonscalar_ptr_iterator_tag);
     }
@@ -770,7 +768,7 @@ internal partial class Module1
         return (flowabs.texture_2d.buffer_t**)(*(byte**)iterator + 8);
     }
 
-    internal static unsafe uint HashTableSize(std.HashTable* table)
+    internal static unsafe uint HashBucketCount(std.HashTable* table)
     {
         return *(uint*)((byte*)table + 36);
     }
@@ -787,17 +785,17 @@ internal partial class Module1
         return *(float*)((byte*)table + 40);
     }
 
-    internal static unsafe uint HashBucketCount(std.HashTable* table)
+    internal static unsafe uint HashTableSize(std.HashTable* table)
     {
         return *(uint*)((byte*)table + 8);
     }
 
-    internal static unsafe uint MaxSizeVector(std.ListBase* list)
+    internal static unsafe uint ListMaxSize(std.ListBase* list)
     {
         return 1073741823u;
     }
 
-    internal static unsafe uint MaxSizeList(std.AllocatorRef* allocator)
+    internal static unsafe uint ListMaxSizeAlloc(std.AllocatorRef* allocator)
     {
         return 1073741823u;
     }
@@ -979,7 +977,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HashKeyEquals(std.HashTraits* traits, std.ByteString* keyValue1, std.ByteString* keyValue2)
+    internal static unsafe bool StringKeysDiffer(std.HashTraits* traits, std.ByteString* keyValue1, std.ByteString* keyValue2)
     {
         sbyte* rightChars;
         uint rightSize = *(uint*)((byte*)keyValue2 + 16);

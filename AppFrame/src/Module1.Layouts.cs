@@ -831,7 +831,7 @@ internal partial class Module1
     /// Appends *_Val. The value may point inside the vector itself, so its index is saved before
     /// any growth. Growing can move the storage and leave the old address dangling.
     /// </summary>
-    internal static unsafe void InsertElement(std.IntRange* range, int* _Val)
+    internal static unsafe void AppendInt(std.IntRange* range, int* _Val)
     {
         int** bounds = (int**)range;
         int* source;
@@ -1008,7 +1008,7 @@ internal partial class Module1
         return (int*)memmove(_Dest, _First, (uint)(count * sizeof(int))) + count;
     }
 
-    internal static unsafe cv.IntSize* CopyPointOffset(cv.IntRect* rect, cv.IntSize* size)
+    internal static unsafe cv.IntSize* GetRectSize(cv.IntRect* rect, cv.IntSize* size)
     {
         size->width = rect->width;
         size->height = rect->height;
@@ -1101,7 +1101,7 @@ internal partial class Module1
     /// <summary>
     /// Grows the width and height only; the position stays the same.
     /// </summary>
-    internal static unsafe cv.IntRect* AddOffset(cv.IntRect* rect, cv.IntSize* size)
+    internal static unsafe cv.IntRect* AddSize(cv.IntRect* rect, cv.IntSize* size)
     {
         rect->width += size->width;
         rect->height += size->height;

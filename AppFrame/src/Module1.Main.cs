@@ -482,7 +482,7 @@ internal partial class Module1
     /// offset 40. As in DestroyCodeWord, bit 0 of flags then frees the block, and the returned
     /// pointer must not be used after that.
     /// </summary>
-    internal static unsafe void* InitModule(AppFrame.HKCModule* module, System.UInt32 flags)
+    internal static unsafe void* DestroyModule(AppFrame.HKCModule* module, System.UInt32 flags)
     {
         *(int*)module = -1;
         *(int*)((byte*)module + 4) = 0;
@@ -824,7 +824,7 @@ internal partial class Module1
         return (uint)(*(int*)((byte*)text + 16));
     }
 
-    internal static unsafe std.ByteString* CopyFrom(std.ByteString* _this, std.ByteString* _Right)
+    internal static unsafe std.ByteString* MoveFrom(std.ByteString* _this, std.ByteString* _Right)
     {
         return Module1.MoveStringAssign(_this, _Right);
     }
@@ -860,17 +860,17 @@ internal partial class Module1
     /// Fixed offsets into HKCGrabCut: a Mat at 80, a byte at 248 and an int at 252. They must match
     /// that type's native layout and change with it.
     /// </summary>
-    internal static unsafe cv.Mat* GetMatField(HKCV.HKCGrabCut* grabCut)
+    internal static unsafe cv.Mat* GetGrabCutStrokes(HKCV.HKCGrabCut* grabCut)
     {
         return (cv.Mat*)((byte*)grabCut + 80);
     }
 
-    internal static unsafe int* GetIntField(HKCV.HKCGrabCut* grabCut)
+    internal static unsafe int* GetGrabCutIterations(HKCV.HKCGrabCut* grabCut)
     {
         return (int*)((byte*)grabCut + 252);
     }
 
-    internal static unsafe byte* GetByteField(HKCV.HKCGrabCut* grabCut)
+    internal static unsafe byte* GetGrabCutDone(HKCV.HKCGrabCut* grabCut)
     {
         return (byte*)((byte*)grabCut + 248);
     }
@@ -927,7 +927,7 @@ internal partial class Module1
     /// at offset 12 before the block is freed. The three words are then zeroed, so a repeat call
     /// does nothing.
     /// </summary>
-    internal static unsafe void ReleaseGzVector(std.VertexVector* vector)
+    internal static unsafe void ReleaseVertexVector(std.VertexVector* vector)
     {
         if (*(int*)vector != 0)
         {
@@ -995,7 +995,7 @@ internal partial class Module1
         Module1.delete((void*)*(int*)holder);
     }
 
-    internal static unsafe void ReleaseGzVector2(std.VertexVector* vector)
+    internal static unsafe void ReleaseVertexVector2(std.VertexVector* vector)
     {
         if (*(int*)vector != 0)
         {
@@ -1106,7 +1106,7 @@ internal partial class Module1
         return allocator;
     }
 
-    internal static unsafe std.RangeStorage* ReturnAllocator(std.RangeStorage* storage, std.CopyAssignableRange* _Al)
+    internal static unsafe std.RangeStorage* InitStorage(std.RangeStorage* storage, std.CopyAssignableRange* _Al)
     {
         return storage;
     }
@@ -1116,7 +1116,7 @@ internal partial class Module1
         Module1.delete(property);
     }
 
-    internal static unsafe std.RangeStorageBase* ReturnAllocator(std.RangeStorageBase* storage, std.CopyAssignableRange* allocator)
+    internal static unsafe std.RangeStorageBase* InitStorage(std.RangeStorageBase* storage, std.CopyAssignableRange* allocator)
     {
         return storage;
     }

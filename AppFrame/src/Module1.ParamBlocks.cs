@@ -30,10 +30,10 @@ internal partial class Module1
         *(int*)a = 0;
         *(sbyte*)((byte*)a + 4) = 0;
         *(float*)((byte*)a + 8) = 1f;
-        Module1.SetRenderForeColor(a, 0, 0, 0, 0);
+        Module1.SetRenderBackColor(a, 0, 0, 0, 0);
         *(sbyte*)((byte*)a + 16) = 0;
         *(float*)((byte*)a + 20) = 1f;
-        Module1.SetRenderBackColor(a, 255, 0, 0, 255);
+        Module1.SetRenderRectColor(a, 255, 0, 0, 255);
         return a;
     }
 
@@ -44,11 +44,11 @@ internal partial class Module1
     internal static unsafe TelriTix.HKCVIOParam* InitVideoIOParams(TelriTix.HKCVIOParam* a)
     {
         Module1.InitImageIOParams((TelriTix.HKCIIOParam*)a);
-        *Module1.GetVideoIOChannels(a) = 0x47504A4D;
-        *Module1.GetVideoIOScale(a) = 30.0;
+        *Module1.GetVideoIOFourCC(a) = 0x47504A4D;
+        *Module1.GetVideoIOFrameRate(a) = 30.0;
         *(int*)((byte*)a + 48) = 0;
         *(int*)((byte*)a + 52) = 0;
-        *Module1.GetVideoIOEnabled(a) = true;
+        *Module1.GetVideoIOIsColor(a) = true;
         return a;
     }
 

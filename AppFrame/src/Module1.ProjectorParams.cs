@@ -515,14 +515,14 @@ internal partial class Module1
 	/// This refreshes the cached matrix from OpenGL before returning it. The pointer stays inside
 	/// the projector and is overwritten by the next project or unproject call.
 	/// </summary>
-	internal unsafe static double* GetProjectionMatrix(HKUtils.HKCOGLProjector* a)
+	internal unsafe static double* GetModelViewMatrix(HKUtils.HKCOGLProjector* a)
 	{
 		double* matrix = (double*)((byte*)a + 152);
 		glGetDoublev(2982u, matrix);
 		return matrix;
 	}
 
-	internal unsafe static double* GetModelViewMatrix(HKUtils.HKCOGLProjector* a)
+	internal unsafe static double* GetProjectionMatrix(HKUtils.HKCOGLProjector* a)
 	{
 		double* matrix = (double*)((byte*)a + 24);
 		glGetDoublev(2983u, matrix);
@@ -686,17 +686,17 @@ internal partial class Module1
 		return v;
 	}
 
-	internal unsafe static bool* GetTextureFlag(TelriTix.HKCTexParam* a)
+	internal unsafe static bool* GetTextureMipmaps(TelriTix.HKCTexParam* a)
 	{
 		return (bool*)((byte*)a + 20);
 	}
 
-	internal unsafe static int* GetTextureMagFilter(TelriTix.HKCTexParam* a)
+	internal unsafe static int* GetTextureMinFilter(TelriTix.HKCTexParam* a)
 	{
 		return (int*)((byte*)a + 4);
 	}
 
-	internal unsafe static int* GetTextureMinFilter(TelriTix.HKCTexParam* a)
+	internal unsafe static int* GetTextureMagFilter(TelriTix.HKCTexParam* a)
 	{
 		return (int*)a;
 	}
@@ -721,7 +721,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Only the first 4 bytes are written. GetStructureSmoothingValue reads that same slot as a
+	/// Only the first 4 bytes are written. GetStructureSmoothingSigma reads that same slot as a
 	/// float, so the int constant here is that float's bit pattern.
 	/// </summary>
 	internal unsafe static flowabs.CSSTParam* InitStructureSmoothingParams(flowabs.CSSTParam* a)
@@ -770,8 +770,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The default levels are 8, with 1 iteration. The float at +4 is the value that
-	/// GetCCQThreshold reads.
+	/// The defaults are 8 bins and filter 1 (GAUSSIAN_3x3). The float at +4 is the value that
+	/// GetCCQPhiQ reads.
 	/// </summary>
 	internal unsafe static flowabs.CCQParam* InitColorQuantizationParams(flowabs.CCQParam* a)
 	{
@@ -785,12 +785,12 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static float* GetStructureSmoothingValue(flowabs.CSSTParam* a)
+	internal unsafe static float* GetStructureSmoothingSigma(flowabs.CSSTParam* a)
 	{
 		return (float*)a;
 	}
 
-	internal unsafe static int* GetBilateralKernelSize(flowabs.COBFParam* a)
+	internal unsafe static int* GetBilateralIterations(flowabs.COBFParam* a)
 	{
 		return (int*)a;
 	}
@@ -805,22 +805,22 @@ internal partial class Module1
 		return (float*)((byte*)a + 8);
 	}
 
-	internal unsafe static int* GetDoGKernelSize(flowabs.CFDoGParam* a)
+	internal unsafe static int* GetDoGIterations(flowabs.CFDoGParam* a)
 	{
 		return (int*)a;
 	}
 
-	internal unsafe static float* GetDoGSigma1(flowabs.CFDoGParam* a)
+	internal unsafe static float* GetDoGSigmaE(flowabs.CFDoGParam* a)
 	{
 		return (float*)((byte*)a + 4);
 	}
 
-	internal unsafe static float* GetDoGSigma2(flowabs.CFDoGParam* a)
+	internal unsafe static float* GetDoGSigmaR(flowabs.CFDoGParam* a)
 	{
 		return (float*)((byte*)a + 8);
 	}
 
-	internal unsafe static float* GetDoGThreshold(flowabs.CFDoGParam* a)
+	internal unsafe static float* GetDoGSigmaM(flowabs.CFDoGParam* a)
 	{
 		return (float*)((byte*)a + 12);
 	}
@@ -830,22 +830,22 @@ internal partial class Module1
 		return (float*)((byte*)a + 16);
 	}
 
-	internal unsafe static float* GetDoGGain(flowabs.CFDoGParam* a)
+	internal unsafe static float* GetDoGPhi(flowabs.CFDoGParam* a)
 	{
 		return (float*)((byte*)a + 20);
 	}
 
-	internal unsafe static int* GetCCQLevels(flowabs.CCQParam* a)
+	internal unsafe static int* GetCCQBins(flowabs.CCQParam* a)
 	{
 		return (int*)a;
 	}
 
-	internal unsafe static float* GetCCQThreshold(flowabs.CCQParam* a)
+	internal unsafe static float* GetCCQPhiQ(flowabs.CCQParam* a)
 	{
 		return (float*)((byte*)a + 4);
 	}
 
-	internal unsafe static int* GetCCQIterations(flowabs.CCQParam* a)
+	internal unsafe static int* GetCCQFilter(flowabs.CCQParam* a)
 	{
 		return (int*)((byte*)a + 8);
 	}
@@ -913,7 +913,7 @@ internal partial class Module1
 		return (flowabs.CCQParam*)((byte*)a + 64);
 	}
 
-	internal unsafe static bool* GetVideoIOEnabled(TelriTix.HKCVIOParam* a)
+	internal unsafe static bool* GetVideoIOIsColor(TelriTix.HKCVIOParam* a)
 	{
 		return (bool*)((byte*)a + 56);
 	}
@@ -923,33 +923,33 @@ internal partial class Module1
 		return (cv.IntSize*)((byte*)a + 48);
 	}
 
-	internal unsafe static double* GetVideoIOScale(TelriTix.HKCVIOParam* a)
+	internal unsafe static double* GetVideoIOFrameRate(TelriTix.HKCVIOParam* a)
 	{
 		return (double*)((byte*)a + 40);
 	}
 
-	internal unsafe static int* GetVideoIOChannels(TelriTix.HKCVIOParam* a)
+	internal unsafe static int* GetVideoIOFourCC(TelriTix.HKCVIOParam* a)
 	{
 		return (int*)((byte*)a + 36);
 	}
 
-	internal unsafe static bool* GetImageIOFlipY(TelriTix.HKCIIOParam* a)
+	internal unsafe static bool* GetImageIOCenter(TelriTix.HKCIIOParam* a)
 	{
 		return (bool*)((byte*)a + 33);
 	}
 
-	internal unsafe static bool* GetImageIOFlipX(TelriTix.HKCIIOParam* a)
+	internal unsafe static bool* GetImageIONormalize(TelriTix.HKCIIOParam* a)
 	{
 		return (bool*)((byte*)a + 32);
 	}
 
-	internal unsafe static int* GetImageIOFormat(TelriTix.HKCIIOParam* a)
+	internal unsafe static int* GetImageIOColorType(TelriTix.HKCIIOParam* a)
 	{
 		return (int*)((byte*)a + 28);
 	}
 
 	/// <summary>
-	/// Five int fields and a flag byte at +20 are set. The flag starts false. The min and mag
+	/// Five int fields and a flag byte at +20 are set. The flag starts false. The mag and min
 	/// filters at +0 and +4 get the same value.
 	/// </summary>
 	internal unsafe static TelriTix.HKCTexParam* InitTextureParams(TelriTix.HKCTexParam* a)
@@ -974,27 +974,27 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static double* GetPlayerOffset(TelriTix.HKCPlayrParam* a)
+	internal unsafe static double* GetPlayerFPS(TelriTix.HKCPlayrParam* a)
 	{
 		return (double*)((byte*)a + 32);
 	}
 
-	internal unsafe static bool* GetPlayerLoop(TelriTix.HKCPlayrParam* a)
+	internal unsafe static bool* GetPlayerSync(TelriTix.HKCPlayrParam* a)
 	{
 		return (bool*)((byte*)a + 40);
 	}
 
-	internal unsafe static double* GetPlayerRate(TelriTix.HKCPlayrParam* a)
+	internal unsafe static double* GetPlayerFrame(TelriTix.HKCPlayrParam* a)
 	{
 		return (double*)((byte*)a + 24);
 	}
 
-	internal unsafe static double* GetPlayerStartTime(TelriTix.HKCPlayrParam* a)
+	internal unsafe static double* GetPlayerSpeed(TelriTix.HKCPlayrParam* a)
 	{
 		return (double*)((byte*)a + 16);
 	}
 
-	internal unsafe static bool* GetPlayerPaused(TelriTix.HKCPlayrParam* a)
+	internal unsafe static bool* GetPlayerRepeat(TelriTix.HKCPlayrParam* a)
 	{
 		return (bool*)((byte*)a + 8);
 	}

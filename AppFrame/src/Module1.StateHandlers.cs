@@ -18,7 +18,7 @@ internal partial class Module1
   /// differs.
   /// </summary>
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool ArePointsEqual(IntSize* left, IntSize* right)
+  internal static unsafe bool AreSizesDifferent(IntSize* left, IntSize* right)
   {
     int num;
     if (*(int*) left == *(int*) right && *(int*) ((IntPtr) left + 4) == *(int*) ((IntPtr) right + 4))
@@ -29,18 +29,18 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// The scale float sits at byte offset 8 of the render parameter block; the flag is at 4 and the
+  /// The constant alpha float sits at byte offset 8 of the render parameter block; the blend flag is at 4 and the
   /// colours at 12 and 24.
   /// </summary>
-  internal static unsafe float* GetRenderScalePtr(HKCIRndrParam* param) => (float*) ((IntPtr) param + 8);
+  internal static unsafe float* GetRenderConstAlphaPtr(HKCIRndrParam* param) => (float*) ((IntPtr) param + 8);
 
-  internal static unsafe bool* GetRenderFlagPtr(HKCIRndrParam* param) => (bool*) ((IntPtr) param + 4);
+  internal static unsafe bool* GetRenderBlendPtr(HKCIRndrParam* param) => (bool*) ((IntPtr) param + 4);
 
   /// <summary>
   /// The four bytes at offsets 12 to 15 are stored in red, green, blue, alpha order, one byte per
   /// channel, with no clamping or premultiplying.
   /// </summary>
-  internal static unsafe void SetRenderForeColor(HKCIRndrParam* param, byte _r, byte _g, byte _b, byte _a)
+  internal static unsafe void SetRenderBackColor(HKCIRndrParam* param, byte _r, byte _g, byte _b, byte _a)
   {
     *(byte*) ((IntPtr) param + 12) = _r;
     *(byte*) ((IntPtr) param + 13) = _g;
@@ -49,9 +49,9 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Same RGBA byte order as the fore colour, but the block starts at offset 24.
+  /// Same RGBA byte order as the back colour, but the block starts at offset 24.
   /// </summary>
-  internal static unsafe void SetRenderBackColor(HKCIRndrParam* param, byte _r, byte _g, byte _b, byte _a)
+  internal static unsafe void SetRenderRectColor(HKCIRndrParam* param, byte _r, byte _g, byte _b, byte _a)
   {
     *(byte*) ((IntPtr) param + 24) = _r;
     *(byte*) ((IntPtr) param + 25) = _g;
@@ -494,14 +494,14 @@ internal partial class Module1
 
   internal static unsafe byte GetBlueByte(ColorBytes* color) => *(byte*) ((IntPtr) color + 2);
 
-  internal static unsafe IntSize* ScalePoint(IntSize* result, IntSize* size, int factor)
+  internal static unsafe IntSize* ScaleSize(IntSize* result, IntSize* size, int factor)
   {
     *(int*) result = *(int*) size * factor;
     *(int*) ((IntPtr) result + 4) = *(int*) ((IntPtr) size + 4) * factor;
     return result;
   }
 
-  internal static unsafe IntSize* AddPoints(IntSize* result, IntSize* left, IntSize* right)
+  internal static unsafe IntSize* AddSizes(IntSize* result, IntSize* left, IntSize* right)
   {
     *(int*) result = *(int*) left + *(int*) right;
     *(int*) ((IntPtr) result + 4) = *(int*) ((IntPtr) left + 4) + *(int*) ((IntPtr) right + 4);
@@ -553,7 +553,7 @@ internal partial class Module1
 
   internal static byte ReturnZeroByte() => 0;
 
-  internal static unsafe IntRect* OffsetRectBy(IntRect* rect, IntSize* size)
+  internal static unsafe IntRect* GrowRect(IntRect* rect, IntSize* size)
   {
     *(int*) ((IntPtr) rect + 8) = *(int*) ((IntPtr) rect + 8) + *(int*) size;
     *(int*) ((IntPtr) rect + 12) = *(int*) ((IntPtr) rect + 12) + *(int*) ((IntPtr) size + 4);
@@ -612,7 +612,7 @@ internal partial class Module1
   /// The destination's three pointers are zeroed before the move, so the move's free step sees an
   /// empty buffer and nothing is released twice.
   /// </summary>
-  internal static unsafe IntVector* CopyAssignVector(IntVector* vector, IntVector* _Right)
+  internal static unsafe IntVector* MoveConstructVector(IntVector* vector, IntVector* _Right)
   {
     *(int*) vector = 0;
     *(int*) ((IntPtr) vector + 4) = 0;
@@ -1088,7 +1088,7 @@ internal partial class Module1
   /// The offset is added to the fields at 8 and 12 (width and height), not to the position, so this
   /// changes the rect's size. For example, a 10x10 rect with (2,3) becomes 12x13.
   /// </summary>
-  internal static unsafe IntRect* TranslateRect(IntRect* rect, IntSize* size)
+  internal static unsafe IntRect* ResizeRectBy(IntRect* rect, IntSize* size)
   {
     *(int*) ((IntPtr) rect + 8) = *(int*) ((IntPtr) rect + 8) + *(int*) size;
     *(int*) ((IntPtr) rect + 12) = *(int*) ((IntPtr) rect + 12) + *(int*) ((IntPtr) size + 4);
