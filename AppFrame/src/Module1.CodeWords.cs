@@ -866,7 +866,7 @@ internal unsafe partial class Module1
     /// The four components end at double.MaxValue. The zero writes are immediately overwritten, so
     /// only the MaxValue writes take effect.
     /// </summary>
-    internal static cv.cm* ResetBoundsToMax(cv.cm* self)
+    internal static cv.Scalar* ResetBoundsToMax(cv.Scalar* self)
     {
         double min_x = 0.0;
         double min_y = 0.0;

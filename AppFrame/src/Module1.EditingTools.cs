@@ -162,9 +162,9 @@ internal partial class Module1
     {
         Module1.FillMat(canvas, 0, 0, 0, 96);
         double* color = stackalloc double[4];
-        Module1.rectangle(canvas, roi, (cv.cm*)color, -1, 8, 0);
+        Module1.rectangle(canvas, roi, (cv.Scalar*)color, -1, 8, 0);
         color[1] = color[2] = color[3] = 255.0;
-        Module1.rectangle(canvas, roi, (cv.cm*)color, 2, 8, 0);
+        Module1.rectangle(canvas, roi, (cv.Scalar*)color, 2, 8, 0);
     }
 
     /// <summary>A new GrabCut object for a picture of rows x cols: no strokes, no cut, 3 iterations.</summary>
@@ -312,7 +312,7 @@ internal partial class Module1
     }
 
     /// <summary>The stroke between two panel points, turned into pixels of the Mat.</summary>
-    internal static unsafe void PaintStroke(HKCStroke stroke, cv.Mat* m, cv.DoublePoint* from, cv.DoublePoint* to, cv.cm* color, int thickness)
+    internal static unsafe void PaintStroke(HKCStroke stroke, cv.Mat* m, cv.DoublePoint* from, cv.DoublePoint* to, cv.Scalar* color, int thickness)
     {
         double* points = stackalloc double[4];
         Module1.WorldToImage(m, from, (cv.DoublePoint*)points);
@@ -321,7 +321,7 @@ internal partial class Module1
     }
 
     /// <summary>cv::line between two pixels of the Mat (8-connected, round ends).</summary>
-    internal static unsafe void DrawLine(cv.Mat* m, cv.DoublePoint* from, cv.DoublePoint* to, cv.cm* color, int thickness)
+    internal static unsafe void DrawLine(cv.Mat* m, cv.DoublePoint* from, cv.DoublePoint* to, cv.Scalar* color, int thickness)
     {
         int* points = stackalloc int[4];
         points[0] = (int)*(double*)from;

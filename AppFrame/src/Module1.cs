@@ -160,7 +160,7 @@ internal partial class Module1
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe cv.MatExpr* gjj(cv.MatExpr* p0, cv.Mat* p1, cv.cm* p2);
+    internal static extern unsafe cv.MatExpr* gjj(cv.MatExpr* p0, cv.Mat* p1, cv.Scalar* p2);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -700,7 +700,7 @@ internal partial class Module1
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe cv.cm* gkm(cv.cm* p0, cv._InputArray* p1, cv._InputArray* p2);
+    internal static extern unsafe cv.Scalar* gkm(cv.Scalar* p0, cv._InputArray* p1, cv._InputArray* p2);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -720,7 +720,7 @@ internal partial class Module1
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe cv.MatExpr* gko(cv.MatExpr* p0, cv.MatExpr* p1, cv.cm* p2);
+    internal static extern unsafe cv.MatExpr* gko(cv.MatExpr* p0, cv.MatExpr* p1, cv.Scalar* p2);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -730,7 +730,7 @@ internal partial class Module1
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe cv.cm* gkr(cv.cm* p0, cv._InputArray* p1);
+    internal static extern unsafe cv.Scalar* gkr(cv.Scalar* p0, cv._InputArray* p1);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1091,7 +1091,7 @@ internal partial class Module1
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe cv.MatExpr* gku(cv.MatExpr* p0, cv.cm* p1, cv.Mat* p2);
+    internal static extern unsafe cv.MatExpr* gku(cv.MatExpr* p0, cv.Scalar* p1, cv.Mat* p2);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1120,7 +1120,7 @@ internal partial class Module1
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void glo(cv._InputArray* p0, cv._OutputArray* p1, cv._InputArray* p2, cv.IntOffset* p3, int p4, int p5, cv.cm* p6);
+    internal static extern unsafe void glo(cv._InputArray* p0, cv._OutputArray* p1, cv._InputArray* p2, cv.IntOffset* p3, int p4, int p5, cv.Scalar* p6);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1165,7 +1165,7 @@ internal partial class Module1
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "glq", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void rectangle(cv.Mat* p0, cv.IntRect* p1, cv.cm* p2, int p3, int p4, int p5);
+    internal static extern unsafe void rectangle(cv.Mat* p0, cv.IntRect* p1, cv.Scalar* p2, int p3, int p4, int p5);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1229,7 +1229,7 @@ internal partial class Module1
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", EntryPoint = "glr", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void line(cv.Mat* p0, cv.IntOffset* p1, cv.IntOffset* p2, cv.cm* p3, int p4, int p5, int p6);
+    internal static extern unsafe void line(cv.Mat* p0, cv.IntOffset* p1, cv.IntOffset* p2, cv.Scalar* p3, int p4, int p5, int p6);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]

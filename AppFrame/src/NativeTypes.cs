@@ -251,7 +251,7 @@ namespace cv
     {
     }
 
-    public struct cm
+    public struct Scalar
     {
     }
 

@@ -145,7 +145,7 @@ namespace AppFrame
 			}
 			double* scalar = stackalloc double[4];
 			scalar[0] = m_Kind;
-			Module1.PaintStroke(mp_Stroke, Module1.GetGrabCutStrokes(this.mp_GrabCut), from, to, (cv.cm*)scalar, mp_PntrProp.Size);
+			Module1.PaintStroke(mp_Stroke, Module1.GetGrabCutStrokes(this.mp_GrabCut), from, to, (cv.Scalar*)scalar, mp_PntrProp.Size);
 			Show(item);
 		}
 

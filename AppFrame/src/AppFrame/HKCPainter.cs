@@ -164,7 +164,7 @@ namespace AppFrame
 			}
 			Color color = mp_PntrProp.Color;
 			double* scalar = stackalloc double[4] { color.B, color.G, color.R, mp_PntrProp.Alpha };
-			Module1.PaintStroke(mp_Stroke, Module1.GetMediaFrame(canvas.Media), from, to, (cv.cm*)scalar, mp_PntrProp.Size);
+			Module1.PaintStroke(mp_Stroke, Module1.GetMediaFrame(canvas.Media), from, to, (cv.Scalar*)scalar, mp_PntrProp.Size);
 			canvas.Update(1);
 		}
 

@@ -12,7 +12,7 @@ namespace AppFrame
 	public class HKCStrkBrush : HKCStroke
 	{
 		/// <summary>A line in the colour and thickness between the two pixels.</summary>
-		public unsafe override void Paint(cv.Mat* _m, cv.DoublePoint* _pos1, cv.DoublePoint* _pos2, cv.cm* _col, int _thk)
+		public unsafe override void Paint(cv.Mat* _m, cv.DoublePoint* _pos1, cv.DoublePoint* _pos2, cv.Scalar* _col, int _thk)
 		{
 			Module1.DrawLine(_m, _pos1, _pos2, _col, _thk);
 		}

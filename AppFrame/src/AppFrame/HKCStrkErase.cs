@@ -12,10 +12,10 @@ namespace AppFrame
 	public class HKCStrkErase : HKCStroke
 	{
 		/// <summary>Clears (all channels 0) a line of the thickness between the two pixels; the colour is unused.</summary>
-		public unsafe override void Paint(cv.Mat* _m, cv.DoublePoint* _pos1, cv.DoublePoint* _pos2, cv.cm* _col, int _thk)
+		public unsafe override void Paint(cv.Mat* _m, cv.DoublePoint* _pos1, cv.DoublePoint* _pos2, cv.Scalar* _col, int _thk)
 		{
 			double* clear = stackalloc double[4];
-			Module1.DrawLine(_m, _pos1, _pos2, (cv.cm*)clear, _thk);
+			Module1.DrawLine(_m, _pos1, _pos2, (cv.Scalar*)clear, _thk);
 		}
 
 		[HandleProcessCorruptedStateExceptions]

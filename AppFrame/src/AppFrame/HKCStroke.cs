@@ -16,7 +16,7 @@ namespace AppFrame
         /// Pointer arguments must remain valid for the whole call; nothing here checks them for
         /// null.
         /// </summary>
-        public abstract unsafe void Paint(Mat* _m, DoublePoint* _pos1, DoublePoint* _pos2, cm* _col, int _thk);
+        public abstract unsafe void Paint(Mat* _m, DoublePoint* _pos1, DoublePoint* _pos2, Scalar* _col, int _thk);
 
         protected HKCStroke() { }
 

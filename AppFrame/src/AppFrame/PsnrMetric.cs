@@ -3,11 +3,10 @@ using DalviRia;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using HKCPSFunc = AppFrame.PatternSimilarityFunction;
 
 namespace AppFrame
 {
-	public class PsnrMetric : HKCPSFunc
+	public class PsnrMetric : PatternSimilarityFunction
 	{
 		/// <summary>
 		/// Returns whatever Module1.Psnr yields for the two matrices. Both pointers go straight

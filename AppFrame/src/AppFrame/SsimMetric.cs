@@ -3,11 +3,10 @@ using DalviRia;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using HKCPSFunc = AppFrame.PatternSimilarityFunction;
 
 namespace AppFrame
 {
-	public class SsimMetric : HKCPSFunc
+	public class SsimMetric : PatternSimilarityFunction
 	{
 		/// <summary>
 		/// Mean SSIM of the two matrices with the default parameters (Module1.InitSsimParams).
