@@ -389,62 +389,54 @@ internal partial class Module1
     internal static extern unsafe void GaussianBlur(cv._InputArray* p0, cv._OutputArray* p1, cv.IntSize* p2, double p3, double p4, int p5);
 
     /// <summary>
-    /// The methods without DllImport carry no library name. They bind to native code linked into
-    /// this assembly rather than to a separately loaded DLL.
+    /// The halftoning functions below carry no DllImport: they were native code linked into this
+    /// assembly, and are written here in C#.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static unsafe void freeFrequencyContent(FrequencyContent* p0)
+    internal static unsafe void freeFrequencyContent(FrequencyContent* content)
     {
-        Module1.free((void*)*(int*)((byte*)p0 + 8));
-        *(int*)p0 = 0;
-        *(int*)((byte*)p0 + 4) = 0;
-        *(int*)((byte*)p0 + 8) = 0;
+        Module1.free((void*)*(int*)((byte*)content + 8));
+        *(int*)content = 0;
+        *(int*)((byte*)content + 4) = 0;
+        *(int*)((byte*)content + 8) = 0;
     }
 
     /// <summary>
     /// Releases what allocateImage placed into the same Image. Call it once per allocation.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static unsafe void freeImage(Image* p0)
+    internal static unsafe void freeImage(Image* image)
     {
-        Module1.free((void*)*(int*)((byte*)p0 + 8));
-        Module1.free((void*)*(int*)((byte*)p0 + 12));
+        Module1.free((void*)*(int*)((byte*)image + 8));
+        Module1.free((void*)*(int*)((byte*)image + 12));
         for (int offset = 0; offset < 20; offset += 4)
         {
-            *(int*)((byte*)p0 + offset) = 0;
+            *(int*)((byte*)image + offset) = 0;
         }
     }
 
     /// <summary>
-    /// p1 and p2 are the pixel coordinates. The shown code does no bounds checking, so callers must
+    /// x and y are the pixel coordinates. getRed does no bounds checking, so callers must
     /// keep them inside the allocated size.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static unsafe byte getRed(Image* p0, int p1, int p2)
+    internal static unsafe byte getRed(Image* image, int x, int y)
     {
-        return *((byte*)*(int*)((byte*)p0 + 8) + (p2 * *(int*)p0 + p1) * 3);
+        return *((byte*)*(int*)((byte*)image + 8) + (y * *(int*)image + x) * 3);
     }
 
     /// <summary>
     /// Takes the source image, its frequency analysis and a destination image. Both analysis and
     /// destination must already be allocated to matching sizes.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static unsafe void structureAwareErrorDiffusion(Image* p0, FrequencyContent* p1, Image* p2)
+    internal static unsafe void structureAwareErrorDiffusion(Image* source, FrequencyContent* analysis, Image* destination)
     {
         if (Module1.HalftoneWeights == null)
             Module1.readyLookupTables();
-        if (*(int*)((byte*)p0 + 16) == 0)
-            Module1.lockImage(p0);
-        int width = *(int*)p0;
-        int height = *(int*)((byte*)p0 + 4);
-        float* grey = (float*)*(int*)((byte*)p0 + 12);
-        float* frequency = (float*)*(int*)((byte*)p1 + 8);
-        byte* result = (byte*)*(int*)((byte*)p2 + 8);
+        if (*(int*)((byte*)source + 16) == 0)
+            Module1.lockImage(source);
+        int width = *(int*)source;
+        int height = *(int*)((byte*)source + 4);
+        float* grey = (float*)*(int*)((byte*)source + 12);
+        float* frequency = (float*)*(int*)((byte*)analysis + 8);
+        byte* result = (byte*)*(int*)((byte*)destination + 8);
         float[] work = new float[width * height];
         for (int i = 0; i < work.Length; i++)
             work[i] = grey[i];
@@ -483,34 +475,30 @@ internal partial class Module1
                 result[i * 3 + 2] = value;
             }
         }
-        *(int*)((byte*)p2 + 16) = 0;
+        *(int*)((byte*)destination + 16) = 0;
     }
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static unsafe void lockImage(Image* p0)
+    internal static unsafe void lockImage(Image* image)
     {
-        int count = *(int*)p0 * *(int*)((byte*)p0 + 4);
-        byte* rgb = (byte*)*(int*)((byte*)p0 + 8);
-        float* grey = (float*)*(int*)((byte*)p0 + 12);
+        int count = *(int*)image * *(int*)((byte*)image + 4);
+        byte* rgb = (byte*)*(int*)((byte*)image + 8);
+        float* grey = (float*)*(int*)((byte*)image + 12);
         for (int i = 0; i < count; i++)
             grey[i] = 0.299f * rgb[i * 3] + 0.587f * rgb[i * 3 + 1] + 0.114f * rgb[i * 3 + 2];
-        *(int*)((byte*)p0 + 16) = 1;
+        *(int*)((byte*)image + 16) = 1;
     }
 
     /// <summary>
     /// Writes three byte channels at one coordinate. Values are bytes, so the range 0 to 255 is
     /// enforced by the type.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static unsafe void setPixelProfile(Image* p0, int p1, int p2, byte p3, byte p4, byte p5)
+    internal static unsafe void setPixelProfile(Image* image, int x, int y, byte red, byte green, byte blue)
     {
-        byte* pixel = (byte*)*(int*)((byte*)p0 + 8) + (p2 * *(int*)p0 + p1) * 3;
-        pixel[0] = p3;
-        pixel[1] = p4;
-        pixel[2] = p5;
-        *(int*)((byte*)p0 + 16) = 0;
+        byte* pixel = (byte*)*(int*)((byte*)image + 8) + (y * *(int*)image + x) * 3;
+        pixel[0] = red;
+        pixel[1] = green;
+        pixel[2] = blue;
+        *(int*)((byte*)image + 16) = 0;
     }
 
     /// <summary>
@@ -526,23 +514,21 @@ internal partial class Module1
     /// Fills the caller-supplied Image rather than returning one. The Image storage must outlive
     /// every later use and be passed to freeImage.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static unsafe void allocateImage(int p0, int p1, Image* p2)
+    internal static unsafe void allocateImage(int width, int height, Image* image)
     {
-        void* rgb = Module1.calloc((uint)(p0 * p1), 3u);
-        void* grey = Module1.calloc((uint)(p0 * p1), 4u);
+        void* rgb = Module1.calloc((uint)(width * height), 3u);
+        void* grey = Module1.calloc((uint)(width * height), 4u);
         if (rgb == null || grey == null)
         {
             Module1.free(rgb);
             Module1.free(grey);
             throw new System.OutOfMemoryException("allocateImage");
         }
-        *(int*)p2 = p0;
-        *(int*)((byte*)p2 + 4) = p1;
-        *(int*)((byte*)p2 + 8) = (int)rgb;
-        *(int*)((byte*)p2 + 12) = (int)grey;
-        *(int*)((byte*)p2 + 16) = 0;
+        *(int*)image = width;
+        *(int*)((byte*)image + 4) = height;
+        *(int*)((byte*)image + 8) = (int)rgb;
+        *(int*)((byte*)image + 12) = (int)grey;
+        *(int*)((byte*)image + 16) = 0;
     }
 
     /// <summary>
@@ -570,25 +556,23 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Output goes into p3, which should come from allocateFrequencyContent with dimensions fitting
-    /// p1 and p2.
+    /// Output goes into content, which should come from allocateFrequencyContent with dimensions
+    /// fitting width and height.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static unsafe void localFrequencyAnalysis(Image* p0, int p1, int p2, FrequencyContent* p3)
+    internal static unsafe void localFrequencyAnalysis(Image* source, int width, int height, FrequencyContent* content)
     {
         if (Module1.FrequencyKernels == null)
             Module1.readyFrequencyAnalysis();
-        if (*(int*)((byte*)p0 + 16) == 0)
-            Module1.lockImage(p0);
-        float* grey = (float*)*(int*)((byte*)p0 + 12);
-        float[] image = new float[p1 * p2];
+        if (*(int*)((byte*)source + 16) == 0)
+            Module1.lockImage(source);
+        float* grey = (float*)*(int*)((byte*)source + 12);
+        float[] image = new float[width * height];
         for (int i = 0; i < image.Length; i++)
             image[i] = grey[i];
         // Two bands: the detail finer than sigma 1 and the one between sigma 1 and 4; each one's
         // energy is pooled over sigma 2, and the fine band's share of both is the frequency.
-        float[] fine = Module1.GaussianBlur(image, p1, p2, Module1.FrequencyKernels[0]);
-        float[] coarse = Module1.GaussianBlur(image, p1, p2, Module1.FrequencyKernels[1]);
+        float[] fine = Module1.GaussianBlur(image, width, height, Module1.FrequencyKernels[0]);
+        float[] coarse = Module1.GaussianBlur(image, width, height, Module1.FrequencyKernels[1]);
         float[] high = new float[image.Length];
         float[] low = new float[image.Length];
         for (int i = 0; i < image.Length; i++)
@@ -596,9 +580,9 @@ internal partial class Module1
             high[i] = (image[i] - fine[i]) * (image[i] - fine[i]);
             low[i] = (fine[i] - coarse[i]) * (fine[i] - coarse[i]);
         }
-        high = Module1.GaussianBlur(high, p1, p2, Module1.FrequencyKernels[2]);
-        low = Module1.GaussianBlur(low, p1, p2, Module1.FrequencyKernels[2]);
-        float* frequency = (float*)*(int*)((byte*)p3 + 8);
+        high = Module1.GaussianBlur(high, width, height, Module1.FrequencyKernels[2]);
+        low = Module1.GaussianBlur(low, width, height, Module1.FrequencyKernels[2]);
+        float* frequency = (float*)*(int*)((byte*)content + 8);
         for (int i = 0; i < image.Length; i++)
             frequency[i] = high[i] / (high[i] + low[i] + 4f);
     }
@@ -606,16 +590,14 @@ internal partial class Module1
     /// <summary>
     /// Pair each call with freeFrequencyContent on the same pointer.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static unsafe void allocateFrequencyContent(int p0, int p1, FrequencyContent* p2)
+    internal static unsafe void allocateFrequencyContent(int width, int height, FrequencyContent* content)
     {
-        void* data = Module1.calloc((uint)(p0 * p1), 4u);
+        void* data = Module1.calloc((uint)(width * height), 4u);
         if (data == null)
             throw new System.OutOfMemoryException("allocateFrequencyContent");
-        *(int*)p2 = p0;
-        *(int*)((byte*)p2 + 4) = p1;
-        *(int*)((byte*)p2 + 8) = (int)data;
+        *(int*)content = width;
+        *(int*)((byte*)content + 4) = height;
+        *(int*)((byte*)content + 8) = (int)data;
     }
 
     /// <summary>
@@ -659,12 +641,10 @@ internal partial class Module1
     /// <summary>
     /// Rounds to the nearest int. Inputs outside the int range give an unspecified result.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static int cvRound(double p0)
+    internal static int cvRound(double value)
     {
         // Halves go to the even neighbour, as the SSE2 conversion cvRound uses: 2.5 gives 2.
-        return (int)System.Math.Round(p0);
+        return (int)System.Math.Round(value);
     }
 
     /// <summary>

@@ -26,9 +26,9 @@ namespace DalviRia
             return "Trackball Property";
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool flag)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (flag)
+            if (disposing)
             {
                 DisposeTriggers();
             }
@@ -133,11 +133,11 @@ namespace DalviRia
         /// A value of 1 marks a press and 0 a release; any other value is ignored. Every trigger
         /// bound to the same input is updated, so two actions can share one key.
         /// </summary>
-        public void Keyboard_Trigger(Keys e, int t)
+        public void Keyboard_Trigger(Keys e, int state)
         {
             // A press needs the whole bound value to match, so with Control|Shift bound, pressing
             // Shift alone sets nothing.
-            if (t == 1)
+            if (state == 1)
             {
                 if (mp_RotTrig.Keyboard == e)
                 {
@@ -152,7 +152,7 @@ namespace DalviRia
                     mp_ZoomTrig.Key_Down = true;
                 }
             }
-            else if (t == 0)
+            else if (state == 0)
             {
                 // A release only needs e's modifier bits to be contained in the bound value, but its
                 // key code, which is no bit flag, to match whole. With Control|Shift bound,
@@ -178,9 +178,9 @@ namespace DalviRia
         /// Unlike the keyboard, a mouse release must match the bound buttons exactly, just as a
         /// press does.
         /// </summary>
-        public void Mouse_Trigger(MouseButtons e, int t)
+        public void Mouse_Trigger(MouseButtons e, int state)
         {
-            if (t == 1)
+            if (state == 1)
             {
                 if (mp_RotTrig.Mouse == e)
                 {
@@ -195,7 +195,7 @@ namespace DalviRia
                     mp_ZoomTrig.Mouse_Down = true;
                 }
             }
-            else if (t == 0)
+            else if (state == 0)
             {
                 if (mp_RotTrig.Mouse == e)
                 {

@@ -202,11 +202,11 @@ namespace AppFrame
 			}
 		}
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool disping)
+		protected override void Dispose(bool disposing)
 		{
 			// Both paths end in the base Dispose with the same flag, so the base class releases
 			// the native parameter blocks these properties read.
-			if (disping) //destructor
+			if (disposing) //destructor
 			{
 				try
 				{

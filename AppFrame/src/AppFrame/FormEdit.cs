@@ -560,7 +560,7 @@ namespace AppFrame
         {
 
             string mp_Title = null;
-            string mp_Filer = null;
+            string mp_Filter = null;
             HKCAppIOProp mp_IOProp;
             int mp_OType;          
             // A single-pass block: both break paths leave after the first iteration. It exists so
@@ -590,17 +590,17 @@ namespace AppFrame
                     if (mp_OType == (int)HKCAppItem.TYPE.NULL || mp_IOProp.Save_Current_Frame == true)
                     {
                         mp_Title = "Save result as image";
-                        mp_Filer = mp_AppIOMgr.Image_Exts;
+                        mp_Filter = mp_AppIOMgr.Image_Exts;
                         mp_OType = (int)HKCAppItem.TYPE.NULL; 
                     }
                     else if (mp_OType == (int)HKCAppItem.TYPE.MOVIE)
                     {
                         mp_Title = "Save result as video";
-                        mp_Filer = (mp_IOProp.Save_As_Images == true) ? mp_AppIOMgr.Image_Exts : mp_AppIOMgr.Video_Exts;
+                        mp_Filter = (mp_IOProp.Save_As_Images == true) ? mp_AppIOMgr.Image_Exts : mp_AppIOMgr.Video_Exts;
                         mp_OType = (int)HKCAppItem.TYPE.MOVIE;
                     }
                     SaveFileDialog.Title = mp_Title;
-                    SaveFileDialog.Filter = mp_Filer;
+                    SaveFileDialog.Filter = mp_Filter;
                     SaveFileDialog.FilterIndex = 1;
                     // Cleared so a previous export name is not offered again.
                     SaveFileDialog.FileName = "";

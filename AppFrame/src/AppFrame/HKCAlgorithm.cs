@@ -40,6 +40,6 @@ namespace AppFrame
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		public abstract bool Execute(HKCAppItem p0);
+		public abstract bool Execute(HKCAppItem item);
 	}
 }

@@ -40,11 +40,11 @@ namespace AppFrame
         public abstract bool Read(string _fn, HKCAppItem _item, HKL.DalviRiaControl _ogl);
 
         /// <summary>
-        /// Same as the other overload, plus a template file.
+        /// Same as the other overload, for the item under the given label.
         /// </summary>
-        public abstract bool Read(string _fn, string _tmpl_fn, HKCAppItem _item, HKL.DalviRiaControl _ogl);
+        public abstract bool Read(string _fn, string _label, HKCAppItem _item, HKL.DalviRiaControl _ogl);
 
-        public abstract bool Save(string _fn, string _tmpl_fn, HKCAppItem _item);
+        public abstract bool Save(string _fn, string _label, HKCAppItem _item);
 
         /// <summary>
         /// Joins image, video and auxiliary extension lists with '|', in that order.

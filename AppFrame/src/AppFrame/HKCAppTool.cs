@@ -27,7 +27,7 @@ namespace AppFrame
 
         public virtual bool DeActivate(HKCAppItem _appitem) { return true; }
 
-        public virtual bool Action(string _label, HKCAppItem _appitem) { return true; }
+        public virtual bool Action(string _action, HKCAppItem _appitem) { return true; }
 
         public override string ToString() { return "Application Tool"; }
 

@@ -95,9 +95,9 @@ namespace AppFrame
 		/// Mat 2), RESET drops the strokes and the cut.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
-		public unsafe override bool Action(string label, HKCAppItem item)
+		public unsafe override bool Action(string action, HKCAppItem item)
 		{
-			int kind = System.Array.IndexOf(new[] { "", "STROKE_FGD", "STROKE_BGD", "STROKE_MSKB", "STROKE_MSKW" }, label);
+			int kind = System.Array.IndexOf(new[] { "", "STROKE_FGD", "STROKE_BGD", "STROKE_MSKB", "STROKE_MSKW" }, action);
 			if (kind > 0)
 			{
 				m_Kind = kind;
@@ -105,7 +105,7 @@ namespace AppFrame
 				Stroke = new HKCStrkBrush();
 				return true;
 			}
-			if (label == "STROKE_ERASE")
+			if (action == "STROKE_ERASE")
 			{
 				Stroke = new HKCStrkErase();
 				return true;
@@ -114,18 +114,18 @@ namespace AppFrame
 			{
 				return false;
 			}
-			if (label == "CUT")
+			if (action == "CUT")
 			{
 				if (!Module1.CutGrabCut(this.mp_GrabCut, (cv.Mat*)item.Data))
 				{
 					return false;
 				}
 			}
-			else if (label == "ADD")
+			else if (action == "ADD")
 			{
 				Module1.AddGrabCut(this.mp_GrabCut, (cv.Mat*)((byte*)item.Data + 112));
 			}
-			else if (label == "RESET")
+			else if (action == "RESET")
 			{
 				Module1.ResetGrabCut(this.mp_GrabCut);
 			}

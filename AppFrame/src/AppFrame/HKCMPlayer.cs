@@ -49,10 +49,10 @@ namespace AppFrame
 		/// the last frame; the frame becomes the item's original (the first Mat of the app data)
 		/// and the item is updated. Past the last frame it wraps to frame 0 with Repeat on, and
 		/// without it stays there and turns Enabled off, which stops playback. A picture needs
-		/// nothing. False when there is no item, the label is unknown or no frame could be read.
+		/// nothing. False when there is no item, the action is unknown or no frame could be read.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
-		public unsafe override bool Action(string label, HKCAppItem item)
+		public unsafe override bool Action(string action, HKCAppItem item)
 		{
 			if (item == null || item.Item == null || item.Item.Media == null)
 			{
@@ -67,19 +67,19 @@ namespace AppFrame
 			mp_MPlyrProp.FPS = *Module1.GetMovieFPS(media);
 			int count = *Module1.GetMovieCount(media);
 			int index = *Module1.GetMovieIndex(media);
-			if (label == "FWD")
+			if (action == "FWD")
 			{
 				index = index + 1;
 			}
-			else if (label == "RWD")
+			else if (action == "RWD")
 			{
 				index = Math.Max(index - 1, 0);
 			}
-			else if (label == "START")
+			else if (action == "START")
 			{
 				index = 0;
 			}
-			else if (label == "END")
+			else if (action == "END")
 			{
 				index = count - 1;
 			}
@@ -88,7 +88,7 @@ namespace AppFrame
 				return false;
 			}
 			bool read = index < count && Module1.ReadMovieFrame(media, index);
-			if (!read && label == "FWD")
+			if (!read && action == "FWD")
 			{
 				// The end; a count from the file's header can be too high, so it is cut back to
 				// the frames there are.

@@ -124,17 +124,17 @@ namespace AppFrame
 
 		/// <summary>STROKE_BRUSH and STROKE_ERASE choose the stroke; CLEAN clears the canvas.</summary>
 		[return: MarshalAs(UnmanagedType.U1)]
-		public unsafe override bool Action(string label, HKCAppItem item)
+		public unsafe override bool Action(string action, HKCAppItem item)
 		{
-			if (label == "STROKE_BRUSH")
+			if (action == "STROKE_BRUSH")
 			{
 				Stroke = new HKCStrkBrush();
 			}
-			else if (label == "STROKE_ERASE")
+			else if (action == "STROKE_ERASE")
 			{
 				Stroke = new HKCStrkErase();
 			}
-			else if (label == "CLEAN")
+			else if (action == "CLEAN")
 			{
 				HKCMediaItem canvas = item != null ? item.Find(AppGlobal.g_PntrCanvas) : null;
 				if (canvas == null)

@@ -78,10 +78,10 @@ namespace AppFrame
 		/// </summary>
 		public override void Action(string label, string action, HKCAppItem item)
 		{
-			HKCAppTool hKCAppTool = this.Find(label);
-			if (hKCAppTool != null)
+			HKCAppTool tool = this.Find(label);
+			if (tool != null)
 			{
-				hKCAppTool.Action(action, item);
+				tool.Action(action, item);
 			}
 		}
 
