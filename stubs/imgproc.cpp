@@ -1,4 +1,4 @@
-// Stand-in for the OpenCV world DLL's image processing entries that the jobs call, handed on to
+// Stand-in for the OpenCV world DLL's image processing entries that the program calls, handed on to
 // Debian's OpenCV over the 32-bit Mat headers (mat.h).
 #include <cstdio>
 #include <opencv2/imgproc.hpp>

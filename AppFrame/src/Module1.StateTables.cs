@@ -10,8 +10,8 @@ using HKUtils;
 /// <summary>
 /// The dialog and tool state singletons with their native tables, and the native helpers the
 /// other parts call. A state's first word holds the address of its table of handlers.
-/// Helpers declared extern with no DllImport were linked into the original native code and get
-/// their bodies as the jobs that call them are finished; until then a call throws.
+/// Helpers declared extern with no DllImport were linked into the original native code; a call
+/// to one throws.
 /// </summary>
 internal partial class Module1
 {

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace AppFrame
 {
 	/// <summary>
-	/// Algorithm entry with its abbreviation equal to its class name. It only forwards disposal.
+	/// Algorithm entry with its abbreviation equal to its class name.
 	/// </summary>
 	public class HKCAlgoDebug : HKCAlgorithm
 	{

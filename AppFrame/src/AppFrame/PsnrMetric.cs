@@ -18,9 +18,6 @@ namespace AppFrame
 		}
 
 		/// <summary>
-		/// This name is what the metric shows as in lists.
-		/// </summary>
-		/// <summary>
 		/// Higher is more similar: the most similar entry of _m becomes _max, the least _min.
 		/// </summary>
 		public unsafe override void Normalize(cv.Mat* _m, double _min, double _max)
@@ -28,6 +25,9 @@ namespace AppFrame
 			Module1.NormalizeScores(_m, _min, _max, false);
 		}
 
+		/// <summary>
+		/// This name is what the metric shows as in lists.
+		/// </summary>
 		public override string ToString()
 		{
 			return "PSNR";

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace AppFrame
 {
 	/// <summary>
-	/// Algorithm entry under QRCGen. No Execute override is declared here.
+	/// Algorithm entry under QRCGen.
 	/// </summary>
 	public class QrCodeGenerator : HKCAlgorithm
 	{

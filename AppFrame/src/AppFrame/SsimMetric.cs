@@ -27,7 +27,7 @@ namespace AppFrame
 		}
 
 		/// <summary>
-		/// This name is what the metric shows as in lists. No Compute override is declared here.
+		/// This name is what the metric shows as in lists.
 		/// </summary>
 		public override string ToString()
 		{
