@@ -99,7 +99,7 @@ internal partial class Module1
     form.File = form.DialogCam.File;
     // The dialog state is swapped before the next dialog is shown, so any callback raised by Show
     // already runs against the QR state.
-    form.DialogState = (HKCDlgState*) GetQrcStateSingleton();
+    form.DialogState = GetQrcStateSingleton();
     form.DialogQRC.Show();
     form.DialogQRC.AppItem = form.AppItem;
   }
@@ -161,12 +161,12 @@ internal partial class Module1
     switch (args.Property)
     {
       case HKEDlgArg.QRC_STATE:
-        form.DialogState = (HKCDlgState*) GetQrcStateSingleton();
+        form.DialogState = GetQrcStateSingleton();
         form.DialogQRC.Show();
         form.DialogQRC.AppItem = form.AppItem;
         break;
       case HKEDlgArg.INPUT_STATE:
-        form.DialogState = (HKCDlgState*) GetInputStateSingleton();
+        form.DialogState = GetInputStateSingleton();
         form.DialogInput.Show();
         form.DialogInput.IOManager = form.IOManager;
         break;
@@ -230,12 +230,12 @@ internal partial class Module1
     switch (args.Property)
     {
       case HKEDlgArg.CAMERA_STATE:
-        form.DialogState = (HKCDlgState*) GetCamStateSingleton();
+        form.DialogState = GetCamStateSingleton();
         form.DialogCam.Show();
         break;
       case HKEDlgArg.NEXT_STATE:
         form.File = form.DialogInput.File;
-        form.DialogState = (HKCDlgState*) GetQrcStateSingleton();
+        form.DialogState = GetQrcStateSingleton();
         form.DialogQRC.Show();
         form.DialogQRC.AppItem = form.AppItem;
         break;
@@ -279,7 +279,7 @@ internal partial class Module1
     Form1 form = sender as Form1;
     if (args.Property != HKEDlgArg.NEXT_STATE)
       return;
-    form.DialogState = (HKCDlgState*) GetEditStateSingleton();
+    form.DialogState = GetEditStateSingleton();
     form.DialogEdit.Show();
     form.DialogEdit.AppItem = form.AppItem;
     form.DialogEdit.IOManager = form.IOManager;

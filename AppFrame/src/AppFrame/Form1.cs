@@ -47,7 +47,7 @@ namespace AppFrame
             mp_DlgQRC.DialogEvent += Dialog_Event;
             mp_DlgEdit.DialogEvent += Dialog_Event;
             mp_DlgCam.DialogEvent += Dialog_Event;
-            mp_DlgState = (HKCDlgState*)Module1.GetInputStateSingleton();
+            mp_DlgState = Module1.GetInputStateSingleton();
             mp_DlgInput.Show();
             mp_DlgInput.IOManager = mp_IOMgr;
         }

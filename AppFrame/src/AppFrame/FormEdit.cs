@@ -99,14 +99,14 @@ namespace AppFrame
             AppGlobal.g_CropCanvas = "ROI";
             // Tool labels are taken from the button tags, so the names used by Find, Toggle and
             // Action match the strings the buttons send.
-            AppGlobal.g_CroprLabel = ((CheckBox)CropModeBtn).Tag.ToString();
+            AppGlobal.g_CroprLabel = CropModeBtn.Tag.ToString();
             HKCAppTool mp_ToolCropr = new HKCCropper(AppGlobal.g_CroprLabel);
             mp_ToolCropr.Prop.Togglable = true;
             mp_AppToolMgr.Add(mp_ToolCropr);
 
             // 畫筆工具初始化
             AppGlobal.g_PntrCanvas = "Painter";
-            AppGlobal.g_PntrLabel = ((CheckBox)PaintModeBtn).Tag.ToString();
+            AppGlobal.g_PntrLabel = PaintModeBtn.Tag.ToString();
             HKCAppTool mp_ToolPntr = new HKCPainter(AppGlobal.g_PntrLabel);
             HKCPntrProp mp_PropPntr = (HKCPntrProp)mp_ToolPntr.Prop;
             mp_PropPntr.Togglable = true;
@@ -116,7 +116,7 @@ namespace AppFrame
 
             // 割圖工具初始化
             AppGlobal.g_GCCanvas = "GrabCut";
-            AppGlobal.g_GCLabel = ((CheckBox)GCModeBtn).Tag.ToString();
+            AppGlobal.g_GCLabel = GCModeBtn.Tag.ToString();
             HKCAppTool mp_ToolGC = new HKCGrabCutr(AppGlobal.g_GCLabel);
             HKCPntrProp mp_PropGC = (HKCPntrProp)mp_ToolGC.Prop;
             mp_PropGC.Togglable = true;
@@ -124,8 +124,7 @@ namespace AppFrame
             mp_AppToolMgr.Add(mp_ToolGC);
             
             // 初始化濾鏡表單            
-            FormFilter mp_Filtr = new FormFilter();
-            mp_DlgFiltr = mp_Filtr;
+            mp_DlgFiltr = new FormFilter();
             mp_DlgFiltr.StartPosition = FormStartPosition.CenterScreen;
             mp_DlgFiltr.DialogEvent += Dialog_Event;
         }
@@ -236,19 +235,16 @@ namespace AppFrame
             // 更新重複
             if (String.Compare(actn, "REPEAT") == 0)
             {
-                bool value = RepeatBtn.Checked;
-                mp_Prop.Repeat = value;
+                mp_Prop.Repeat = RepeatBtn.Checked;
             }
             // 更新播放
             else if (String.Compare(actn, "PLAY") == 0)
             {
                 // This flips the playback state. The tool's Enabled mirrors the timer, so the tick
                 // handler can read it back.
-                byte value = (byte)((PlayerTimer.Enabled) ? 0 : 1);
-                PlayerTimer.Enabled = (value == 1);
+                PlayerTimer.Enabled = !PlayerTimer.Enabled;
                 mp_Tool.Prop.Enabled = PlayerTimer.Enabled;
-                int index = ((PlayerTimer.Enabled) ? imageList1.Images.IndexOfKey("PAUSE") : imageList1.Images.IndexOfKey("PLAY"));
-                PlayBtn.ImageIndex = index;
+                PlayBtn.ImageIndex = ((PlayerTimer.Enabled) ? imageList1.Images.IndexOfKey("PAUSE") : imageList1.Images.IndexOfKey("PLAY"));
             }
             // 影格操作
             else
@@ -432,8 +428,7 @@ namespace AppFrame
         private void FilterCmd_Executed(object sender, EventArgs e)
         {
             CheckBox mp_Btn = (CheckBox)sender;
-            string mp_Actn = mp_Btn.Tag.ToString();
-            Filter_Action(mp_Actn);
+            Filter_Action(mp_Btn.Tag.ToString());
         }
 
         // 媒體播放器
@@ -475,7 +470,7 @@ namespace AppFrame
             {
                 // Slider positions 0 to 4 map to 0.2 to 0.84, for example 4 * 0.8 * 0.2 + 0.2 =
                 // 0.84.
-                value = (double)((double)pos * 0.8) * 0.2 + 0.2;
+                value = pos * 0.8 * 0.2 + 0.2;
             }
             else
             {

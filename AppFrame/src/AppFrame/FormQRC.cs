@@ -250,8 +250,7 @@ namespace AppFrame
             // Set check button image according to state
             QRCVerCombo.SelectedIndex = 4; QRCECLCombo.SelectedIndex = 3;
             // Image index 0 is keyed LOCK and 1 is UNLOCK in imageList1.
-            int image_idx = (QRCVerLock.Checked == false) ? 1 /* UNLOCK */ : 0 /* LOCK */;
-            QRCVerLock.ImageIndex = image_idx;
+            QRCVerLock.ImageIndex = (QRCVerLock.Checked == false) ? 1 /* UNLOCK */ : 0 /* LOCK */;
         }
 
         /// <summary>
@@ -336,8 +335,7 @@ namespace AppFrame
         private void QRCVerLock_CheckedChanged(object sender, EventArgs e)
         {
             // Re-assign image to the check button
-            int image_idx = (QRCVerLock.Checked == false) ? 1 /* UNLOCK */ : 0 /* LOCK */;
-            QRCVerLock.ImageIndex = image_idx;
+            QRCVerLock.ImageIndex = (QRCVerLock.Checked == false) ? 1 /* UNLOCK */ : 0 /* LOCK */;
         }
 
         #endregion

@@ -453,7 +453,7 @@ namespace AppFrame
 				while (enumerator.MoveNext())
 				{
 					HKCMediaItem current = enumerator.Current;
-					if (Array.IndexOf<string>(labels, current.Label) == -1)
+					if (Array.IndexOf(labels, current.Label) == -1)
 					{
 						list.Add(current.Label);
 					}
@@ -483,8 +483,7 @@ namespace AppFrame
 			if (item != null)
 			{
 				this.mp_Item = item;
-				HKCMediaProp media = item.Prop;
-				this.mp_Prop.Media = media;
+				this.mp_Prop.Media = item.Prop;
 			}
 		}
 

@@ -63,7 +63,7 @@ namespace AppFrame
 				if (props.Cursor)
 				{
 					// The outline radius is half the brush size, e.g. Size 20 gives radius 10.
-					double radius = (double)props.Size * 0.5;
+					double radius = props.Size * 0.5;
 					Module1.glEnable(3042u);
 					Module1.glDisable(2896u);
 					Module1.glLineWidth(1.5f);
@@ -76,11 +76,11 @@ namespace AppFrame
 					cv.DoublePoint* cursor;
 					do
 					{
-						float cos = (float)Math.Cos((double)angle);
-						float sin = (float)Math.Sin((double)angle);
+						float cos = (float)Math.Cos(angle);
+						float sin = (float)Math.Sin(angle);
 						cursor = this.mp_Cursor;
 						// The DoublePoint is read as two doubles: x at offset 0 and y at offset 8.
-						Module1.glVertex2d((double)sin * radius + *(double*)cursor, (double)cos * radius + *(double*)((byte*)cursor + 8));
+						Module1.glVertex2d(sin * radius + *(double*)cursor, cos * radius + *(double*)((byte*)cursor + 8));
 						angle += 0.1f;
 					}
 					while (angle <= 6.383185307179586);
@@ -183,7 +183,7 @@ namespace AppFrame
 				{
 					if (stroke != null)
 					{
-						((IDisposable)stroke).Dispose();
+						stroke.Dispose();
 					}
 					this.mp_Stroke = value;
 				}
@@ -201,7 +201,7 @@ namespace AppFrame
 			set
 			{
 				cv.DoublePoint* ptr = this.mp_Cursor;
-				if (!(ptr == value))
+				if (ptr != value)
 				{
 					*(double*)ptr = *(double*)value;
 					*(double*)((byte*)ptr + 8) = *(double*)((byte*)value + 8);

@@ -54,7 +54,7 @@ namespace AppFrame
 					HKCMediaItem current = enumerator.Current;
 					// Only items created on this panel are drawn. Each item belongs to a single GL
 					// context.
-					if ((object)current.glContext == (object)panel)
+					if (current.glContext == panel)
 					{
 						current.Render();
 					}
