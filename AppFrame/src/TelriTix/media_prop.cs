@@ -20,7 +20,7 @@ namespace TelriTix
         public unsafe HKETexFltr MAG_Filter
         {
             get {
-                HKCTexParam* param = (HKCTexParam*) mp_Param;
+                HKCTexParam* param = mp_Param;
                 // Only 0x2600 reads as Nearest. Every other stored code, and a null pointer, reads
                 // as Linear.
                 if ((param != null) && (*((int*)param) == 0x2600)) {
@@ -29,13 +29,12 @@ namespace TelriTix
                 return HKETexFltr.Linear;
             }
             set {
-                HKCTexParam* param = (HKCTexParam*) mp_Param;
+                HKCTexParam* param = mp_Param;
                 if (param != null) {
                     // Only the two non-mipmap choices are written. Selecting any mipmap filter
                     // leaves the stored code unchanged.
                     switch (value) {
-                        // Enum value 0 writes the same code that the getter maps back to Nearest.
-                        case 0:
+                        case HKETexFltr.Nearest:
                             *((int*)param) = 0x2600;
      
                             break;
@@ -52,7 +51,7 @@ namespace TelriTix
         public unsafe HKETexFltr MIN_Filter
         {
             get {
-                HKCTexParam* param = (HKCTexParam*) mp_Param;
+                HKCTexParam* param = mp_Param;
                 if (param == null) {
                     return HKETexFltr.Linear;
                 }
@@ -79,7 +78,7 @@ namespace TelriTix
                 return HKETexFltr.Linear;
             }
             set {
-                HKCTexParam* param = (HKCTexParam*) mp_Param;
+                HKCTexParam* param = mp_Param;
                 if (param != null) {
                     switch (value) {
                         case HKETexFltr.Nearest:
@@ -139,7 +138,7 @@ namespace TelriTix
         public unsafe HKETexWrap Wrap_S
         {
             get {
-                HKCTexParam* param = (HKCTexParam*) mp_Param;
+                HKCTexParam* param = mp_Param;
                 if (param == null) {
                     return HKETexWrap.Clamp_to_Edge;
                 }
@@ -155,7 +154,7 @@ namespace TelriTix
                 return HKETexWrap.Clamp_to_Edge;
             }
             set {
-                HKCTexParam* param = (HKCTexParam*) mp_Param;
+                HKCTexParam* param = mp_Param;
                 if (param != null) {
                     switch (value) {
                         case HKETexWrap.Clamp:
@@ -180,7 +179,7 @@ namespace TelriTix
         public unsafe HKETexWrap Wrap_T
         {
             get {
-                HKCTexParam* param = (HKCTexParam*) mp_Param;
+                HKCTexParam* param = mp_Param;
                 if (param == null) {
                     return HKETexWrap.Clamp_to_Edge;
                 }
@@ -195,7 +194,7 @@ namespace TelriTix
                 return HKETexWrap.Clamp_to_Edge;
             }
             set {
-                HKCTexParam* param = (HKCTexParam*) mp_Param;
+                HKCTexParam* param = mp_Param;
                 if (param != null) {
                     switch (value) {
                         case HKETexWrap.Clamp:
@@ -220,7 +219,7 @@ namespace TelriTix
         public unsafe HKETexBlnd Blend
         {
             get {
-                HKCTexParam* param = (HKCTexParam*) mp_Param;
+                HKCTexParam* param = mp_Param;
                 if (param == null) {
                     return HKETexBlnd.Replace;
                 }
@@ -241,7 +240,7 @@ namespace TelriTix
                 return HKETexBlnd.Replace;
             }
             set {
-                HKCTexParam* param = (HKCTexParam*) mp_Param;
+                HKCTexParam* param = mp_Param;
                 if (param != null) {
                     switch (value) {
                         case HKETexBlnd.Modulate:
@@ -277,7 +276,7 @@ namespace TelriTix
         {
             [return: MarshalAs(UnmanagedType.U1)]
             get {
-                HKCTexParam* param = (HKCTexParam*) mp_Param;
+                HKCTexParam* param = mp_Param;
                 if (param == null) {
                     return false;
                 }
@@ -287,7 +286,7 @@ namespace TelriTix
         [Browsable(false)]
         public unsafe HKCTexParam* Param
         {
-            get { return (HKCTexParam*) mp_Param; }
+            get { return mp_Param; }
         }
         public override string ToString()
         {
@@ -319,7 +318,7 @@ namespace TelriTix
             get {
                 // -1 reads as UNCHANGE and 0 as GRAY_SCALE; any other value reads as COLOR. The
                 // setter stores the enum's integer as it is, not through this three-way mapping.
-                int num = *((int*)(28u + (uint)((HKCIIOParam*)mp_IParam)));
+                int num = *((int*)(28u + (uint)mp_IParam));
                 if (num == -1) {
                     return HKEColorT.UNCHANGE;
                 }
@@ -329,7 +328,7 @@ namespace TelriTix
                 return HKEColorT.COLOR;
             }
             set {
-                *((int*)(28u + (uint)((HKCIIOParam*)mp_IParam))) = (int)value;
+                *((int*)(28u + (uint)mp_IParam)) = (int)value;
             }
         }
         [Category("Loading Info")]
@@ -337,18 +336,18 @@ namespace TelriTix
         public unsafe bool Normalize
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get { return ((bool)(*((bool*)(32u + (uint)((HKCIIOParam*)mp_IParam))))); }
+            get { return *((bool*)(32u + (uint)mp_IParam)); }
             [param: MarshalAs(UnmanagedType.U1)]
-            set { *((bool*)(32u + (uint)((HKCIIOParam*)mp_IParam))) = value; }
+            set { *((bool*)(32u + (uint)mp_IParam)) = value; }
         }
         [Category("Loading Info")]
         [Description("Center the texture rectangle")]
         public unsafe bool Center
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get { return ((bool)(*((bool*)(33u + (uint)((HKCIIOParam*)mp_IParam))))); }
+            get { return *((bool*)(33u + (uint)mp_IParam)); }
             [param: MarshalAs(UnmanagedType.U1)]
-            set { *((bool*)(33u + (uint)((HKCIIOParam*)mp_IParam))) = value; }
+            set { *((bool*)(33u + (uint)mp_IParam)) = value; }
         }
         private string m_File;
         /// <summary>
@@ -400,7 +399,7 @@ namespace TelriTix
             HKCIIOParam* ptr;
             HKCIIOParam* param;
             // 0x24 is 36 bytes, enough for the fields read at offsets up to 33.
-            HKCIIOParam* mem = (HKCIIOParam*) Module1.@new((uint)0x24);
+            HKCIIOParam* mem = (HKCIIOParam*) Module1.@new(0x24);
             // flag turns true only after InitImageIOParams returns, so the finally deletes mem only when that
             // call throws.
             bool flag = false;
@@ -418,7 +417,7 @@ namespace TelriTix
                 // A null block leaves the texture pointer null instead of offsetting it, so the
                 // texture accessors fall back to their defaults.
                 if (paramRef != null) {
-                    paramRef = (HKCIIOParam*)((HKCTexParam*)(4u + (uint)paramRef));
+                    paramRef = (HKCIIOParam*)(4u + (uint)paramRef);
                 }
                 mp_Texture = new HKCTexProp((HKCTexParam*)paramRef);
             } finally {
@@ -457,16 +456,16 @@ namespace TelriTix
         public unsafe bool Blend
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get { return ((bool)(*((bool*)(4u + (uint)((HKCIRndrParam*)mp_IParam))))); }
+            get { return *((bool*)(4u + (uint)mp_IParam)); }
             [param: MarshalAs(UnmanagedType.U1)]
-            set { *((bool*)(4u + (uint)((HKCIRndrParam*)mp_IParam))) = value; }
+            set { *((bool*)(4u + (uint)mp_IParam)) = value; }
         }
         [Category("General")]
         [Description("Constant alpha value")]
         public unsafe float ConstAlpha
         {
-            get { return *(float*)(8u + (uint)((HKCIRndrParam*)mp_IParam)); }
-            set { *(float*)(8u + (uint)((HKCIRndrParam*)mp_IParam)) = value; }
+            get { return *(float*)(8u + (uint)mp_IParam); }
+            set { *(float*)(8u + (uint)mp_IParam) = value; }
         }
         [Description("Background color")]
         [Category("General")]
@@ -476,20 +475,14 @@ namespace TelriTix
                 // The four bytes at 12 hold R, G, B, A in that order. Color.FromArgb takes alpha
                 // first, so byte 3 is passed first. Bytes {255, 0, 0, 128} give red with alpha
                 // 128.
-                byte* ptr = (byte*)(12u + (uint)((HKCIRndrParam*)mp_IParam));
-                return Color.FromArgb(*((byte*) (3u + (uint)ptr)), (int)(*(ptr)), *((byte*) (1u + (uint)ptr)), *((byte*) (2u + (uint)ptr)));
+                byte* ptr = (byte*)(12u + (uint)mp_IParam);
+                return Color.FromArgb(*((byte*) (3u + (uint)ptr)), *(ptr), *((byte*) (1u + (uint)ptr)), *((byte*) (2u + (uint)ptr)));
             }
             set {
-                HKCIRndrParam* param;
-                byte r = value.R;
-                byte b = value.B;
-                byte g = value.G;
-                byte a = value.A;
-                param = mp_IParam;
-                *((byte*)(12u + (uint)param)) = r;
-                *((byte*)(13u + (uint)param)) = g;
-                *((byte*)(14u + (uint)param)) = b;
-                *((byte*)(15u + (uint)param)) = a;
+                *((byte*)(12u + (uint)mp_IParam)) = value.R;
+                *((byte*)(13u + (uint)mp_IParam)) = value.G;
+                *((byte*)(14u + (uint)mp_IParam)) = value.B;
+                *((byte*)(15u + (uint)mp_IParam)) = value.A;
             }
         }
         [Description("Draw rectangle?")]
@@ -497,16 +490,16 @@ namespace TelriTix
         public unsafe bool Rect
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get { return ((bool)(*((bool*)(16u + (uint)((HKCIRndrParam*)mp_IParam))))); }
+            get { return *((bool*)(16u + (uint)mp_IParam)); }
             [param: MarshalAs(UnmanagedType.U1)]
-            set { *((bool*)(16u + (uint)((HKCIRndrParam*)mp_IParam))) = value; }
+            set { *((bool*)(16u + (uint)mp_IParam)) = value; }
         }
         [Description("Rectangle thickness?")]
         [Category("Rectangle")]
         public unsafe float Line_Width
         {
-            get { return *(float*)(20u + (uint)((HKCIRndrParam*)mp_IParam)); }
-            set { *(float*)(20u + (uint)((HKCIRndrParam*)mp_IParam)) = value; }
+            get { return *(float*)(20u + (uint)mp_IParam); }
+            set { *(float*)(20u + (uint)mp_IParam) = value; }
         }
         [Description("Rectangle color")]
         [Category("Rectangle")]
@@ -515,20 +508,14 @@ namespace TelriTix
             get {
                 // Same R, G, B, A byte order as Back_Color, at offsets 24 to 27, the last bytes of
                 // the 28-byte block.
-                byte* ptr = (byte*)(24u + (uint)((HKCIRndrParam*)mp_IParam));
-                return Color.FromArgb(*((byte*) (3u + (uint)ptr)), (int)(*(ptr)), *((byte*) (1u + (uint)ptr)), *((byte*) (2u + (uint)ptr)));
+                byte* ptr = (byte*)(24u + (uint)mp_IParam);
+                return Color.FromArgb(*((byte*) (3u + (uint)ptr)), *(ptr), *((byte*) (1u + (uint)ptr)), *((byte*) (2u + (uint)ptr)));
             }
             set {
-                HKCIRndrParam* param;
-                byte r = value.R;
-                byte b = value.B;
-                byte g = value.G;
-                byte a = value.A;
-                param = mp_IParam;
-                *((byte*)(24u + (uint)param)) = r;
-                *((byte*)(25u + (uint)param)) = g;
-                *((byte*)(26u + (uint)param)) = b;
-                *((byte*)(27u + (uint)param)) = a;
+                *((byte*)(24u + (uint)mp_IParam)) = value.R;
+                *((byte*)(25u + (uint)mp_IParam)) = value.G;
+                *((byte*)(26u + (uint)mp_IParam)) = value.B;
+                *((byte*)(27u + (uint)mp_IParam)) = value.A;
             }
         }
         [Browsable(false)]
@@ -553,7 +540,7 @@ namespace TelriTix
             HKCIRndrParam* param;
             // 0x1c is 28 bytes: Blend at 4, ConstAlpha 8, Back_Color 12, Rect 16, Line_Width 20,
             // Rect_Color 24 to 27.
-            HKCIRndrParam* mem = (HKCIRndrParam*) Module1.@new((uint)0x1c);
+            HKCIRndrParam* mem = (HKCIRndrParam*) Module1.@new(0x1c);
             // flag turns true only after InitImageRenderParams returns, so the finally deletes mem only when that
             // call throws.
             bool flag = false;
@@ -611,40 +598,40 @@ namespace TelriTix
         public unsafe bool Repeat
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get { return ((bool)(*((bool*)(8u + (uint)((HKCPlayrParam*)mp_Param))))); }
+            get { return *((bool*)(8u + (uint)mp_Param)); }
             [param: MarshalAs(UnmanagedType.U1)]
-            set { *((bool*)(8u + (uint)((HKCPlayrParam*)mp_Param))) = value; }
+            set { *((bool*)(8u + (uint)mp_Param)) = value; }
         }
         [Description("Playback speed")]
         [Category("Playback Control")]
         public unsafe double Speed
         {
-            get { return *(double*)(16u + (uint)((HKCPlayrParam*)mp_Param)); }
-            set { *(double*)(16u + (uint)((HKCPlayrParam*)mp_Param)) = value; }
+            get { return *(double*)(16u + (uint)mp_Param); }
+            set { *(double*)(16u + (uint)mp_Param) = value; }
         }
         [Description("Current frame")]
         [Category("Playback Control")]
         public unsafe double Frame
         {
-            get { return *(double*)(24u + (uint)((HKCPlayrParam*)mp_Param)); }
-            set { *(double*)(24u + (uint)((HKCPlayrParam*)mp_Param)) = value; }
+            get { return *(double*)(24u + (uint)mp_Param); }
+            set { *(double*)(24u + (uint)mp_Param) = value; }
         }
         [Category("Playback Control")]
         [Description("Enable synchronizing?")]
         public unsafe bool Sync
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get { return ((bool)(*((bool*)(40u + (uint)((HKCPlayrParam*)mp_Param))))); }
+            get { return *((bool*)(40u + (uint)mp_Param)); }
             [param: MarshalAs(UnmanagedType.U1)]
-            set { *((bool*)(40u + (uint)((HKCPlayrParam*)mp_Param))) = value; }
+            set { *((bool*)(40u + (uint)mp_Param)) = value; }
         }
         [Description("FPS")]
         [Category("Playback Control")]
         [ReadOnly(true)]
         public unsafe double FPS
         {
-            get { return *(double*)(32u + (uint)((HKCPlayrParam*)mp_Param)); }
-            set { *(double*)(32u + (uint)((HKCPlayrParam*)mp_Param)) = value; }
+            get { return *(double*)(32u + (uint)mp_Param); }
+            set { *(double*)(32u + (uint)mp_Param) = value; }
         }
         [Browsable(false)]
         public unsafe HKCPlayrParam* Param

@@ -29,32 +29,32 @@ namespace flowabs
         [Description("higher the value results shorter edges (>=1)")]
         public unsafe float SigmaE
         {
-            get { return *(float*)(4u + (uint)((CFDoGParam*)mp_Param)); }
-            set { *(float*)(4u + (uint)((CFDoGParam*)mp_Param)) = value; }
+            get { return *(float*)(4u + (uint)mp_Param); }
+            set { *(float*)(4u + (uint)mp_Param) = value; }
         }
         [Description("higher the value results longer edges (>=1)")]
         public unsafe float SigmaR
         {
-            get { return *(float*)(8u + (uint)((CFDoGParam*)mp_Param)); }
-            set { *(float*)(8u + (uint)((CFDoGParam*)mp_Param)) = value; }
+            get { return *(float*)(8u + (uint)mp_Param); }
+            set { *(float*)(8u + (uint)mp_Param) = value; }
         }
         [Description("?")]
         public unsafe float SigmaM
         {
-            get { return *(float*)(12u + (uint)((CFDoGParam*)mp_Param)); }
-            set { *(float*)(12u + (uint)((CFDoGParam*)mp_Param)) = value; }
+            get { return *(float*)(12u + (uint)mp_Param); }
+            set { *(float*)(12u + (uint)mp_Param) = value; }
         }
         [Description("?")]
         public unsafe float Tau
         {
-            get { return *(float*)(16u + (uint)((CFDoGParam*)mp_Param)); }
-            set { *(float*)(16u + (uint)((CFDoGParam*)mp_Param)) = value; }
+            get { return *(float*)(16u + (uint)mp_Param); }
+            set { *(float*)(16u + (uint)mp_Param) = value; }
         }
         [Description("?")]
         public unsafe float Phi
         {
-            get { return *(float*)(20u + (uint)((CFDoGParam*)mp_Param)); }
-            set { *(float*)(20u + (uint)((CFDoGParam*)mp_Param)) = value; }
+            get { return *(float*)(20u + (uint)mp_Param); }
+            set { *(float*)(20u + (uint)mp_Param) = value; }
         }
         [Browsable(false)]
         public unsafe virtual CFDoGParam* Param
@@ -93,15 +93,15 @@ namespace flowabs
         }
         public unsafe float PhiQ
         {
-            get { return *(float*)(4u + (uint)((CCQParam*)mp_Param)); }
-            set { *(float*)(4u + (uint)((CCQParam*)mp_Param)) = value; }
+            get { return *(float*)(4u + (uint)mp_Param); }
+            set { *(float*)(4u + (uint)mp_Param) = value; }
         }
         public unsafe EFilterT Filter
         {
             // The stored int is cast without a range check, so a value with no named EFilterT
             // member reads back as it is.
-            get { return (EFilterT) (*(int*)(8u + (uint)((CCQParam*)mp_Param))); }
-            set { *(int*)(8u + (uint)((CCQParam*)mp_Param)) = (int)value; }
+            get { return (EFilterT) (*(int*)(8u + (uint)mp_Param)); }
+            set { *(int*)(8u + (uint)mp_Param) = (int)value; }
         }
         [Browsable(false)]
         public unsafe virtual CCQParam* Param
@@ -144,15 +144,15 @@ namespace flowabs
         [Category("Smooth Filter")]
         public unsafe EFilter2T Filter
         {
-            get { return (EFilter2T) (*(int*)(76u + (uint)((CFAbsParam*)mp_Param))); }
-            set { *(int*)(76u + (uint)((CFAbsParam*)mp_Param)) = (int)value; }
+            get { return (EFilter2T) (*(int*)(76u + (uint)mp_Param)); }
+            set { *(int*)(76u + (uint)mp_Param) = (int)value; }
         }
         [Description("Final smooth filter: Sigma of Gaussian")]
         [Category("Smooth Filter")]
         public unsafe float Sigma
         {
-            get { return *(float*)(80u + (uint)((CFAbsParam*)mp_Param)); }
-            set { *(float*)(80u + (uint)((CFAbsParam*)mp_Param)) = value; }
+            get { return *(float*)(80u + (uint)mp_Param); }
+            set { *(float*)(80u + (uint)mp_Param) = value; }
         }
         [Category("Display")]
         public EDisplayT Display
@@ -180,32 +180,24 @@ namespace flowabs
         /// </summary>
         private unsafe void ReleaseParams()
         {
-            System.IDisposable disposable;
-            System.IDisposable disposable2;
-            System.IDisposable disposable3;
-            System.IDisposable disposable4;
             if (mp_Param != null) {
                 Module1.delete(mp_Param);
             }
             mp_Param = null;
-            disposable4 = mp_SST;
-            if (disposable4 != null) {
-                disposable4.Dispose();
+            if (mp_SST != null) {
+                mp_SST.Dispose();
             }
             mp_SST = null;
-            disposable3 = mp_OBF;
-            if (disposable3 != null) {
-                disposable3.Dispose();
+            if (mp_OBF != null) {
+                mp_OBF.Dispose();
             }
             mp_OBF = null;
-            disposable2 = mp_FDoG;
-            if (disposable2 != null) {
-                disposable2.Dispose();
+            if (mp_FDoG != null) {
+                mp_FDoG.Dispose();
             }
             mp_FDoG = null;
-            disposable = mp_CQ;
-            if (disposable != null) {
-                disposable.Dispose();
+            if (mp_CQ != null) {
+                mp_CQ.Dispose();
             }
             mp_CQ = null;
         }
@@ -218,15 +210,15 @@ namespace flowabs
         [Category("Orientation aligned Bilateral Filter")]
         public unsafe int Ne
         {
-            get { return *(int*)(4u + (uint)((CFAbsParam*)mp_Param)); }
-            set { *(int*)(4u + (uint)((CFAbsParam*)mp_Param)) = value; }
+            get { return *(int*)(4u + (uint)mp_Param); }
+            set { *(int*)(4u + (uint)mp_Param) = value; }
         }
         [Description("Number of iteration for color map")]
         [Category("Orientation aligned Bilateral Filter")]
         public unsafe int Na
         {
-            get { return *(int*)(8u + (uint)((CFAbsParam*)mp_Param)); }
-            set { *(int*)(8u + (uint)((CFAbsParam*)mp_Param)) = value; }
+            get { return *(int*)(8u + (uint)mp_Param); }
+            set { *(int*)(8u + (uint)mp_Param) = value; }
         }
         [Category("Orientation aligned Bilateral Filter")]
         public COBFProp OBF
@@ -241,8 +233,8 @@ namespace flowabs
         [Category("Difference of Gaussian Filter")]
         public unsafe EDoGT DoG_Type
         {
-            get { return (EDoGT) (*(int*)(24u + (uint)((CFAbsParam*)mp_Param))); }
-            set { *(int*)(24u + (uint)((CFAbsParam*)mp_Param)) = (int)value; }
+            get { return (EDoGT) (*(int*)(24u + (uint)mp_Param)); }
+            set { *(int*)(24u + (uint)mp_Param) = (int)value; }
         }
         [Category("Difference of Gaussian Filter")]
         public unsafe Color Edge_Color
@@ -250,17 +242,15 @@ namespace flowabs
             get {
                 // Each channel is stored as a float, truncated to an integer and masked to 8 bits,
                 // so 300.0 reads as 44. Alpha is always 255.
-                float* ptr = (float*)((uint)((CFAbsParam*)mp_Param) + 52u);
+                float* ptr = (float*)((uint)mp_Param + 52u);
                 return Color.FromArgb(0xff, (int)(uint)(*ptr) & 0xff, (int)(uint)ptr[1] & 0xff, (int)(uint)ptr[2] & 0xff);
             }
             set {
                 // Writes the 0 to 255 byte values as floats. The alpha of the assigned colour is
                 // discarded.
-                CFAbsParam* aNative = mp_Param;
-                float r = value.R;
-                *(float*)(56u + (uint)aNative) = value.G;
-                *(float*)(60u + (uint)aNative) = value.B;
-                *(float*)(52u + (uint)aNative) = r;
+                *(float*)(56u + (uint)mp_Param) = value.G;
+                *(float*)(60u + (uint)mp_Param) = value.B;
+                *(float*)(52u + (uint)mp_Param) = value.R;
             }
         }
         [Category("Color Quantization")]
@@ -294,7 +284,7 @@ namespace flowabs
             CFAbsParam* ptr;
             CFAbsParam* param;
             // 84 bytes, matching the offset table on the class.
-            CFAbsParam* mem = (CFAbsParam*) Module1.@new((uint)0x54);
+            CFAbsParam* mem = (CFAbsParam*) Module1.@new(0x54);
             // flag turns true only after InitAbstractionParams returns, so the finally deletes mem
             // only when that call throws. After that, ReleaseParams is responsible for the block.
             bool flag = false;
@@ -311,9 +301,9 @@ namespace flowabs
                 // The children get the parent address plus their offsets and must not be used
                 // after this object is disposed.
                 mp_SST = new CSSTProp((CSSTParam*)param);
-                mp_OBF = new COBFProp((COBFParam*)(12u + (uint)((CFAbsParam*)mp_Param)));
-                mp_FDoG = new CFDoGProp((CFDoGParam*)(28u + (uint)((CFAbsParam*)mp_Param)));
-                mp_CQ = new CCQProp((CCQParam*)(64u + (uint)((CFAbsParam*)mp_Param)));
+                mp_OBF = new COBFProp((COBFParam*)(12u + (uint)mp_Param));
+                mp_FDoG = new CFDoGProp((CFDoGParam*)(28u + (uint)mp_Param));
+                mp_CQ = new CCQProp((CCQParam*)(64u + (uint)mp_Param));
                 m_Display = EDisplayT.RESULT;
             } finally {
                 if (!flag) {
