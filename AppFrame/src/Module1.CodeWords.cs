@@ -53,7 +53,7 @@ internal unsafe partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool AreEqualKeys(boost.detail.ks* f1, boost.detail.ks* f2, boost.mpl.ki _)
     {
-        return (0 != (byte)((*(int*)f1 == *(int*)f2) ? 1 : 0));
+        return *(int*)f1 == *(int*)f2;
     }
 
     internal static cv.Mat* PassThroughMat(cv.Mat* _Arg)
@@ -86,7 +86,7 @@ internal unsafe partial class Module1
         {
             if (!p_bDidInit)
             {
-                delete((void*)_Ptr2, (void*)_Ptr);
+                delete(_Ptr2, _Ptr);
             }
         }
     }
@@ -130,7 +130,7 @@ internal unsafe partial class Module1
         {
             if (!p_bDidInit)
             {
-                delete((void*)_Ptr2, (void*)_Ptr);
+                delete(_Ptr2, _Ptr);
             }
         }
     }
@@ -153,15 +153,12 @@ internal unsafe partial class Module1
 
     internal static cv.Mat* CopyMatRange(cv.Mat* _First, cv.Mat* _Last, cv.Mat* _Dest, std.ei* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag tagBase = default(std._Nonscalar_ptr_iterator_tag);
-        std._Nonscalar_ptr_iterator_tag _Base = tagBase;
-        return drw(_First, _Last, _Dest, _Al, 0u, _Base);
+        return drw(_First, _Last, _Dest, _Al, 0u, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static std._Nonscalar_ptr_iterator_tag CreateNonscalarTag(boost.detail.hy.config.stored_vertex* _, boost.detail.hy.config.stored_vertex* __1)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
 
     /// <summary>
@@ -171,13 +168,12 @@ internal unsafe partial class Module1
     internal static AppFrame.HKCCodeWord** CopyCodeWordRange(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, AppFrame.HKCCodeWord** _Dest, std.CopyAssignableMarker* _Al)
     {
         uint byteCount = (((uint)_Last - (uint)_First) / 4u * 4u);
-        return (AppFrame.HKCCodeWord**)((int)memmove((void*)_Dest, (void*)_First, byteCount) + (int)byteCount);
+        return (AppFrame.HKCCodeWord**)((int)memmove(_Dest, _First, byteCount) + (int)byteCount);
     }
 
     internal static std._Scalar_ptr_iterator_tag CreateScalarTag(AppFrame.HKCCodeWord** _, AppFrame.HKCCodeWord** __1)
     {
-        std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
-        return result;
+        return default(std._Scalar_ptr_iterator_tag);
     }
 
     internal static void DestroyCodeWordRange(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, std.CopyAssignableMarker* _Al, std._Scalar_ptr_iterator_tag _)
@@ -204,7 +200,7 @@ internal unsafe partial class Module1
         {
             if (!p_bDidInit)
             {
-                delete((void*)_Ptr2, (void*)_Ptr);
+                delete(_Ptr2, _Ptr);
             }
         }
     }
@@ -234,9 +230,7 @@ internal unsafe partial class Module1
 
     internal static void FillVertexRange(boost.detail.hy.config.stored_vertex* _First, uint _Count, boost.detail.hy.config.stored_vertex* _Pval, std.CopyAssignableTag* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag tagBase = default(std._Nonscalar_ptr_iterator_tag);
-        std._Nonscalar_ptr_iterator_tag _Base = tagBase;
-        dsd(_First, _Count, _Pval, _Al, 0u, _Base);
+        dsd(_First, _Count, _Pval, _Al, 0u, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static void AssignCodeWordSafely(AppFrame.HKCCodeWord** _Ptr, AppFrame.HKCCodeWord** _Val)
@@ -259,7 +253,7 @@ internal unsafe partial class Module1
         {
             if (!p_bDidInit)
             {
-                delete((void*)_Ptr2, (void*)_Ptr);
+                delete(_Ptr2, _Ptr);
             }
         }
     }
@@ -280,9 +274,7 @@ internal unsafe partial class Module1
 
     internal static boost.detail.hy.config.stored_vertex* CopyVertexRange(std.gz* self, boost.detail.hy.config.stored_vertex* _First, boost.detail.hy.config.stored_vertex* _Last, boost.detail.hy.config.stored_vertex* _Ptr)
     {
-        std._Nonscalar_ptr_iterator_tag tagBase = default(std._Nonscalar_ptr_iterator_tag);
-        std._Nonscalar_ptr_iterator_tag _Base = tagBase;
-        return dtk(_First, _Last, _Ptr, (std.CopyAssignableTag*)((int)self + 12), 0u, _Base);
+        return dtk(_First, _Last, _Ptr, (std.CopyAssignableTag*)((int)self + 12), 0u, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static boost.detail.ir* ForwardDetailPointer(boost.detail.ir* _Val)
@@ -410,7 +402,7 @@ internal unsafe partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool AreEqualValues(boost.kx* self, boost.kx* x)
     {
-        return (0 != (byte)((*(int*)self == *(int*)x) ? 1 : 0));
+        return *(int*)self == *(int*)x;
     }
 
     /// <summary>
@@ -460,7 +452,7 @@ internal unsafe partial class Module1
     internal static AppFrame.HKCCodeWord** CopyCodeWordsWithTag(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, AppFrame.HKCCodeWord** _Dest, std.CopyAssignableMarker* _, AppFrame.HKCCodeWord** __1, std._Scalar_ptr_iterator_tag _2)
     {
         uint byteCount = (((uint)_Last - (uint)_First) / 4u * 4u);
-        return (AppFrame.HKCCodeWord**)((int)memmove((void*)_Dest, (void*)_First, byteCount) + (int)byteCount);
+        return (AppFrame.HKCCodeWord**)((int)memmove(_Dest, _First, byteCount) + (int)byteCount);
     }
 
     internal static boost.detail.hy.config.stored_vertex* ForwardVertexValue(boost.detail.hy.config.stored_vertex* _Arg)
@@ -492,9 +484,7 @@ internal unsafe partial class Module1
 
     internal static boost.detail.hy.config.stored_vertex* CopyVertexRangeSimple(boost.detail.hy.config.stored_vertex* _First, boost.detail.hy.config.stored_vertex* _Last, boost.detail.hy.config.stored_vertex* _Dest, std.CopyAssignableTag* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag tagBase = default(std._Nonscalar_ptr_iterator_tag);
-        std._Nonscalar_ptr_iterator_tag _Base = tagBase;
-        return dtk(_First, _Last, _Dest, _Al, 0u, _Base);
+        return dtk(_First, _Last, _Dest, _Al, 0u, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static void ReleaseDetailValue(boost.detail.ir* _Ptr)
@@ -517,7 +507,7 @@ internal unsafe partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool AreEqualIterators(std.km* self, std.km* _Right)
     {
-        return (0 != (byte)((*(int*)self == *(int*)_Right) ? 1 : 0));
+        return *(int*)self == *(int*)_Right;
     }
 
     internal static void DestroyVertexValue(std.CopyAssignableTag* self, boost.detail.hy.config.stored_vertex* _Ptr)
@@ -620,7 +610,7 @@ internal unsafe partial class Module1
         {
             if (!p_bDidInit)
             {
-                delete((void*)_Ptr, (void*)_Pdest);
+                delete(_Ptr, _Pdest);
             }
         }
     }
@@ -656,9 +646,9 @@ internal unsafe partial class Module1
         dle((std.im*)self);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)self);
+            delete(self);
         }
-        return (void*)self;
+        return self;
     }
 
     internal static void AssignMatGuarded(std.ei* allocator, cv.Mat* _Ptr, cv.Mat* _Val)
@@ -681,7 +671,7 @@ internal unsafe partial class Module1
         {
             if (!p_bDidInit)
             {
-                delete((void*)_Ptr2, (void*)_Ptr);
+                delete(_Ptr2, _Ptr);
             }
         }
     }
@@ -715,7 +705,7 @@ internal unsafe partial class Module1
     {
         // An unsigned less-than on the first word. It serves as the ordering key of the
         // associative container.
-        return (0 != (byte)(((uint)(*(int*)_Left) < (uint)(*(int*)_Right)) ? 1 : 0));
+        return (uint)(*(int*)_Left) < (uint)(*(int*)_Right);
     }
 
     internal static std.gv* ClearCounter(std.gv* self)
@@ -734,7 +724,7 @@ internal unsafe partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsLvLess(boost.detail.lv* self, boost.detail.lv* x)
     {
-        return (0 != (byte)(((uint)(*(int*)self) < (uint)(*(int*)x)) ? 1 : 0));
+        return (uint)(*(int*)self) < (uint)(*(int*)x);
     }
 
     internal static uint GetMaxSizeIb(std.CopyAssignableRange* self)
@@ -794,7 +784,7 @@ internal unsafe partial class Module1
         // _Dest-12 is returned.
         uint byteCount = (((uint)_Last - (uint)_First) / 4u * 4u);
         result = (AppFrame.HKCCodeWord**)((int)_Dest - (int)byteCount);
-        memmove((void*)result, (void*)_First, byteCount);
+        memmove(result, _First, byteCount);
         return result;
     }
 
@@ -823,7 +813,7 @@ internal unsafe partial class Module1
         AppFrame.HKCCodeWord** result;
         uint byteCount = (((uint)_Last - (uint)_First) / 4u * 4u);
         result = (AppFrame.HKCCodeWord**)((int)_Dest - (int)byteCount);
-        memmove((void*)result, (void*)_First, byteCount);
+        memmove(result, _First, byteCount);
         return result;
     }
 
@@ -1016,16 +1006,8 @@ internal unsafe partial class Module1
     internal static void AppendModule(std.BaseIterator* self, AppFrame.HKCModule** _Val)
     {
         uint end = (uint)(*(int*)((int)self + 4));
-        int insideList;
-        if ((uint)_Val < end && (uint)(*(int*)self) <= (uint)_Val)
-        {
-            insideList = 1;
-        }
-        else
-        {
-            insideList = 0;
-        }
-        if (insideList != 0)
+        bool insideList = (uint)_Val < end && (uint)(*(int*)self) <= (uint)_Val;
+        if (insideList)
         {
             // Index in 4-byte slots, e.g. _Val at begin+12 gives 3. After growth the source is
             // re-read at begin + 3*4 from the new buffer.
@@ -1058,7 +1040,7 @@ internal unsafe partial class Module1
             {
                 if (!p_bDidInit)
                 {
-                    delete((void*)slotCopy, (void*)slot);
+                    delete(slotCopy, slot);
                 }
             }
             *(int*)((int)self + 4) += 4;
@@ -1088,7 +1070,7 @@ internal unsafe partial class Module1
         {
             if (!p_bDidInit2)
             {
-                delete((void*)newSlotCopy, newSlot);
+                delete(newSlotCopy, newSlot);
             }
         }
         *(int*)((int)self + 4) += 4;

@@ -215,7 +215,7 @@ internal unsafe partial class Module1
 
     internal static void DeallocateChars(std.sg* a, char* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static void DestroyFloatRange(std.rr* a, float* _First, float* _Last)
@@ -224,7 +224,7 @@ internal unsafe partial class Module1
 
     internal static void DeallocateFloats(std.sp* a, float* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static uint GetMaxStringSize(std.pw* a)
@@ -524,14 +524,10 @@ internal unsafe partial class Module1
         void* b;
         std.ByteString* c;
         uint d = *(uint*)((byte*)a + 4);
-        int e;
         // This tests whether _Val lies inside the live range [begin, end). Only then can it move
         // during growth.
-        if ((uint)_Val < d && *(uint*)a <= (uint)_Val)
-            e = 1;
-        else
-            e = 0;
-        if ((byte)e != 0)
+        bool inside = (uint)_Val < d && *(uint*)a <= (uint)_Val;
+        if (inside)
         {
             // Elements are 28 bytes. For example, _Val at begin + 56 gives index 2, which stays
             // valid after the buffer moves.
@@ -572,12 +568,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsStringVectorIteratorValid(std.rq* a, std.ByteString* _Ptr)
     {
-        int b;
-        if ((uint)_Ptr < *(uint*)((byte*)a + 4) && *(uint*)a <= (uint)_Ptr)
-            b = 1;
-        else
-            b = 0;
-        return (byte)b != 0;
+        return (uint)_Ptr < *(uint*)((byte*)a + 4) && *(uint*)a <= (uint)_Ptr;
     }
 
     /// <summary>
@@ -675,7 +666,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool AreIteratorsEqual(std.zk* a, std.zk* _Right)
     {
-        return (byte)(*(int*)a == *(int*)_Right ? 1 : 0) != 0;
+        return *(int*)a == *(int*)_Right;
     }
 
     /// <summary>
@@ -738,13 +729,13 @@ internal unsafe partial class Module1
 
     internal static void DeallocateStrings(std.Allocator3* a, std.ByteString* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool AreKeysDifferent(std.zr* a, int* _Keyval1, int* _Keyval2)
     {
-        return (byte)((byte)(*_Keyval1 == *_Keyval2 ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *_Keyval1 != *_Keyval2;
     }
 
     internal static std.ValueNode* GetListBegin(std.zw* a, std.ValueNode* b)
@@ -779,7 +770,7 @@ internal unsafe partial class Module1
 
     internal static void DeallocateNodes(std.aab* a, std.TreeNodeTraits._Node* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static std.zx* InitBucketVector(std.zx* a, std.ValueAllocator* _Al)
@@ -819,7 +810,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool AreIteratorsDifferent(std.zk* a, std.zk* _Right)
     {
-        return (byte)((byte)(*(int*)a == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)a != *(int*)_Right;
     }
 
     internal static std.ByteString* AllocateBlock(std.Allocator3* a, uint _Count)
@@ -855,7 +846,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool AreKeysEqual(std.aaf* a, int* _Left, int* _Right)
     {
-        return (byte)(*_Left == *_Right ? 1 : 0) != 0;
+        return *_Left == *_Right;
     }
 
     internal static std.ValueRef* GetNodeValueSlot(std.TreeNodeTraits._Node* _Pnode)
@@ -883,7 +874,7 @@ internal unsafe partial class Module1
 
     internal static void DeallocateValues(std.ValueAllocator* a, std.ValueNode* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static std.ValueNode* InitListIterator(std.ValueNode* a, std.TreeNodeTraits._Node* _Pnode, std.zz* _Plist)
@@ -960,7 +951,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool AreVectorIteratorsDifferent(std.zi* a, std.zi* _Right)
     {
-        return (byte)((byte)(*(int*)a == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)a != *(int*)_Right;
     }
 
     /// <summary>
@@ -1006,8 +997,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static std.ValueNode* InsertVectorRange(std.zx* a, std.ValueNode* _Ptr, uint _Count, std.ValueNode* _Pval)
     {
-        std._Nonscalar_ptr_iterator_tag b = default(std._Nonscalar_ptr_iterator_tag);
-        fly(_Ptr, _Count, _Pval, (std.ValueAllocator*)((byte*)a + 12), 0, b);
+        fly(_Ptr, _Count, _Pval, (std.ValueAllocator*)((byte*)a + 12), 0, default(std._Nonscalar_ptr_iterator_tag));
         return (std.ValueNode*)((byte*)_Ptr + (int)_Count * 4);
     }
 
@@ -1029,7 +1019,7 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool AreVectorIteratorsEqual(std.zi* a, std.zi* _Right)
     {
-        return (byte)(*(int*)a == *(int*)_Right ? 1 : 0) != 0;
+        return *(int*)a == *(int*)_Right;
     }
 
     internal static uint GetAllocatorMaxSize(std.ValueAllocator* a)
@@ -1074,8 +1064,7 @@ internal unsafe partial class Module1
 
     internal static void FillMatrices(cv.Mat* _First, uint _Count, cv.Mat* _Pval, std.ei* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag a = default(std._Nonscalar_ptr_iterator_tag);
-        flq(_First, _Count, _Pval, _Al, 0, a);
+        flq(_First, _Count, _Pval, _Al, 0, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static std.ValueAllocator* ConvertValueAllocator(std.ValueAllocator* a, std.zs* b)
@@ -1100,8 +1089,7 @@ internal unsafe partial class Module1
 
     internal static std.ByteString* MoveStringRange(std.rq* a, std.ByteString* _First, std.ByteString* _Last, std.ByteString* _Ptr)
     {
-        std._Nonscalar_ptr_iterator_tag b = default(std._Nonscalar_ptr_iterator_tag);
-        return fmh(_First, _Last, _Ptr, (std.Allocator3*)((byte*)a + 12), 0, b);
+        return fmh(_First, _Last, _Ptr, (std.Allocator3*)((byte*)a + 12), 0, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     /// <summary>
@@ -1142,8 +1130,7 @@ internal unsafe partial class Module1
 
     internal static std.ValueNode* MoveValueRange(std.zx* a, std.ValueNode* _First, std.ValueNode* _Last, std.ValueNode* _Ptr)
     {
-        std._Nonscalar_ptr_iterator_tag b = default(std._Nonscalar_ptr_iterator_tag);
-        return fml(_First, _Last, _Ptr, (std.ValueAllocator*)((byte*)a + 12), 0, b);
+        return fml(_First, _Last, _Ptr, (std.ValueAllocator*)((byte*)a + 12), 0, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static std.ValueNode* ForwardValueArg(std.ValueNode* _Val)
@@ -1153,8 +1140,7 @@ internal unsafe partial class Module1
 
     internal static void FillValues(std.ValueNode* _First, uint _Count, std.ValueNode* _Pval, std.ValueAllocator* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag a = default(std._Nonscalar_ptr_iterator_tag);
-        fly(_First, _Count, _Pval, _Al, 0, a);
+        fly(_First, _Count, _Pval, _Al, 0, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static void AssignElementAt(std.Allocator3* a, std.ByteString* _Ptr, std.ByteString* _Val)

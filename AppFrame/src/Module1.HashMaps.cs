@@ -26,7 +26,7 @@ internal partial class Module1
             // Runs only when the copy threw, so the storage given for the string is freed again
             // before the exception carries on.
             if (!constructed)
-                delete((void*)place, (void*)target);
+                delete(place, target);
         }
     }
 
@@ -47,8 +47,7 @@ internal partial class Module1
 
     internal static unsafe std.ByteString* CopyStrings(std.ByteString* first, std.ByteString* last, std.ByteString* dest, std.Allocator3* allocator)
     {
-        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return CopyStringsTagged(first, last, dest, allocator, 0, tag);
+        return CopyStringsTagged(first, last, dest, allocator, 0, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static unsafe std._Nonscalar_ptr_iterator_tag StringIteratorTag(std.ByteString* first, std.ByteString* last)
@@ -84,8 +83,7 @@ internal partial class Module1
 
     internal static unsafe std.ValueNode* CopyValues(std.ValueNode* first, std.ValueNode* last, std.ValueNode* dest, std.ValueAllocator* allocator)
     {
-        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return CopyValuesTagged(first, last, dest, allocator, 0, tag);
+        return CopyValuesTagged(first, last, dest, allocator, 0, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static unsafe std.ValueNode* ForwardValueSource(std.ValueNode* source)
@@ -106,7 +104,7 @@ internal partial class Module1
         if (target == null)
             return;
         std.ByteString* place = target;
-        void* memory = (void*)target;
+        void* memory = target;
         bool constructed = false;
         try
         {
@@ -119,7 +117,7 @@ internal partial class Module1
         finally
         {
             if (!constructed)
-                delete((void*)place, memory);
+                delete(place, memory);
         }
     }
 
@@ -136,8 +134,8 @@ internal partial class Module1
     {
         DestroyTreeNode(node);
         if ((flags & 1u) != 0u)
-            delete((void*)node);
-        return (void*)node;
+            delete(node);
+        return node;
     }
 
     internal static unsafe std.ByteString* NullStringPtr(std.ByteString* value)
@@ -197,7 +195,7 @@ internal partial class Module1
         finally
         {
             if (!constructed)
-                delete((void*)place, (void*)target);
+                delete(place, target);
         }
     }
 
@@ -231,8 +229,8 @@ internal partial class Module1
         *(int*)((byte*)target + 16) = 0;
         *(sbyte*)target = 0;
         if ((flags & 1u) != 0u)
-            delete((void*)target);
-        return (void*)target;
+            delete(target);
+        return target;
     }
 
     internal static unsafe void ConstructStringFromValue(std.Allocator3* allocator, std.ByteString* target, std.ByteString* value)
@@ -252,7 +250,7 @@ internal partial class Module1
         finally
         {
             if (!constructed)
-                delete((void*)place, (void*)target);
+                delete(place, target);
         }
     }
 
@@ -338,8 +336,8 @@ internal partial class Module1
         // Bit 0 of flags asks for the buffer memory itself to be freed after its texture is
         // deleted.
         if ((flags & 1u) != 0u)
-            delete((void*)buffer);
-        return (void*)buffer;
+            delete(buffer);
+        return buffer;
     }
 
     /// <summary>
@@ -350,8 +348,8 @@ internal partial class Module1
     {
         DestroyHashTable((std.HashTable*)handle);
         if ((flags & 1u) != 0u)
-            delete((void*)handle);
-        return (void*)handle;
+            delete(handle);
+        return handle;
     }
 
     internal static unsafe void ClearHashTableHandle(std.tr1.HashTableHandle* handle)
@@ -485,7 +483,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateHashNode(std.ListNodeAllocator* allocator, std.ListAllocator._Node* node, uint count)
     {
-        delete((void*)node);
+        delete(node);
     }
 
     internal static unsafe std.Vector* InitVector(std.Vector* vector, std.VectorAllocator* allocator)
@@ -558,7 +556,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateVectorNode(std.VectorAllocator* allocator, std.HashIterator* pointer, uint count)
     {
-        delete((void*)pointer);
+        delete(pointer);
     }
 
     internal static unsafe std.HashIterator* InitHashIteratorAt(std.HashIterator* iterator, std.ListAllocator._Node* node, std.ListHead* list)
@@ -648,9 +646,8 @@ internal partial class Module1
 
     internal static unsafe std.HashIterator* InsertVectorRange(std.Vector* vector, std.HashIterator* position, uint count, std.HashIterator* value)
     {
-        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         // The allocator lives 12 bytes into the vector, after its three pointers.
-        FillVectorTagged(position, count, value, (std.VectorAllocator*)((byte*)vector + 12), 0, tag);
+        FillVectorTagged(position, count, value, (std.VectorAllocator*)((byte*)vector + 12), 0, default(std._Nonscalar_ptr_iterator_tag));
         // Returns the position just past the filled elements.
         return (std.HashIterator*)((byte*)position + count * 4u);
     }
@@ -710,8 +707,7 @@ internal partial class Module1
 
     internal static unsafe std.HashIterator* InsertVectorRangeAt(std.Vector* vector, std.HashIterator* first, std.HashIterator* last, std.HashIterator* position)
     {
-        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return CopyVectorRangeTagged(first, last, position, (std.VectorAllocator*)((byte*)vector + 12), 0, tag);
+        return CopyVectorRangeTagged(first, last, position, (std.VectorAllocator*)((byte*)vector + 12), 0, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static unsafe std.HashIterator* ForwardIteratorPointer(std.HashIterator* value)
@@ -721,8 +717,7 @@ internal partial class Module1
 
     internal static unsafe void FillVectorRange(std.HashIterator* first, uint count, std.HashIterator* value, std.VectorAllocator* allocator)
     {
-        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        FillVectorTagged(first, count, value, allocator, 0, tag);
+        FillVectorTagged(first, count, value, allocator, 0, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static unsafe void NoopDeallocateNode(std.ListNodeAllocator* allocator, std.ListAllocator._Node* node)
@@ -745,8 +740,7 @@ internal partial class Module1
 
     internal static unsafe std.HashIterator* CopyVectorRangeTo(std.HashIterator* first, std.HashIterator* last, std.HashIterator* dest, std.VectorAllocator* allocator)
     {
-        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return CopyVectorRangeTagged(first, last, dest, allocator, 0, tag);
+        return CopyVectorRangeTagged(first, last, dest, allocator, 0, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static unsafe std.HashIterator* ForwardSourceIterator(std.HashIterator* source)
@@ -860,7 +854,7 @@ internal partial class Module1
         {
             // Frees the storage of target only when the copy did not finish.
             if (!constructed)
-                delete((void*)place, (void*)target);
+                delete(place, target);
         }
     }
 
@@ -878,7 +872,7 @@ internal partial class Module1
         finally
         {
             if (!constructed)
-                delete((void*)place, (void*)target);
+                delete(place, target);
         }
     }
 
@@ -1131,7 +1125,7 @@ internal partial class Module1
 
     internal static unsafe void FreeHashNode(std.HashNodeDeallocator* allocator, std.HashNode._Node* node, uint count)
     {
-        delete((void*)node);
+        delete(node);
     }
 
     internal static unsafe std.HashNode._Node* AllocateHashNode(std.HashNodeDeallocator* allocator, uint count)

@@ -113,7 +113,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateBuffer(std.CopyAssignableIterator* allocator, AppFrame.HKCModule** _Ptr, System.UInt32 __unnamed001)
     {
-        Module1.delete((void*)_Ptr);
+        Module1.delete(_Ptr);
     }
 
     /// <summary>
@@ -199,7 +199,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateRSBuffer(std.CopyAssignableCursor* allocator, AppFrame.HKCRSBlock** _Ptr, System.UInt32 __unnamed001)
     {
-        Module1.delete((void*)_Ptr);
+        Module1.delete(_Ptr);
     }
 
     internal static unsafe AppFrame.HKCRSBlock** AllocateRSBlocks(std.CopyAssignableCursor* allocator, System.UInt32 _Count)
@@ -287,7 +287,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                Module1.delete((void*)ptr, (void*)_Pdest);
+                Module1.delete(ptr, _Pdest);
             }
         }
     }
@@ -309,7 +309,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                Module1.delete((void*)ptr, rawDest);
+                Module1.delete(ptr, rawDest);
             }
         }
     }
@@ -321,14 +321,14 @@ internal partial class Module1
     internal static unsafe AppFrame.HKCModule** CopyModules(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Dest)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
-        Module1.memmove((void*)_Dest, (void*)_First, byteCount);
+        Module1.memmove(_Dest, _First, byteCount);
         return (AppFrame.HKCModule**)(byteCount + (byte*)_Dest);
     }
 
     internal static unsafe AppFrame.HKCCodeWord** CopyCodeWords(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, AppFrame.HKCCodeWord** _Dest)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
-        Module1.memmove((void*)_Dest, (void*)_First, byteCount);
+        Module1.memmove(_Dest, _First, byteCount);
         return (AppFrame.HKCCodeWord**)(byteCount + (byte*)_Dest);
     }
 
@@ -352,7 +352,7 @@ internal partial class Module1
                 *(int*)ptr = *(int*)_Val;
                 ptr += 4 / sizeof(AppFrame.HKCCodeWord*);
             }
-            while ((void*)ptr != (void*)_Last);
+            while (ptr != _Last);
         }
     }
 
@@ -366,14 +366,14 @@ internal partial class Module1
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         // Two code words move 8 bytes, so the start returned is 8 bytes below _Dest.
         AppFrame.HKCCodeWord** ptr = (AppFrame.HKCCodeWord**)((byte*)_Dest - byteCount);
-        Module1.memmove((void*)ptr, (void*)_First, byteCount);
+        Module1.memmove(ptr, _First, byteCount);
         return ptr;
     }
 
     internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocks(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
-        Module1.memmove((void*)_Dest, (void*)_First, byteCount);
+        Module1.memmove(_Dest, _First, byteCount);
         return (AppFrame.HKCRSBlock**)(byteCount + (byte*)_Dest);
     }
 
@@ -387,7 +387,7 @@ internal partial class Module1
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         // memmove returns its destination, so adding the byte count gives the end of the copied
         // range.
-        return (AppFrame.HKCRSBlock**)((byte*)Module1.memmove((void*)_Ptr, (void*)_First, byteCount) + byteCount);
+        return (AppFrame.HKCRSBlock**)((byte*)Module1.memmove(_Ptr, _First, byteCount) + byteCount);
     }
 
     internal static unsafe AppFrame.HKCRSBlock** ReturnPointer2(AppFrame.HKCRSBlock** _Val)
@@ -405,7 +405,7 @@ internal partial class Module1
                 *(int*)ptr = *(int*)_Val;
                 ptr += 4 / sizeof(AppFrame.HKCRSBlock*);
             }
-            while ((void*)ptr != (void*)_Last);
+            while (ptr != _Last);
         }
     }
 
@@ -413,14 +413,14 @@ internal partial class Module1
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         AppFrame.HKCRSBlock** ptr = (AppFrame.HKCRSBlock**)((byte*)_Dest - byteCount);
-        Module1.memmove((void*)ptr, (void*)_First, byteCount);
+        Module1.memmove(ptr, _First, byteCount);
         return ptr;
     }
 
     internal static unsafe AppFrame.HKCModule** CopyModulesToPointer(std.BaseIterator* vector, AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Ptr)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
-        return (AppFrame.HKCModule**)((byte*)Module1.memmove((void*)_Ptr, (void*)_First, byteCount) + byteCount);
+        return (AppFrame.HKCModule**)((byte*)Module1.memmove(_Ptr, _First, byteCount) + byteCount);
     }
 
     internal static unsafe void ReleaseModuleRange(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, std.CopyAssignableIterator* _Al)
@@ -472,9 +472,9 @@ internal partial class Module1
         Module1.DestroyCodeWordMembers(codeWord);
         if ((flags & 1u) != 0u)
         {
-            Module1.delete((void*)codeWord);
+            Module1.delete(codeWord);
         }
-        return (void*)codeWord;
+        return codeWord;
     }
 
     /// <summary>
@@ -496,9 +496,9 @@ internal partial class Module1
         *(double*)((byte*)module + 40) = -1.0;
         if ((flags & 1u) != 0u)
         {
-            Module1.delete((void*)module);
+            Module1.delete(module);
         }
-        return (void*)module;
+        return module;
     }
 
     internal static unsafe void ConstructModuleWithRollback3(std.CopyAssignableIterator* allocator, AppFrame.HKCModule** _Ptr, AppFrame.HKCModule** _Val)
@@ -517,7 +517,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                Module1.delete((void*)ptr, (void*)_Ptr);
+                Module1.delete(ptr, _Ptr);
             }
         }
     }
@@ -592,7 +592,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                Module1.delete((void*)ptr, (void*)_Ptr);
+                Module1.delete(ptr, _Ptr);
             }
         }
     }
@@ -609,14 +609,14 @@ internal partial class Module1
     internal static unsafe AppFrame.HKCModule** CopyModules(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Dest, std._Scalar_ptr_iterator_tag __unnamed003)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
-        Module1.memmove((void*)_Dest, (void*)_First, byteCount);
+        Module1.memmove(_Dest, _First, byteCount);
         return (AppFrame.HKCModule**)(byteCount + (byte*)_Dest);
     }
 
     internal static unsafe AppFrame.HKCCodeWord** CopyCodeWords(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, AppFrame.HKCCodeWord** _Dest, std._Scalar_ptr_iterator_tag __unnamed003)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
-        Module1.memmove((void*)_Dest, (void*)_First, byteCount);
+        Module1.memmove(_Dest, _First, byteCount);
         return (AppFrame.HKCCodeWord**)(byteCount + (byte*)_Dest);
     }
 
@@ -629,7 +629,7 @@ internal partial class Module1
                 *(int*)_First = *(int*)_Val;
                 _First += 4 / sizeof(AppFrame.HKCCodeWord*);
             }
-            while ((void*)_First != (void*)_Last);
+            while (_First != _Last);
         }
     }
 
@@ -637,7 +637,7 @@ internal partial class Module1
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         AppFrame.HKCCodeWord** ptr = (AppFrame.HKCCodeWord**)((byte*)_Dest - byteCount);
-        Module1.memmove((void*)ptr, (void*)_First, byteCount);
+        Module1.memmove(ptr, _First, byteCount);
         return ptr;
     }
 
@@ -649,14 +649,14 @@ internal partial class Module1
     internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocks(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, std._Scalar_ptr_iterator_tag __unnamed003)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
-        Module1.memmove((void*)_Dest, (void*)_First, byteCount);
+        Module1.memmove(_Dest, _First, byteCount);
         return (AppFrame.HKCRSBlock**)(byteCount + (byte*)_Dest);
     }
 
     internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocksAllocator(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, std.CopyAssignableCursor* _Al)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
-        return (AppFrame.HKCRSBlock**)((byte*)Module1.memmove((void*)_Dest, (void*)_First, byteCount) + byteCount);
+        return (AppFrame.HKCRSBlock**)((byte*)Module1.memmove(_Dest, _First, byteCount) + byteCount);
     }
 
     internal static unsafe AppFrame.HKCRSBlock** ReturnPointer3(AppFrame.HKCRSBlock** _Src)
@@ -673,7 +673,7 @@ internal partial class Module1
                 *(int*)_First = *(int*)_Val;
                 _First += 4 / sizeof(AppFrame.HKCRSBlock*);
             }
-            while ((void*)_First != (void*)_Last);
+            while (_First != _Last);
         }
     }
 
@@ -681,14 +681,14 @@ internal partial class Module1
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         AppFrame.HKCRSBlock** ptr = (AppFrame.HKCRSBlock**)((byte*)_Dest - byteCount);
-        Module1.memmove((void*)ptr, (void*)_First, byteCount);
+        Module1.memmove(ptr, _First, byteCount);
         return ptr;
     }
 
     internal static unsafe AppFrame.HKCModule** CopyModulesAllocator(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Dest, std.CopyAssignableIterator* _Al)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
-        return (AppFrame.HKCModule**)((byte*)Module1.memmove((void*)_Dest, (void*)_First, byteCount) + byteCount);
+        return (AppFrame.HKCModule**)((byte*)Module1.memmove(_Dest, _First, byteCount) + byteCount);
     }
 
     internal static unsafe void ReleaseModuleRange(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, std.CopyAssignableIterator* _Al, std._Scalar_ptr_iterator_tag __unnamed003)
@@ -753,7 +753,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                Module1.delete((void*)ptr, rawDest);
+                Module1.delete(ptr, rawDest);
             }
         }
     }
@@ -779,13 +779,13 @@ internal partial class Module1
     internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocksTagged(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, std.CopyAssignableCursor* __unnamed003, AppFrame.HKCRSBlock** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
-        return (AppFrame.HKCRSBlock**)((byte*)Module1.memmove((void*)_Dest, (void*)_First, byteCount) + byteCount);
+        return (AppFrame.HKCRSBlock**)((byte*)Module1.memmove(_Dest, _First, byteCount) + byteCount);
     }
 
     internal static unsafe AppFrame.HKCModule** CopyModulesTagged(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Dest, std.CopyAssignableIterator* __unnamed003, AppFrame.HKCModule** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
-        return (AppFrame.HKCModule**)((byte*)Module1.memmove((void*)_Dest, (void*)_First, byteCount) + byteCount);
+        return (AppFrame.HKCModule**)((byte*)Module1.memmove(_Dest, _First, byteCount) + byteCount);
     }
 
     internal static unsafe void FillCodeWords(AppFrame.HKCCodeWord** _Dest, System.UInt32 _Count, AppFrame.HKCCodeWord** _Val)
@@ -932,8 +932,7 @@ internal partial class Module1
         if (*(int*)vector != 0)
         {
             Module1.OrphanAll((std._Container_base0*)vector);
-            std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-            Module1.DestroyVertexRange((stored_vertex*)*(int*)vector, (stored_vertex*)*(int*)((byte*)vector + 4), (std.CopyAssignableTag*)((byte*)vector + 12), tag);
+            Module1.DestroyVertexRange((stored_vertex*)*(int*)vector, (stored_vertex*)*(int*)((byte*)vector + 4), (std.CopyAssignableTag*)((byte*)vector + 12), default(std._Nonscalar_ptr_iterator_tag));
             Module1.delete((void*)*(int*)vector);
         }
         *(int*)vector = 0;
@@ -1000,8 +999,7 @@ internal partial class Module1
         if (*(int*)vector != 0)
         {
             Module1.OrphanAll((std._Container_base0*)vector);
-            std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-            Module1.DestroyVertexRange((stored_vertex*)*(int*)vector, (stored_vertex*)*(int*)((byte*)vector + 4), (std.CopyAssignableTag*)((byte*)vector + 12), tag);
+            Module1.DestroyVertexRange((stored_vertex*)*(int*)vector, (stored_vertex*)*(int*)((byte*)vector + 4), (std.CopyAssignableTag*)((byte*)vector + 12), default(std._Nonscalar_ptr_iterator_tag));
             Module1.delete((void*)*(int*)vector);
         }
         *(int*)vector = 0;

@@ -33,7 +33,7 @@ internal partial class Module1
 			// This cleanup runs only when the copy did not complete.
 			if (!flag)
 			{
-				delete((void*)ptr, (void*)_Pdest);
+				delete(ptr, _Pdest);
 			}
 		}
 	}
@@ -44,7 +44,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void AssignElementChecked(std.Allocator2* _Alval, osg.ColorBytes* _Pdest, osg.ColorBytes* _Src)
 	{
-		void* ptr = (void*)_Pdest;
+		void* ptr = _Pdest;
 		osg.ColorBytes* ptr2 = _Pdest;
 		bool flag = false;
 		try
@@ -66,7 +66,7 @@ internal partial class Module1
 		{
 			if (!flag)
 			{
-				delete((void*)ptr2, ptr);
+				delete(ptr2, ptr);
 			}
 		}
 	}
@@ -82,7 +82,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void AssignElementAt(std.Allocator2* a, osg.ColorBytes* _Ptr, osg.ColorBytes* _Val)
 	{
-		void* ptr = (void*)_Ptr;
+		void* ptr = _Ptr;
 		osg.ColorBytes* ptr2 = _Ptr;
 		bool flag = false;
 		try
@@ -104,7 +104,7 @@ internal partial class Module1
 		{
 			if (!flag)
 			{
-				delete((void*)ptr2, ptr);
+				delete(ptr2, ptr);
 			}
 		}
 	}
@@ -140,7 +140,7 @@ internal partial class Module1
 		{
 			if (!flag)
 			{
-				delete((void*)ptr, (void*)_Ptr);
+				delete(ptr, _Ptr);
 			}
 		}
 	}
@@ -160,7 +160,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void AssignValueGuarded(osg.ColorBytes* _Ptr, osg.ColorBytes* _Val)
 	{
-		void* ptr = (void*)_Ptr;
+		void* ptr = _Ptr;
 		osg.ColorBytes* ptr2 = _Ptr;
 		bool flag = false;
 		try
@@ -182,7 +182,7 @@ internal partial class Module1
 		{
 			if (!flag)
 			{
-				delete((void*)ptr2, ptr);
+				delete(ptr2, ptr);
 			}
 		}
 	}
@@ -218,7 +218,7 @@ internal partial class Module1
 		{
 			if (!flag)
 			{
-				delete((void*)ptr, (void*)_Pdest);
+				delete(ptr, _Pdest);
 			}
 		}
 	}
@@ -249,7 +249,7 @@ internal partial class Module1
 		{
 			if (!flag)
 			{
-				delete((void*)ptr, (void*)_Ptr);
+				delete(ptr, _Ptr);
 			}
 		}
 	}
@@ -265,7 +265,7 @@ internal partial class Module1
 
 	internal unsafe static void FreeBlock(std.Allocator2* a, osg.ColorBytes* _Ptr, uint count)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	/// <summary>
@@ -380,9 +380,9 @@ internal partial class Module1
 	{
 		if ((flags & 1u) != 0u)
 		{
-			delete((void*)a);
+			delete(a);
 		}
-		return (void*)a;
+		return a;
 	}
 
 	internal unsafe static void ClearPointer(osg.ColorBytes* _Ptr)
@@ -1096,7 +1096,7 @@ internal partial class Module1
 			{
 				if (!flag)
 				{
-					delete((void*)ptr2, (void*)ptr);
+					delete(ptr2, ptr);
 				}
 			}
 			*(int*)((byte*)a + 4) = *(int*)((byte*)a + 4) + 4;
@@ -1128,7 +1128,7 @@ internal partial class Module1
 			{
 				if (!flag2)
 				{
-					delete((void*)ptr5, ptr4);
+					delete(ptr5, ptr4);
 				}
 			}
 			*(int*)((byte*)a + 4) = *(int*)((byte*)a + 4) + 4;
@@ -1159,18 +1159,9 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsPatternInRange(std.PatternVector* a, AppFrame.HKCPattern** _Ptr)
 	{
-		int num;
 		// The range is half-open, [begin, end). A pointer equal to end counts as outside, and so
 		// does every pointer when the vector is empty.
-		if (!((uint)_Ptr >= (uint)(*(int*)((byte*)a + 4))) && !((uint)(*(int*)a) > (uint)_Ptr))
-		{
-			num = 1;
-		}
-		else
-		{
-			num = 0;
-		}
-		return num != 0;
+		return !((uint)_Ptr >= (uint)(*(int*)((byte*)a + 4))) && !((uint)(*(int*)a) > (uint)_Ptr);
 	}
 
 	internal unsafe static void ClearPatternRange(std.PatternVector* a, AppFrame.HKCPattern** b, AppFrame.HKCPattern** c)

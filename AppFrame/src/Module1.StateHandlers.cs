@@ -20,12 +20,7 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool AreSizesDifferent(IntSize* left, IntSize* right)
   {
-    int num;
-    if (*(int*) left == *(int*) right && *(int*) ((IntPtr) left + 4) == *(int*) ((IntPtr) right + 4))
-      num = 0;
-    else
-      num = 1;
-    return num != 0;
+    return !(*(int*) left == *(int*) right && *(int*) ((IntPtr) left + 4) == *(int*) ((IntPtr) right + 4));
   }
 
   /// <summary>
@@ -433,7 +428,7 @@ internal partial class Module1
       finally
       {
         if (!constructed)
-          Module1.delete((void*) allocated);
+          Module1.delete(allocated);
       }
       Module1.Projector = projector;
     }
@@ -458,7 +453,7 @@ internal partial class Module1
       finally
       {
         if (!constructed)
-          Module1.delete((void*) allocated);
+          Module1.delete(allocated);
       }
       Module1.GrayColorTable = colorTable;
     }
@@ -524,13 +519,13 @@ internal partial class Module1
   /// </summary>
   internal static unsafe int* FindValueInRange(int* _First, int* _Last, int* _Val)
   {
-    if ((IntPtr) _First != (IntPtr) _Last)
+    if (_First != _Last)
     {
       int value = *_Val;
       while (*_First != value)
       {
         _First = (int*) ((IntPtr) _First + 4);
-        if ((IntPtr) _First == (IntPtr) _Last)
+        if (_First == _Last)
           break;
       }
     }
@@ -648,7 +643,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void MoveAssignVector(IntVector* vector, IntVector* _Right)
   {
-    if ((IntPtr) vector == (IntPtr) _Right)
+    if (vector == _Right)
       return;
     if (*(int*) vector != 0)
     {
@@ -724,7 +719,7 @@ internal partial class Module1
       finally
       {
         if (!constructed)
-          Module1.delete((void*) target, (void*) target);
+          Module1.delete(target, target);
       }
       *(int*) ((IntPtr) vector + 4) += 24;
     }
@@ -747,7 +742,7 @@ internal partial class Module1
       finally
       {
         if (!constructed)
-          Module1.delete((void*) target, (void*) target);
+          Module1.delete(target, target);
       }
       *(int*) ((IntPtr) vector + 4) += 24;
     }
@@ -771,7 +766,7 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe void DeallocateElement(ByteAllocator* allocator, Vector3* _Ptr, uint count) => Module1.delete((void*) _Ptr);
+  internal static unsafe void DeallocateElement(ByteAllocator* allocator, Vector3* _Ptr, uint count) => Module1.delete(_Ptr);
 
   internal static unsafe Vector3* GetIteratorPointer(ElementIterator* iter) => (Vector3*) *(int*) iter;
 
@@ -787,12 +782,7 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool IsPointerInRange(IntVector* vector, Vector3* _Ptr)
   {
-    int num;
-    if (!((uint) _Ptr >= (uint) *(int*) ((IntPtr) vector + 4)) && !((uint) *(int*) vector > (uint) _Ptr))
-      num = 1;
-    else
-      num = 0;
-    return num != 0;
+    return !((uint) _Ptr >= (uint) *(int*) ((IntPtr) vector + 4)) && !((uint) *(int*) vector > (uint) _Ptr);
   }
 
   internal static unsafe void NoOpRangeFill(IntVector* vector, Vector3* first, Vector3* last)
@@ -889,7 +879,7 @@ internal partial class Module1
     finally
     {
       if (!constructed)
-        Module1.delete((void*) buf, (void*) _Pdest);
+        Module1.delete(buf, _Pdest);
     }
   }
 
@@ -901,7 +891,7 @@ internal partial class Module1
   {
     Vector3* dest = _Dest;
     Vector3* source = _First;
-    if ((IntPtr) _First != (IntPtr) _Last)
+    if (_First != _Last)
     {
       int distance = (int) ((byte*) _First - (byte*) _Dest);
       do
@@ -912,16 +902,15 @@ internal partial class Module1
         dest = (Vector3*) ((IntPtr) dest + 24);
         source = (Vector3*) ((IntPtr) source + 24);
       }
-      while ((IntPtr) source != (IntPtr) _Last);
+      while (source != _Last);
     }
     return dest;
   }
 
   internal static unsafe Vector3* UninitCopyRangeAt(IntVector* vector, Vector3* _First, Vector3* _Last, Vector3* _Ptr)
   {
-    _Nonscalar_ptr_iterator_tag tag = new _Nonscalar_ptr_iterator_tag();
     // The allocator is taken from byte 12 of the vector object, past its three pointers.
-    return ems(_First, _Last, _Ptr, (ByteAllocator*) ((IntPtr) vector + 12), 0, tag);
+    return ems(_First, _Last, _Ptr, (ByteAllocator*) ((IntPtr) vector + 12), 0, new _Nonscalar_ptr_iterator_tag());
   }
 
   internal static unsafe void ConstructElement(ByteAllocator* allocator, Vector3* _Ptr, Vector3* _Val)
@@ -941,7 +930,7 @@ internal partial class Module1
     finally
     {
       if (!constructed)
-        Module1.delete((void*) buf, (void*) _Ptr);
+        Module1.delete(buf, _Ptr);
     }
   }
 
@@ -960,7 +949,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe Vector3* CopyRange(Vector3* _First, Vector3* _Last, Vector3* _Dest, _Nonscalar_ptr_iterator_tag tag)
   {
-    if ((IntPtr) _First != (IntPtr) _Last)
+    if (_First != _Last)
     {
       do
       {
@@ -970,15 +959,14 @@ internal partial class Module1
         _Dest = (Vector3*) ((IntPtr) _Dest + 24);
         _First = (Vector3*) ((IntPtr) _First + 24);
       }
-      while ((IntPtr) _First != (IntPtr) _Last);
+      while (_First != _Last);
     }
     return _Dest;
   }
 
   internal static unsafe Vector3* UninitCopyRange(Vector3* _First, Vector3* _Last, Vector3* _Dest, ByteAllocator* _Al)
   {
-    _Nonscalar_ptr_iterator_tag tag = new _Nonscalar_ptr_iterator_tag();
-    return ems(_First, _Last, _Dest, _Al, 0, tag);
+    return ems(_First, _Last, _Dest, _Al, 0, new _Nonscalar_ptr_iterator_tag());
   }
 
   [SpecialName]
@@ -1033,7 +1021,7 @@ internal partial class Module1
       finally
       {
         if (!constructed)
-          Module1.delete((void*) allocated);
+          Module1.delete(allocated);
       }
       Module1.CropState = cropState;
     }
@@ -1055,7 +1043,7 @@ internal partial class Module1
       finally
       {
         if (!constructed)
-          Module1.delete((void*) allocated);
+          Module1.delete(allocated);
       }
       Module1.PaintState = paintState;
     }
@@ -1077,7 +1065,7 @@ internal partial class Module1
       finally
       {
         if (!constructed)
-          Module1.delete((void*) allocated);
+          Module1.delete(allocated);
       }
       Module1.GcState = gcState;
     }
