@@ -153,7 +153,7 @@ internal unsafe partial class Module1
 
     internal static cv.Mat* CopyMatRange(cv.Mat* _First, cv.Mat* _Last, cv.Mat* _Dest, std.ei* _Al)
     {
-        return drw(_First, _Last, _Dest, _Al, 0u, default(std._Nonscalar_ptr_iterator_tag));
+        return CopyMatsTagged(_First, _Last, _Dest, _Al, 0u, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static std._Nonscalar_ptr_iterator_tag CreateNonscalarTag(boost.detail.hy.config.stored_vertex* _, boost.detail.hy.config.stored_vertex* __1)
@@ -230,7 +230,7 @@ internal unsafe partial class Module1
 
     internal static void FillVertexRange(boost.detail.hy.config.stored_vertex* _First, uint _Count, boost.detail.hy.config.stored_vertex* _Pval, std.CopyAssignableTag* _Al)
     {
-        dsd(_First, _Count, _Pval, _Al, 0u, default(std._Nonscalar_ptr_iterator_tag));
+        FillVerticesTagged(_First, _Count, _Pval, _Al, 0u, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static void AssignCodeWordSafely(AppFrame.HKCCodeWord** _Ptr, AppFrame.HKCCodeWord** _Val)
@@ -274,7 +274,7 @@ internal unsafe partial class Module1
 
     internal static boost.detail.hy.config.stored_vertex* CopyVertexRange(std.gz* self, boost.detail.hy.config.stored_vertex* _First, boost.detail.hy.config.stored_vertex* _Last, boost.detail.hy.config.stored_vertex* _Ptr)
     {
-        return dtk(_First, _Last, _Ptr, (std.CopyAssignableTag*)((int)self + 12), 0u, default(std._Nonscalar_ptr_iterator_tag));
+        return CopyVerticesTagged(_First, _Last, _Ptr, (std.CopyAssignableTag*)((int)self + 12), 0u, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static boost.detail.ir* ForwardDetailPointer(boost.detail.ir* _Val)
@@ -484,7 +484,7 @@ internal unsafe partial class Module1
 
     internal static boost.detail.hy.config.stored_vertex* CopyVertexRangeSimple(boost.detail.hy.config.stored_vertex* _First, boost.detail.hy.config.stored_vertex* _Last, boost.detail.hy.config.stored_vertex* _Dest, std.CopyAssignableTag* _Al)
     {
-        return dtk(_First, _Last, _Dest, _Al, 0u, default(std._Nonscalar_ptr_iterator_tag));
+        return CopyVerticesTagged(_First, _Last, _Dest, _Al, 0u, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static void ReleaseDetailValue(boost.detail.ir* _Ptr)
@@ -1016,7 +1016,7 @@ internal unsafe partial class Module1
             // so it grows by at least one slot before writing.
             if (end == (uint)(*(int*)((int)self + 8)))
             {
-                dwx(self, 1u);
+                ReserveVector(self, 1u);
             }
             AppFrame.HKCModule** source = (AppFrame.HKCModule**)(index * 4 + *(int*)self);
             AppFrame.HKCModule** slot = (AppFrame.HKCModule**)(*(int*)((int)self + 4));
@@ -1048,7 +1048,7 @@ internal unsafe partial class Module1
         }
         if (end == (uint)(*(int*)((int)self + 8)))
         {
-            dwx(self, 1u);
+            ReserveVector(self, 1u);
         }
         // The slot is read after the possible growth so it points into the current buffer.
         void* newSlot = (void*)(*(int*)((int)self + 4));

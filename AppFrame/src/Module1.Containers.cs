@@ -234,7 +234,7 @@ internal unsafe partial class Module1
 
     internal static char* AllocateChars(std.sg* a, uint _Count)
     {
-        return fbl(_Count, 0);
+        return AllocateCharArray(_Count, 0);
     }
 
     internal static uint GetMaxCharCount(std.sg* a)
@@ -516,8 +516,8 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Appends a copy of _Val. _Val may point into this same buffer, and growing the buffer with
-    /// fgd would then leave it dangling. So the element's index is saved before any growth and the
-    /// source address is rebuilt from the new base.
+    /// ReserveVector would then leave it dangling. So the element's index is saved before any
+    /// growth and the source address is rebuilt from the new base.
     /// </summary>
     internal static void PushBackString(std.rq* a, std.ByteString* _Val)
     {
@@ -535,7 +535,7 @@ internal unsafe partial class Module1
             // The buffer grows only when end has reached the end of storage, so the slot at end is
             // raw memory.
             if ((int)d == *(int*)((byte*)a + 8))
-                fgd(a, 1u);
+                ReserveVector(a, 1u);
             std.ByteString* h = (std.ByteString*)(i * 28 + *(int*)a);
             c = (std.ByteString*)*(int*)((byte*)a + 4);
             // The raw slot is first set to an empty inline string (capacity 15, length 0, empty
@@ -552,7 +552,7 @@ internal unsafe partial class Module1
         else
         {
             if ((int)d == *(int*)((byte*)a + 8))
-                fgd(a, 1u);
+                ReserveVector(a, 1u);
             b = (void*)*(int*)((byte*)a + 4);
             if (b != null)
             {
@@ -815,7 +815,7 @@ internal unsafe partial class Module1
 
     internal static std.ByteString* AllocateBlock(std.Allocator3* a, uint _Count)
     {
-        return fka(_Count, 0);
+        return AllocateStringArray(_Count, 0);
     }
 
     internal static uint GetBlockMaxSize(std.Allocator3* a)
@@ -899,7 +899,7 @@ internal unsafe partial class Module1
 
     internal static std.TreeNodeTraits._Node* AllocateNodes(std.aab* a, uint _Count)
     {
-        return fkd(_Count, 0);
+        return AllocateTreeNodeArray(_Count, 0);
     }
 
     internal static std.aah* GetBucketVectorBegin(std.zx* a, std.aah* b)
@@ -992,12 +992,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// After fly fills the slots, the result points just past the _Count inserted 4-byte entries.
-    /// The allocator used sits at offset 12 of the vector.
+    /// After FillValuesTagged fills the slots, the result points just past the _Count inserted
+    /// 4-byte entries. The allocator used sits at offset 12 of the vector.
     /// </summary>
     internal static std.ValueNode* InsertVectorRange(std.zx* a, std.ValueNode* _Ptr, uint _Count, std.ValueNode* _Pval)
     {
-        fly(_Ptr, _Count, _Pval, (std.ValueAllocator*)((byte*)a + 12), 0, default(std._Nonscalar_ptr_iterator_tag));
+        FillValuesTagged(_Ptr, _Count, _Pval, (std.ValueAllocator*)((byte*)a + 12), 0, default(std._Nonscalar_ptr_iterator_tag));
         return (std.ValueNode*)((byte*)_Ptr + (int)_Count * 4);
     }
 
@@ -1007,7 +1007,7 @@ internal unsafe partial class Module1
 
     internal static std.ValueNode* AllocateValues(std.ValueAllocator* a, uint _Count)
     {
-        return fkl(_Count, 0);
+        return AllocateValueNodeArray(_Count, 0);
     }
 
     internal static std.zi* InitVectorConstIterator(std.zi* a, std.ValueNode* _Parg, std._Container_base0* _Pvector)
@@ -1064,7 +1064,7 @@ internal unsafe partial class Module1
 
     internal static void FillMatrices(cv.Mat* _First, uint _Count, cv.Mat* _Pval, std.ei* _Al)
     {
-        flq(_First, _Count, _Pval, _Al, 0, default(std._Nonscalar_ptr_iterator_tag));
+        FillMatsTagged(_First, _Count, _Pval, _Al, 0, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static std.ValueAllocator* ConvertValueAllocator(std.ValueAllocator* a, std.zs* b)
@@ -1079,7 +1079,7 @@ internal unsafe partial class Module1
 
     internal static void DestroyNode(std.aab* _Alval, std.TreeNodeTraits._Node* _Pdest)
     {
-        fmd(_Pdest);
+        DestroyTreeNode(_Pdest);
     }
 
     internal static texture_2d* ForwardTexture2D(texture_2d* _Arg)
@@ -1089,7 +1089,7 @@ internal unsafe partial class Module1
 
     internal static std.ByteString* MoveStringRange(std.rq* a, std.ByteString* _First, std.ByteString* _Last, std.ByteString* _Ptr)
     {
-        return fmh(_First, _Last, _Ptr, (std.Allocator3*)((byte*)a + 12), 0, default(std._Nonscalar_ptr_iterator_tag));
+        return CopyStringsTagged(_First, _Last, _Ptr, (std.Allocator3*)((byte*)a + 12), 0, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     /// <summary>
@@ -1130,7 +1130,7 @@ internal unsafe partial class Module1
 
     internal static std.ValueNode* MoveValueRange(std.zx* a, std.ValueNode* _First, std.ValueNode* _Last, std.ValueNode* _Ptr)
     {
-        return fml(_First, _Last, _Ptr, (std.ValueAllocator*)((byte*)a + 12), 0, default(std._Nonscalar_ptr_iterator_tag));
+        return CopyValuesTagged(_First, _Last, _Ptr, (std.ValueAllocator*)((byte*)a + 12), 0, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static std.ValueNode* ForwardValueArg(std.ValueNode* _Val)
@@ -1140,7 +1140,7 @@ internal unsafe partial class Module1
 
     internal static void FillValues(std.ValueNode* _First, uint _Count, std.ValueNode* _Pval, std.ValueAllocator* _Al)
     {
-        fly(_First, _Count, _Pval, _Al, 0, default(std._Nonscalar_ptr_iterator_tag));
+        FillValuesTagged(_First, _Count, _Pval, _Al, 0, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static void AssignElementAt(std.Allocator3* a, std.ByteString* _Ptr, std.ByteString* _Val)
@@ -1156,7 +1156,7 @@ internal unsafe partial class Module1
 
     internal static void DestroyNodeSlot(std.aab* a, std.TreeNodeTraits._Node* _Ptr)
     {
-        fmd(_Ptr);
+        DestroyTreeNode(_Ptr);
     }
 
     internal static uint GetHashBucketCount(std.zm* a)

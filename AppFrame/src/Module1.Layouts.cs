@@ -346,7 +346,7 @@ internal partial class Module1
 
     internal static unsafe AppFrame.HKCPattern** Allocate(std.CopyAssignableSlot* allocator, uint _Count)
     {
-        return dbk(_Count, null);
+        return AllocatePatternPointerArray(_Count, null);
     }
 
     internal static unsafe std.PatternIterator* AdvancePointer(std.PatternIterator* iterator, int _Off)
@@ -840,7 +840,7 @@ internal partial class Module1
             long index = _Val - bounds[0];
             if (bounds[1] == bounds[2])
             {
-                ddx(range, 1u);
+                ReserveVector(range, 1u);
             }
             // The source is recomputed from the saved index against the possibly new first
             // pointer.
@@ -850,7 +850,7 @@ internal partial class Module1
         {
             if (bounds[1] == bounds[2])
             {
-                ddx(range, 1u);
+                ReserveVector(range, 1u);
             }
             source = _Val;
         }
@@ -930,7 +930,7 @@ internal partial class Module1
 
     internal static unsafe int* AllocateInts(std.IntAllocator* allocator, uint _Count)
     {
-        return dek(_Count, null);
+        return AllocateIntArray(_Count, null);
     }
 
     internal static unsafe uint GetIntMaxAllocSize(std.IntAllocator* allocator)
@@ -1182,7 +1182,7 @@ internal partial class Module1
             long index = _Val - vector->_Myfirst;
             if (vector->_Mylast == vector->_Myend)
             {
-                dgt(vector, 1u);
+                ReserveVector(vector, 1u);
             }
             source = vector->_Myfirst + index;
         }
@@ -1190,7 +1190,7 @@ internal partial class Module1
         {
             if (vector->_Mylast == vector->_Myend)
             {
-                dgt(vector, 1u);
+                ReserveVector(vector, 1u);
             }
             source = _Val;
         }
@@ -1300,7 +1300,7 @@ internal partial class Module1
             long index = _Val - vector->_Myfirst;
             if (vector->_Mylast == vector->_Myend)
             {
-                dhd(vector, 1u);
+                ReserveVector(vector, 1u);
             }
             source = vector->_Myfirst + index;
         }
@@ -1308,7 +1308,7 @@ internal partial class Module1
         {
             if (vector->_Mylast == vector->_Myend)
             {
-                dhd(vector, 1u);
+                ReserveVector(vector, 1u);
             }
             source = _Val;
         }

@@ -74,7 +74,7 @@ internal partial class Module1
 	internal unsafe static osg.ColorBytes* CopyRangeWithAllocator(std.ByteBuffer* a, osg.ColorBytes* _First, osg.ColorBytes* _Last, osg.ColorBytes* _Ptr)
 	{
 		// The allocator passed on is the one stored at +12 of the buffer.
-		return csf(_First, _Last, _Ptr, (std.Allocator2*)((byte*)a + 12), 0, default(std._Nonscalar_ptr_iterator_tag));
+		return CopyColorBytesTagged(_First, _Last, _Ptr, (std.Allocator2*)((byte*)a + 12), 0, default(std._Nonscalar_ptr_iterator_tag));
 	}
 
 	/// <summary>
@@ -152,7 +152,7 @@ internal partial class Module1
 
 	internal unsafe static osg.ColorBytes* CopyRangeUnchecked(osg.ColorBytes* _First, osg.ColorBytes* _Last, osg.ColorBytes* _Dest, std.Allocator2* _Al)
 	{
-		return csf(_First, _Last, _Dest, _Al, 0, default(std._Nonscalar_ptr_iterator_tag));
+		return CopyColorBytesTagged(_First, _Last, _Dest, _Al, 0, default(std._Nonscalar_ptr_iterator_tag));
 	}
 
 	/// <summary>
@@ -1020,10 +1020,10 @@ internal partial class Module1
 	{
 		*(sbyte*)a = 0;
 		*(int*)((byte*)a + 4) = -1;
-		// The first vector is set up by dao and the other two by czg.
-		dao((std.PatternVector*)((byte*)a + 8));
-		czg((std.PatternVector*)((byte*)a + 24));
-		czg((std.PatternVector*)((byte*)a + 40));
+		// The first vector is set up by InitFlagVector and the other two by InitPointVector.
+		InitFlagVector((std.PatternVector*)((byte*)a + 8));
+		InitPointVector((std.PatternVector*)((byte*)a + 24));
+		InitPointVector((std.PatternVector*)((byte*)a + 40));
 		ReleaseMat((cv.Mat*)((byte*)a + 56));
 	}
 
@@ -1062,9 +1062,9 @@ internal partial class Module1
 	internal unsafe static void PushBackPattern(std.PatternVector* a, AppFrame.HKCPattern** _Val)
 	{
 		uint last = (uint)(*(int*)((byte*)a + 4));
-		// When _Val points into this vector's own storage, its index is saved before czr can grow
-		// the buffer. The element is then re-read through the new base pointer, because the old
-		// _Val may no longer be valid once the buffer moves.
+		// When _Val points into this vector's own storage, its index is saved before ReserveVector
+		// can grow the buffer. The element is then re-read through the new base pointer, because
+		// the old _Val may no longer be valid once the buffer moves.
 		if (!((uint)_Val >= last) && !((uint)(*(int*)a) > (uint)_Val))
 		{
 			// The index is a byte distance divided by the 4-byte slot size. For example, _Val at
@@ -1074,7 +1074,7 @@ internal partial class Module1
 			// (+8).
 			if ((int)last == *(int*)((byte*)a + 8))
 			{
-				czr(a, 1u);
+				ReserveVector(a, 1u);
 			}
 			AppFrame.HKCPattern** source = (AppFrame.HKCPattern**)(index * 4 + *(int*)a);
 			AppFrame.HKCPattern** ptr = *(AppFrame.HKCPattern***)((byte*)a + 4);
@@ -1107,7 +1107,7 @@ internal partial class Module1
 			// directly.
 			if ((int)last == *(int*)((byte*)a + 8))
 			{
-				czr(a, 1u);
+				ReserveVector(a, 1u);
 			}
 			void* ptr4 = *(void**)((byte*)a + 4);
 			AppFrame.HKCPattern** ptr5 = (AppFrame.HKCPattern**)ptr4;

@@ -447,7 +447,7 @@ internal partial class Module1
       bool constructed = false;
       try
       {
-        colorTable = allocated != null ? Module1.cqu(allocated) : null;
+        colorTable = allocated != null ? Module1.ConstructGrayColorTable(allocated) : null;
         constructed = true;
       }
       finally
@@ -702,7 +702,7 @@ internal partial class Module1
       int index = ((int) _Val - *(int*) vector) / 24;
       // Growth by one happens only when last has reached the end of storage.
       if ((int) last == *(int*) ((IntPtr) vector + 8))
-        elj(vector, 1U);
+        ReserveVector(vector, 1U);
       Vector3* source = (Vector3*) (index * 24 + *(int*) vector);
       Vector3* target = (Vector3*) *(int*) ((IntPtr) vector + 4);
       bool constructed = false;
@@ -726,7 +726,7 @@ internal partial class Module1
     else
     {
       if ((int) last == *(int*) ((IntPtr) vector + 8))
-        elj(vector, 1U);
+        ReserveVector(vector, 1U);
       Vector3* target = (Vector3*) *(int*) ((IntPtr) vector + 4);
       bool constructed = false;
       try
@@ -845,7 +845,7 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe Vector3* AllocateElements(ByteAllocator* allocator, uint _Count) => Module1.emi(_Count, 0);
+  internal static unsafe Vector3* AllocateElements(ByteAllocator* allocator, uint _Count) => Module1.AllocateVector3Array(_Count, 0);
 
   internal static unsafe uint GetMaxAllocatableCount(ByteAllocator* allocator) => 178956970U;
 
@@ -910,7 +910,7 @@ internal partial class Module1
   internal static unsafe Vector3* UninitCopyRangeAt(IntVector* vector, Vector3* _First, Vector3* _Last, Vector3* _Ptr)
   {
     // The allocator is taken from byte 12 of the vector object, past its three pointers.
-    return ems(_First, _Last, _Ptr, (ByteAllocator*) ((IntPtr) vector + 12), 0, new _Nonscalar_ptr_iterator_tag());
+    return CopyVector3Tagged(_First, _Last, _Ptr, (ByteAllocator*) ((IntPtr) vector + 12), 0, new _Nonscalar_ptr_iterator_tag());
   }
 
   internal static unsafe void ConstructElement(ByteAllocator* allocator, Vector3* _Ptr, Vector3* _Val)
@@ -966,7 +966,7 @@ internal partial class Module1
 
   internal static unsafe Vector3* UninitCopyRange(Vector3* _First, Vector3* _Last, Vector3* _Dest, ByteAllocator* _Al)
   {
-    return ems(_First, _Last, _Dest, _Al, 0, new _Nonscalar_ptr_iterator_tag());
+    return CopyVector3Tagged(_First, _Last, _Dest, _Al, 0, new _Nonscalar_ptr_iterator_tag());
   }
 
   [SpecialName]

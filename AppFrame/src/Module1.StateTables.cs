@@ -235,22 +235,20 @@ internal partial class Module1
         Module1.fastFree((void*)p0);
     }
 
-    internal static extern unsafe HKCColorTable_GRAY* cqu(HKCColorTable_GRAY* a);
-    internal static extern unsafe osg.ColorBytes* csf(osg.ColorBytes* first, osg.ColorBytes* last, osg.ColorBytes* dest, std.Allocator2* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
+    internal static extern unsafe HKCColorTable_GRAY* ConstructGrayColorTable(HKCColorTable_GRAY* a);
+    internal static extern unsafe osg.ColorBytes* CopyColorBytesTagged(osg.ColorBytes* first, osg.ColorBytes* last, osg.ColorBytes* dest, std.Allocator2* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
     internal static extern unsafe void cul(std.ByteBuffer* a);
     internal static extern unsafe void cyd(AppFrame.HKCPattern* a);
-    internal static extern unsafe void czg(std.PatternVector* a);
-    internal static extern unsafe void dao(std.PatternVector* a);
-    internal static extern unsafe void czr(std.PatternVector* a, uint count);
-    internal static extern unsafe AppFrame.HKCPattern** dbk(uint count, void* hint);
-    internal static extern unsafe int* dek(uint count, void* hint);
-    internal static extern unsafe Vector3* emi(uint count, int hint);
-    internal static extern unsafe void ddx(std.IntRange* a, uint count);
-    internal static extern unsafe void dgt(std.MatVector* a, uint count);
-    internal static extern unsafe void dhd(std.CodeWordPointerVector* a, uint count);
+    internal static extern unsafe void ReserveVector(std.PatternVector* a, uint count);
+    internal static extern unsafe AppFrame.HKCPattern** AllocatePatternPointerArray(uint count, void* hint);
+    internal static extern unsafe int* AllocateIntArray(uint count, void* hint);
+    internal static extern unsafe Vector3* AllocateVector3Array(uint count, int hint);
+    internal static extern unsafe void ReserveVector(std.IntRange* a, uint count);
+    internal static extern unsafe void ReserveVector(std.MatVector* a, uint count);
+    internal static extern unsafe void ReserveVector(std.CodeWordPointerVector* a, uint count);
     internal static extern unsafe void dgv(boost.ScopedHandleBase* a);
-    internal static extern unsafe void elj(IntVector* a, uint count);
-    internal static extern unsafe Vector3* ems(Vector3* first, Vector3* last, Vector3* dest, ByteAllocator* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
+    internal static extern unsafe void ReserveVector(IntVector* a, uint count);
+    internal static extern unsafe Vector3* CopyVector3Tagged(Vector3* first, Vector3* last, Vector3* dest, ByteAllocator* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
     internal static extern unsafe AppFrame.HKCModule** AllocateModuleArray(uint count, void* hint);
     internal static extern unsafe AppFrame.HKCRSBlock** AllocateRSBlockArray(uint count, void* hint);
     internal static extern unsafe void ConstructMat(cv.Mat* a);
