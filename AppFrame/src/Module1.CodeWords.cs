@@ -66,7 +66,7 @@ internal unsafe partial class Module1
     /// nothing. The flag is set only after ConstructMat returns, so if ConstructMat throws, the finally block
     /// releases the storage.
     /// </summary>
-    internal static void AssignMatWithRollback(std.ei* allocator, cv.Mat* _Ptr, cv.Mat* _Val)
+    internal static void AssignMatWithRollback(std.MatAllocator* allocator, cv.Mat* _Ptr, cv.Mat* _Val)
     {
         cv.Mat* _Ptr2 = _Ptr;
         bool p_bDidInit = false;
@@ -110,7 +110,7 @@ internal unsafe partial class Module1
     /// Stores one code-word pointer into a slot. A null slot is skipped. The rollback in finally
     /// runs only if the store did not complete.
     /// </summary>
-    internal static void AssignCodeWordWithRollback(std.CopyAssignableMarker* allocator, AppFrame.HKCCodeWord** _Ptr, AppFrame.HKCCodeWord** _Val)
+    internal static void AssignCodeWordWithRollback(std.CodeWordAllocator* allocator, AppFrame.HKCCodeWord** _Ptr, AppFrame.HKCCodeWord** _Val)
     {
         AppFrame.HKCCodeWord** _Ptr2 = _Ptr;
         bool p_bDidInit = false;
@@ -151,7 +151,7 @@ internal unsafe partial class Module1
         return ((double*)prop);
     }
 
-    internal static cv.Mat* CopyMatRange(cv.Mat* _First, cv.Mat* _Last, cv.Mat* _Dest, std.ei* _Al)
+    internal static cv.Mat* CopyMatRange(cv.Mat* _First, cv.Mat* _Last, cv.Mat* _Dest, std.MatAllocator* _Al)
     {
         return CopyMatsTagged(_First, _Last, _Dest, _Al, 0u, default(std._Nonscalar_ptr_iterator_tag));
     }
@@ -165,7 +165,7 @@ internal unsafe partial class Module1
     /// Code-word pointers are plain values, so the range is copied as raw bytes. The return is the
     /// end of the written destination, _Dest + byteCount.
     /// </summary>
-    internal static AppFrame.HKCCodeWord** CopyCodeWordRange(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, AppFrame.HKCCodeWord** _Dest, std.CopyAssignableMarker* _Al)
+    internal static AppFrame.HKCCodeWord** CopyCodeWordRange(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, AppFrame.HKCCodeWord** _Dest, std.CodeWordAllocator* _Al)
     {
         uint byteCount = (((uint)_Last - (uint)_First) / 4u * 4u);
         return (AppFrame.HKCCodeWord**)((int)memmove(_Dest, _First, byteCount) + (int)byteCount);
@@ -176,7 +176,7 @@ internal unsafe partial class Module1
         return default(std._Scalar_ptr_iterator_tag);
     }
 
-    internal static void DestroyCodeWordRange(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, std.CopyAssignableMarker* _Al, std._Scalar_ptr_iterator_tag _)
+    internal static void DestroyCodeWordRange(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, std.CodeWordAllocator* _Al, std._Scalar_ptr_iterator_tag _)
     {
     }
 
@@ -228,7 +228,7 @@ internal unsafe partial class Module1
         return _Arg;
     }
 
-    internal static void FillVertexRange(boost.detail.hy.config.stored_vertex* _First, uint _Count, boost.detail.hy.config.stored_vertex* _Pval, std.CopyAssignableTag* _Al)
+    internal static void FillVertexRange(boost.detail.hy.config.stored_vertex* _First, uint _Count, boost.detail.hy.config.stored_vertex* _Pval, std.VertexAllocator* _Al)
     {
         FillVerticesTagged(_First, _Count, _Pval, _Al, 0u, default(std._Nonscalar_ptr_iterator_tag));
     }
@@ -274,7 +274,7 @@ internal unsafe partial class Module1
 
     internal static boost.detail.hy.config.stored_vertex* CopyVertexRange(std.gz* self, boost.detail.hy.config.stored_vertex* _First, boost.detail.hy.config.stored_vertex* _Last, boost.detail.hy.config.stored_vertex* _Ptr)
     {
-        return CopyVerticesTagged(_First, _Last, _Ptr, (std.CopyAssignableTag*)((int)self + 12), 0u, default(std._Nonscalar_ptr_iterator_tag));
+        return CopyVerticesTagged(_First, _Last, _Ptr, (std.VertexAllocator*)((int)self + 12), 0u, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     internal static boost.detail.ir* ForwardDetailPointer(boost.detail.ir* _Val)
@@ -439,7 +439,7 @@ internal unsafe partial class Module1
         return null;
     }
 
-    internal static void DestroyVertexSlot(std.CopyAssignableTag* _Alval, boost.detail.hy.config.stored_vertex* _Pdest)
+    internal static void DestroyVertexSlot(std.VertexAllocator* _Alval, boost.detail.hy.config.stored_vertex* _Pdest)
     {
         dle((std.im*)_Pdest);
     }
@@ -449,7 +449,7 @@ internal unsafe partial class Module1
         return null;
     }
 
-    internal static AppFrame.HKCCodeWord** CopyCodeWordsWithTag(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, AppFrame.HKCCodeWord** _Dest, std.CopyAssignableMarker* _, AppFrame.HKCCodeWord** __1, std._Scalar_ptr_iterator_tag _2)
+    internal static AppFrame.HKCCodeWord** CopyCodeWordsWithTag(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, AppFrame.HKCCodeWord** _Dest, std.CodeWordAllocator* _, AppFrame.HKCCodeWord** __1, std._Scalar_ptr_iterator_tag _2)
     {
         uint byteCount = (((uint)_Last - (uint)_First) / 4u * 4u);
         return (AppFrame.HKCCodeWord**)((int)memmove(_Dest, _First, byteCount) + (int)byteCount);
@@ -482,7 +482,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static boost.detail.hy.config.stored_vertex* CopyVertexRangeSimple(boost.detail.hy.config.stored_vertex* _First, boost.detail.hy.config.stored_vertex* _Last, boost.detail.hy.config.stored_vertex* _Dest, std.CopyAssignableTag* _Al)
+    internal static boost.detail.hy.config.stored_vertex* CopyVertexRangeSimple(boost.detail.hy.config.stored_vertex* _First, boost.detail.hy.config.stored_vertex* _Last, boost.detail.hy.config.stored_vertex* _Dest, std.VertexAllocator* _Al)
     {
         return CopyVerticesTagged(_First, _Last, _Dest, _Al, 0u, default(std._Nonscalar_ptr_iterator_tag));
     }
@@ -510,7 +510,7 @@ internal unsafe partial class Module1
         return *(int*)self == *(int*)_Right;
     }
 
-    internal static void DestroyVertexValue(std.CopyAssignableTag* self, boost.detail.hy.config.stored_vertex* _Ptr)
+    internal static void DestroyVertexValue(std.VertexAllocator* self, boost.detail.hy.config.stored_vertex* _Ptr)
     {
         dle((std.im*)_Ptr);
     }
@@ -590,7 +590,7 @@ internal unsafe partial class Module1
         return null;
     }
 
-    internal static void AssignMatCopy(std.ei* _Alval, cv.Mat* _Pdest, cv.Mat* _Src)
+    internal static void AssignMatCopy(std.MatAllocator* _Alval, cv.Mat* _Pdest, cv.Mat* _Src)
     {
         cv.Mat* _Ptr = _Pdest;
         bool p_bDidInit = false;
@@ -651,7 +651,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static void AssignMatGuarded(std.ei* allocator, cv.Mat* _Ptr, cv.Mat* _Val)
+    internal static void AssignMatGuarded(std.MatAllocator* allocator, cv.Mat* _Ptr, cv.Mat* _Val)
     {
         cv.Mat* _Ptr2 = _Ptr;
         bool p_bDidInit = false;
@@ -951,7 +951,7 @@ internal unsafe partial class Module1
         *((double*)((int)self + 8)) = 0.0;
         *((double*)((int)self + 16)) = 0.0;
         *((double*)((int)self + 24)) = 0.0;
-        dwr((std.BaseIterator*)((int)self + 32));
+        dwr((std.ModuleVector*)((int)self + 32));
     }
 
     /// <summary>
@@ -967,7 +967,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// An empty list has begin, end and capacity all zero. GetModuleCount then gives 0.
     /// </summary>
-    internal static std.BaseIterator* InitializeModuleList(std.BaseIterator* self)
+    internal static std.ModuleVector* InitializeModuleList(std.ModuleVector* self)
     {
         *(int*)self = 0;
         *(int*)((int)self + 4) = 0;
@@ -979,7 +979,7 @@ internal unsafe partial class Module1
     /// Releases the buffer only when begin is non-null, then zeroes begin, end and capacity. The
     /// list is left empty and can be disposed again.
     /// </summary>
-    internal static void DisposeModuleList(std.BaseIterator* self)
+    internal static void DisposeModuleList(std.ModuleVector* self)
     {
         if (0 != *(int*)self)
         {
@@ -994,7 +994,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// No bounds check. _Pos must be less than GetModuleCount; slot 2 is at begin+8.
     /// </summary>
-    internal static AppFrame.HKCModule** GetModuleAt(std.BaseIterator* self, uint _Pos)
+    internal static AppFrame.HKCModule** GetModuleAt(std.ModuleVector* self, uint _Pos)
     {
         return (AppFrame.HKCModule**)((int)(_Pos * 4u) + *(int*)self);
     }
@@ -1003,7 +1003,7 @@ internal unsafe partial class Module1
     /// Appends one module pointer. If the value lives inside this list, its index is taken before a
     /// possible regrow, because growing can move the buffer and leave the old pointer dangling.
     /// </summary>
-    internal static void AppendModule(std.BaseIterator* self, AppFrame.HKCModule** _Val)
+    internal static void AppendModule(std.ModuleVector* self, AppFrame.HKCModule** _Val)
     {
         uint end = (uint)(*(int*)((int)self + 4));
         bool insideList = (uint)_Val < end && (uint)(*(int*)self) <= (uint)_Val;
@@ -1080,7 +1080,7 @@ internal unsafe partial class Module1
     /// The byte span between end and begin divided by the 4-byte pointer size, e.g. 20 bytes gives
     /// 5.
     /// </summary>
-    internal static uint GetModuleCount(std.BaseIterator* self)
+    internal static uint GetModuleCount(std.ModuleVector* self)
     {
         return ((uint)((int)(*(int*)((int)self + 4) - (uint)(*(int*)self)) / 4));
     }

@@ -120,7 +120,7 @@ internal unsafe partial class Module1
     }
 
     [SpecialName]
-    internal static std.Allocator3* CopyAllocator3(std.Allocator3* a, std.Allocator3* b)
+    internal static std.StringAllocator* CopyAllocator3(std.StringAllocator* a, std.StringAllocator* b)
     {
         return a;
     }
@@ -610,7 +610,7 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static std.tf* InitStringVectorValue(std.tf* a, std.Allocator3* _Al)
+    internal static std.tf* InitStringVectorValue(std.tf* a, std.StringAllocator* _Al)
     {
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
@@ -622,7 +622,7 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static std.Allocator3* InitAllocator3(std.Allocator3* a)
+    internal static std.StringAllocator* InitAllocator3(std.StringAllocator* a)
     {
         return a;
     }
@@ -727,7 +727,7 @@ internal unsafe partial class Module1
         return e;
     }
 
-    internal static void DeallocateStrings(std.Allocator3* a, std.ByteString* _Ptr, uint __unnamed001)
+    internal static void DeallocateStrings(std.StringAllocator* a, std.ByteString* _Ptr, uint __unnamed001)
     {
         delete(_Ptr);
     }
@@ -813,12 +813,12 @@ internal unsafe partial class Module1
         return *(int*)a != *(int*)_Right;
     }
 
-    internal static std.ByteString* AllocateBlock(std.Allocator3* a, uint _Count)
+    internal static std.ByteString* AllocateBlock(std.StringAllocator* a, uint _Count)
     {
         return AllocateStringArray(_Count, 0);
     }
 
-    internal static uint GetBlockMaxSize(std.Allocator3* a)
+    internal static uint GetBlockMaxSize(std.StringAllocator* a)
     {
         return 153391689u;
     }
@@ -1040,7 +1040,7 @@ internal unsafe partial class Module1
     /// A null destination is skipped. Otherwise the slot is made an empty inline string first, so
     /// AssignString copies into a valid object.
     /// </summary>
-    internal static void ConstructElementAt(std.Allocator3* _Alval, std.ByteString* _Pdest, std.ByteString* _Src)
+    internal static void ConstructElementAt(std.StringAllocator* _Alval, std.ByteString* _Pdest, std.ByteString* _Src)
     {
         if (_Pdest != null)
         {
@@ -1051,7 +1051,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void ConstructElementAtChecked(std.Allocator3* _Alval, std.ByteString* _Pdest, std.ByteString* _Src)
+    internal static void ConstructElementAtChecked(std.StringAllocator* _Alval, std.ByteString* _Pdest, std.ByteString* _Src)
     {
         if (_Pdest != null)
         {
@@ -1062,7 +1062,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void FillMatrices(cv.Mat* _First, uint _Count, cv.Mat* _Pval, std.ei* _Al)
+    internal static void FillMatrices(cv.Mat* _First, uint _Count, cv.Mat* _Pval, std.MatAllocator* _Al)
     {
         FillMatsTagged(_First, _Count, _Pval, _Al, 0, default(std._Nonscalar_ptr_iterator_tag));
     }
@@ -1089,14 +1089,14 @@ internal unsafe partial class Module1
 
     internal static std.ByteString* MoveStringRange(std.rq* a, std.ByteString* _First, std.ByteString* _Last, std.ByteString* _Ptr)
     {
-        return CopyStringsTagged(_First, _Last, _Ptr, (std.Allocator3*)((byte*)a + 12), 0, default(std._Nonscalar_ptr_iterator_tag));
+        return CopyStringsTagged(_First, _Last, _Ptr, (std.StringAllocator*)((byte*)a + 12), 0, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     /// <summary>
     /// This releases heap text for every element in [_First, _Last) and leaves each one empty. An
     /// empty range does nothing.
     /// </summary>
-    internal static void DestroyElementRange(std.ByteString* _First, std.ByteString* _Last, std.Allocator3* _Al)
+    internal static void DestroyElementRange(std.ByteString* _First, std.ByteString* _Last, std.StringAllocator* _Al)
     {
         std.ByteString* a = _First;
         if (_First != _Last)
@@ -1143,7 +1143,7 @@ internal unsafe partial class Module1
         FillValuesTagged(_First, _Count, _Pval, _Al, 0, default(std._Nonscalar_ptr_iterator_tag));
     }
 
-    internal static void AssignElementAt(std.Allocator3* a, std.ByteString* _Ptr, std.ByteString* _Val)
+    internal static void AssignElementAt(std.StringAllocator* a, std.ByteString* _Ptr, std.ByteString* _Val)
     {
         if (_Ptr != null)
         {

@@ -6,7 +6,7 @@ internal partial class Module1
     /// Builds a string in place: first sets the empty short form (capacity 15, length 0, terminator
     /// at byte 0), then copies the whole of value, since uint.MaxValue means the entire length.
     /// </summary>
-    internal static unsafe void ConstructStringChecked(std.Allocator3* allocator, std.ByteString* target, std.ByteString* value)
+    internal static unsafe void ConstructStringChecked(std.StringAllocator* allocator, std.ByteString* target, std.ByteString* value)
     {
         // A null target means no storage was provided, so nothing is built.
         if (target == null)
@@ -45,7 +45,7 @@ internal partial class Module1
         return value;
     }
 
-    internal static unsafe std.ByteString* CopyStrings(std.ByteString* first, std.ByteString* last, std.ByteString* dest, std.Allocator3* allocator)
+    internal static unsafe std.ByteString* CopyStrings(std.ByteString* first, std.ByteString* last, std.ByteString* dest, std.StringAllocator* allocator)
     {
         return CopyStringsTagged(first, last, dest, allocator, 0, default(std._Nonscalar_ptr_iterator_tag));
     }
@@ -55,7 +55,7 @@ internal partial class Module1
         return default(std._Nonscalar_ptr_iterator_tag);
     }
 
-    internal static unsafe void DestroyStrings(std.ByteString* first, std.ByteString* last, std.Allocator3* allocator, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe void DestroyStrings(std.ByteString* first, std.ByteString* last, std.StringAllocator* allocator, std._Nonscalar_ptr_iterator_tag tag)
     {
         // Strings sit 28 bytes apart; each is returned to the empty short form so a later destroy
         // finds nothing left to free.
@@ -143,7 +143,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe void DestroyStringAlloc(std.Allocator3* allocator, std.ByteString* target)
+    internal static unsafe void DestroyStringAlloc(std.StringAllocator* allocator, std.ByteString* target)
     {
         if (16u <= *(uint*)((byte*)target + 20))
             delete(*(void**)target);
@@ -161,7 +161,7 @@ internal partial class Module1
         return value;
     }
 
-    internal static unsafe void DestroyStringAt(std.Allocator3* allocator, std.ByteString* target)
+    internal static unsafe void DestroyStringAt(std.StringAllocator* allocator, std.ByteString* target)
     {
         if (16u <= *(uint*)((byte*)target + 20))
             delete(*(void**)target);
@@ -178,7 +178,7 @@ internal partial class Module1
     /// Builds an empty string and then moves source into it, so source may be left empty
     /// afterwards.
     /// </summary>
-    internal static unsafe void ConstructStringMove(std.Allocator3* allocator, std.ByteString* target, std.ByteString* source)
+    internal static unsafe void ConstructStringMove(std.StringAllocator* allocator, std.ByteString* target, std.ByteString* source)
     {
         if (target == null)
             return;
@@ -233,7 +233,7 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe void ConstructStringFromValue(std.Allocator3* allocator, std.ByteString* target, std.ByteString* value)
+    internal static unsafe void ConstructStringFromValue(std.StringAllocator* allocator, std.ByteString* target, std.ByteString* value)
     {
         if (target == null)
             return;

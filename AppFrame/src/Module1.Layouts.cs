@@ -75,7 +75,7 @@ namespace std
         public AppFrame.HKCCodeWord** _Myend;
     }
 
-    public struct CopyAssignableSlot
+    public struct PatternAllocator
     {
     }
 
@@ -339,12 +339,12 @@ internal partial class Module1
         return _Ptr + _Count;
     }
 
-    internal static unsafe void Deallocate(std.CopyAssignableSlot* allocator, AppFrame.HKCPattern** _Ptr, uint count)
+    internal static unsafe void Deallocate(std.PatternAllocator* allocator, AppFrame.HKCPattern** _Ptr, uint count)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe AppFrame.HKCPattern** Allocate(std.CopyAssignableSlot* allocator, uint _Count)
+    internal static unsafe AppFrame.HKCPattern** Allocate(std.PatternAllocator* allocator, uint _Count)
     {
         return AllocatePatternPointerArray(_Count, null);
     }
@@ -365,7 +365,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe uint GetMaxAllocSize(std.CopyAssignableSlot* allocator)
+    internal static unsafe uint GetMaxAllocSize(std.PatternAllocator* allocator)
     {
         return 1073741823u;
     }
@@ -385,7 +385,7 @@ internal partial class Module1
     /// Copies one pointer into raw storage. A null destination is skipped but still counts as
     /// constructed, so the finally block does nothing.
     /// </summary>
-    internal static unsafe void ConstructElement(std.CopyAssignableSlot* _Alval, AppFrame.HKCPattern** _Pdest, AppFrame.HKCPattern** _Src)
+    internal static unsafe void ConstructElement(std.PatternAllocator* _Alval, AppFrame.HKCPattern** _Pdest, AppFrame.HKCPattern** _Src)
     {
         AppFrame.HKCPattern** slot = _Pdest;
         bool constructed = false;
@@ -407,7 +407,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ConstructElementFromPointer(std.CopyAssignableSlot* _Alval, AppFrame.HKCPattern** _Pdest, AppFrame.HKCPattern** _Src)
+    internal static unsafe void ConstructElementFromPointer(std.PatternAllocator* _Alval, AppFrame.HKCPattern** _Pdest, AppFrame.HKCPattern** _Src)
     {
         void* place = _Pdest;
         AppFrame.HKCPattern** slot = _Pdest;
@@ -473,11 +473,11 @@ internal partial class Module1
         return start;
     }
 
-    internal static unsafe void DestroyRange(AppFrame.HKCPattern** _First, AppFrame.HKCPattern** _Last, std.CopyAssignableSlot* _Al)
+    internal static unsafe void DestroyRange(AppFrame.HKCPattern** _First, AppFrame.HKCPattern** _Last, std.PatternAllocator* _Al)
     {
     }
 
-    internal static unsafe void FillCount(AppFrame.HKCPattern** _First, uint _Count, AppFrame.HKCPattern** _Pval, std.CopyAssignableSlot* _Al)
+    internal static unsafe void FillCount(AppFrame.HKCPattern** _First, uint _Count, AppFrame.HKCPattern** _Pval, std.PatternAllocator* _Al)
     {
         AppFrame.HKCPattern** slot = _First;
         for (uint remaining = _Count; remaining > 0u; remaining--)
@@ -501,7 +501,7 @@ internal partial class Module1
         return pattern;
     }
 
-    internal static unsafe void ConstructValue(std.CopyAssignableSlot* allocator, AppFrame.HKCPattern** _Ptr, AppFrame.HKCPattern** _Val)
+    internal static unsafe void ConstructValue(std.PatternAllocator* allocator, AppFrame.HKCPattern** _Ptr, AppFrame.HKCPattern** _Val)
     {
         void* place = _Ptr;
         AppFrame.HKCPattern** slot = _Ptr;
@@ -540,7 +540,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void ConstructValueChecked(std.CopyAssignableSlot* allocator, AppFrame.HKCPattern** _Ptr, AppFrame.HKCPattern** _Val)
+    internal static unsafe void ConstructValueChecked(std.PatternAllocator* allocator, AppFrame.HKCPattern** _Ptr, AppFrame.HKCPattern** _Val)
     {
         AppFrame.HKCPattern** slot = _Ptr;
         bool constructed = false;
@@ -578,7 +578,7 @@ internal partial class Module1
         return _Dest + count;
     }
 
-    internal static unsafe AppFrame.HKCPattern** CopyRangeToEnd(AppFrame.HKCPattern** _First, AppFrame.HKCPattern** _Last, AppFrame.HKCPattern** _Dest, std.CopyAssignableSlot* _Al)
+    internal static unsafe AppFrame.HKCPattern** CopyRangeToEnd(AppFrame.HKCPattern** _First, AppFrame.HKCPattern** _Last, AppFrame.HKCPattern** _Dest, std.PatternAllocator* _Al)
     {
         long count = _Last - _First;
         return (AppFrame.HKCPattern**)memmove(_Dest, _First, (uint)(count * sizeof(AppFrame.HKCPattern*))) + count;
@@ -606,7 +606,7 @@ internal partial class Module1
         return start;
     }
 
-    internal static unsafe void DestroyRange(AppFrame.HKCPattern** _First, AppFrame.HKCPattern** _Last, std.CopyAssignableSlot* _Al, std._Scalar_ptr_iterator_tag tag)
+    internal static unsafe void DestroyRange(AppFrame.HKCPattern** _First, AppFrame.HKCPattern** _Last, std.PatternAllocator* _Al, std._Scalar_ptr_iterator_tag tag)
     {
     }
 
@@ -615,7 +615,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe void FillCount(AppFrame.HKCPattern** _First, uint _Count, AppFrame.HKCPattern** _Pval, std.CopyAssignableSlot* allocator, AppFrame.HKCPattern** typeHint, std._Scalar_ptr_iterator_tag tag)
+    internal static unsafe void FillCount(AppFrame.HKCPattern** _First, uint _Count, AppFrame.HKCPattern** _Pval, std.PatternAllocator* allocator, AppFrame.HKCPattern** typeHint, std._Scalar_ptr_iterator_tag tag)
     {
         AppFrame.HKCPattern** slot = _First;
         for (uint remaining = _Count; remaining > 0u; remaining--)
@@ -652,7 +652,7 @@ internal partial class Module1
         return 6;
     }
 
-    internal static unsafe AppFrame.HKCPattern** CopyRangeToEnd(AppFrame.HKCPattern** _First, AppFrame.HKCPattern** _Last, AppFrame.HKCPattern** _Dest, std.CopyAssignableSlot* allocator, AppFrame.HKCPattern** typeHint, std._Scalar_ptr_iterator_tag tag)
+    internal static unsafe AppFrame.HKCPattern** CopyRangeToEnd(AppFrame.HKCPattern** _First, AppFrame.HKCPattern** _Last, AppFrame.HKCPattern** _Dest, std.PatternAllocator* allocator, AppFrame.HKCPattern** typeHint, std._Scalar_ptr_iterator_tag tag)
     {
         long count = _Last - _First;
         return (AppFrame.HKCPattern**)memmove(_Dest, _First, (uint)(count * sizeof(AppFrame.HKCPattern*))) + count;
@@ -831,7 +831,7 @@ internal partial class Module1
     /// Appends *_Val. The value may point inside the vector itself, so its index is saved before
     /// any growth. Growing can move the storage and leave the old address dangling.
     /// </summary>
-    internal static unsafe void AppendInt(std.IntRange* range, int* _Val)
+    internal static unsafe void AppendInt(std.IntVector* range, int* _Val)
     {
         int** bounds = (int**)range;
         int* source;
@@ -876,29 +876,29 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsInRange(std.IntRange* range, int* _Ptr)
+    internal static unsafe bool IsInRange(std.IntVector* range, int* _Ptr)
     {
         int** bounds = (int**)range;
         return _Ptr < bounds[1] && bounds[0] <= _Ptr;
     }
 
-    internal static unsafe void RemoveRange(std.IntRange* range, int* first, int* last)
+    internal static unsafe void RemoveRange(std.IntVector* range, int* first, int* last)
     {
     }
 
-    internal static unsafe uint GetCapacity(std.IntRange* range)
+    internal static unsafe uint GetCapacity(std.IntVector* range)
     {
         int** bounds = (int**)range;
         return (uint)(bounds[2] - bounds[0]);
     }
 
-    internal static unsafe uint GetVectorSize(std.IntRange* range)
+    internal static unsafe uint GetVectorSize(std.IntVector* range)
     {
         int** bounds = (int**)range;
         return (uint)(bounds[1] - bounds[0]);
     }
 
-    internal static unsafe uint GetVectorMaxSize(std.IntRange* range)
+    internal static unsafe uint GetVectorMaxSize(std.IntVector* range)
     {
         return 1073741823u;
     }
@@ -907,7 +907,7 @@ internal partial class Module1
     /// Same 1.5x growth rule and 2^30 - 1 ceiling as the pattern vector. Example: a capacity of 4
     /// grows to 6, or to _Count if that is larger.
     /// </summary>
-    internal static unsafe uint CalculateVectorGrowth(std.IntRange* range, uint _Count)
+    internal static unsafe uint CalculateVectorGrowth(std.IntVector* range, uint _Count)
     {
         int** bounds = (int**)range;
         uint capacity = (uint)(bounds[2] - bounds[0]);
@@ -964,7 +964,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe int* CopyIntsToEnd(std.IntRange* range, int* _First, int* _Last, int* _Ptr)
+    internal static unsafe int* CopyIntsToEnd(std.IntVector* range, int* _First, int* _Last, int* _Ptr)
     {
         long count = _Last - _First;
         return (int*)memmove(_Ptr, _First, (uint)(count * sizeof(int))) + count;
@@ -1028,7 +1028,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void ReleaseIntRange(std.IntRange* range, int* _First, int* _Last)
+    internal static unsafe void ReleaseIntRange(std.IntVector* range, int* _First, int* _Last)
     {
     }
 
@@ -1041,7 +1041,7 @@ internal partial class Module1
     /// Frees the buffer when one is held, then clears begin, last and end, so the range reads as
     /// empty with no capacity.
     /// </summary>
-    internal static unsafe void ReleaseStorage(std.IntRange* range)
+    internal static unsafe void ReleaseStorage(std.IntVector* range)
     {
         int** bounds = (int**)range;
         if (bounds[0] != null)
@@ -1054,7 +1054,7 @@ internal partial class Module1
         bounds[2] = null;
     }
 
-    internal static unsafe void ResetStorage(std.IntRange* range)
+    internal static unsafe void ResetStorage(std.IntVector* range)
     {
         int** bounds = (int**)range;
         if (bounds[0] != null)
@@ -1089,7 +1089,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.IntRange* InitVector(std.IntRange* range)
+    internal static unsafe std.IntVector* InitVector(std.IntVector* range)
     {
         int** bounds = (int**)range;
         bounds[0] = null;

@@ -9,7 +9,7 @@ internal partial class Module1
     /// addresses.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsIteratorInBounds(std.BaseIterator* vector, AppFrame.HKCModule** _Ptr)
+    internal static unsafe bool IsIteratorInBounds(std.ModuleVector* vector, AppFrame.HKCModule** _Ptr)
     {
         return (uint)_Ptr < (uint)*(int*)((byte*)vector + 4) && (uint)*(int*)vector <= (uint)_Ptr;
     }
@@ -19,7 +19,7 @@ internal partial class Module1
     /// null first word and frees nothing. The words at offsets 0, 4 and 8 are read as 32-bit ints,
     /// so this layout only matches a 32-bit process.
     /// </summary>
-    internal static unsafe void ReleaseVectorStorage(std.BaseIterator* vector)
+    internal static unsafe void ReleaseVectorStorage(std.ModuleVector* vector)
     {
         if (*(int*)vector != 0)
         {
@@ -31,7 +31,7 @@ internal partial class Module1
         *(int*)((byte*)vector + 8) = 0;
     }
 
-    internal static unsafe void CheckRange(std.BaseIterator* vector, AppFrame.HKCModule** first, AppFrame.HKCModule** last)
+    internal static unsafe void CheckRange(std.ModuleVector* vector, AppFrame.HKCModule** first, AppFrame.HKCModule** last)
     {
     }
 
@@ -39,7 +39,7 @@ internal partial class Module1
     /// Sets first, last and end to null so the vector starts empty with no block. The allocator
     /// argument is not read.
     /// </summary>
-    internal static unsafe std.ModuleVectorStorage* InitVectorStorage(std.ModuleVectorStorage* storage, std.CopyAssignableIterator* _Al)
+    internal static unsafe std.ModuleVectorStorage* InitVectorStorage(std.ModuleVectorStorage* storage, std.ModuleAllocator* _Al)
     {
         *(int*)storage = 0;
         *(int*)((byte*)storage + 4) = 0;
@@ -51,7 +51,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.CopyAssignableIterator* ReturnAllocator(std.CopyAssignableIterator* allocator)
+    internal static unsafe std.ModuleAllocator* ReturnAllocator(std.ModuleAllocator* allocator)
     {
         return allocator;
     }
@@ -63,21 +63,21 @@ internal partial class Module1
         return (uint)(*(int*)((byte*)vector + 4) - *(int*)vector >> 2);
     }
 
-    internal static unsafe System.UInt32 GetCapacity(std.BaseIterator* vector)
+    internal static unsafe System.UInt32 GetCapacity(std.ModuleVector* vector)
     {
         // Same arithmetic against the end word at offset 8. Capacity is never below the count
         // while last stays between first and end.
         return (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 2);
     }
 
-    internal static unsafe System.UInt32 GetMaxSize(std.BaseIterator* vector)
+    internal static unsafe System.UInt32 GetMaxSize(std.ModuleVector* vector)
     {
         // 1073741823 is 2^30 − 1, the largest count of 4-byte slots whose byte size, 4294967292,
         // still fits a 32-bit unsigned length.
         return 1073741823u;
     }
 
-    internal static unsafe void ReleaseRange(std.BaseIterator* vector, AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last)
+    internal static unsafe void ReleaseRange(std.ModuleVector* vector, AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last)
     {
     }
 
@@ -86,7 +86,7 @@ internal partial class Module1
     /// the current capacity, or _Count when _Count is larger. For example, capacity 8 asking for 9
     /// gives 12, and asking for 20 gives 20.
     /// </summary>
-    internal static unsafe System.UInt32 GetGrownCapacity(std.BaseIterator* vector, System.UInt32 _Count)
+    internal static unsafe System.UInt32 GetGrownCapacity(std.ModuleVector* vector, System.UInt32 _Count)
     {
         uint capacity = (uint)(*(int*)((byte*)vector + 8) - *(int*)vector >> 2);
         uint half = capacity >> 1;
@@ -111,7 +111,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DeallocateBuffer(std.CopyAssignableIterator* allocator, AppFrame.HKCModule** _Ptr, System.UInt32 __unnamed001)
+    internal static unsafe void DeallocateBuffer(std.ModuleAllocator* allocator, AppFrame.HKCModule** _Ptr, System.UInt32 __unnamed001)
     {
         Module1.delete(_Ptr);
     }
@@ -197,12 +197,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DeallocateRSBuffer(std.CopyAssignableCursor* allocator, AppFrame.HKCRSBlock** _Ptr, System.UInt32 __unnamed001)
+    internal static unsafe void DeallocateRSBuffer(std.RSBlockAllocator* allocator, AppFrame.HKCRSBlock** _Ptr, System.UInt32 __unnamed001)
     {
         Module1.delete(_Ptr);
     }
 
-    internal static unsafe AppFrame.HKCRSBlock** AllocateRSBlocks(std.CopyAssignableCursor* allocator, System.UInt32 _Count)
+    internal static unsafe AppFrame.HKCRSBlock** AllocateRSBlocks(std.RSBlockAllocator* allocator, System.UInt32 _Count)
     {
         return Module1.AllocateRSBlockArray(_Count, null);
     }
@@ -229,17 +229,17 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe AppFrame.HKCModule** AllocateModules(std.CopyAssignableIterator* allocator, System.UInt32 _Count)
+    internal static unsafe AppFrame.HKCModule** AllocateModules(std.ModuleAllocator* allocator, System.UInt32 _Count)
     {
         return Module1.AllocateModuleArray(_Count, null);
     }
 
-    internal static unsafe System.UInt32 GetMaxSize(std.CopyAssignableIterator* allocator)
+    internal static unsafe System.UInt32 GetMaxSize(std.ModuleAllocator* allocator)
     {
         return 1073741823u;
     }
 
-    internal static unsafe System.UInt32 GetMaxSize(std.CopyAssignableCursor* allocator)
+    internal static unsafe System.UInt32 GetMaxSize(std.RSBlockAllocator* allocator)
     {
         return 1073741823u;
     }
@@ -271,7 +271,7 @@ internal partial class Module1
     /// Copies one pointer into _Pdest. A null _Pdest skips the copy but still counts as done, and
     /// the finally block calls delete only when the copy throws before constructed is set.
     /// </summary>
-    internal static unsafe void ConstructModuleWithRollback(std.CopyAssignableIterator* _Alval, AppFrame.HKCModule** _Pdest, AppFrame.HKCModule** _Src)
+    internal static unsafe void ConstructModuleWithRollback(std.ModuleAllocator* _Alval, AppFrame.HKCModule** _Pdest, AppFrame.HKCModule** _Src)
     {
         AppFrame.HKCModule** ptr = _Pdest;
         bool constructed = false;
@@ -292,7 +292,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ConstructModuleWithRollback2(std.CopyAssignableIterator* _Alval, AppFrame.HKCModule** _Pdest, AppFrame.HKCModule** _Src)
+    internal static unsafe void ConstructModuleWithRollback2(std.ModuleAllocator* _Alval, AppFrame.HKCModule** _Pdest, AppFrame.HKCModule** _Src)
     {
         void* rawDest = _Pdest;
         AppFrame.HKCModule** ptr = _Pdest;
@@ -417,17 +417,17 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe AppFrame.HKCModule** CopyModulesToPointer(std.BaseIterator* vector, AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Ptr)
+    internal static unsafe AppFrame.HKCModule** CopyModulesToPointer(std.ModuleVector* vector, AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Ptr)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         return (AppFrame.HKCModule**)((byte*)Module1.memmove(_Ptr, _First, byteCount) + byteCount);
     }
 
-    internal static unsafe void ReleaseModuleRange(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, std.CopyAssignableIterator* _Al)
+    internal static unsafe void ReleaseModuleRange(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, std.ModuleAllocator* _Al)
     {
     }
 
-    internal static unsafe void FillCodeWordsN(AppFrame.HKCCodeWord** _First, System.UInt32 _Count, AppFrame.HKCCodeWord** _Pval, std.CopyAssignableMarker* _Al)
+    internal static unsafe void FillCodeWordsN(AppFrame.HKCCodeWord** _First, System.UInt32 _Count, AppFrame.HKCCodeWord** _Pval, std.CodeWordAllocator* _Al)
     {
         uint remaining = _Count;
         AppFrame.HKCCodeWord** ptr = (AppFrame.HKCCodeWord**)_First;
@@ -443,11 +443,11 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ReleaseRSRange(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, std.CopyAssignableCursor* _Al)
+    internal static unsafe void ReleaseRSRange(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, std.RSBlockAllocator* _Al)
     {
     }
 
-    internal static unsafe void FillRSBlocksN(AppFrame.HKCRSBlock** _First, System.UInt32 _Count, AppFrame.HKCRSBlock** _Pval, std.CopyAssignableCursor* _Al)
+    internal static unsafe void FillRSBlocksN(AppFrame.HKCRSBlock** _First, System.UInt32 _Count, AppFrame.HKCRSBlock** _Pval, std.RSBlockAllocator* _Al)
     {
         uint remaining = _Count;
         AppFrame.HKCRSBlock** ptr = (AppFrame.HKCRSBlock**)_First;
@@ -501,7 +501,7 @@ internal partial class Module1
         return module;
     }
 
-    internal static unsafe void ConstructModuleWithRollback3(std.CopyAssignableIterator* allocator, AppFrame.HKCModule** _Ptr, AppFrame.HKCModule** _Val)
+    internal static unsafe void ConstructModuleWithRollback3(std.ModuleAllocator* allocator, AppFrame.HKCModule** _Ptr, AppFrame.HKCModule** _Val)
     {
         AppFrame.HKCModule** ptr = _Ptr;
         bool constructed = false;
@@ -576,7 +576,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void ConstructModuleWithRollback4(std.CopyAssignableIterator* allocator, AppFrame.HKCModule** _Ptr, AppFrame.HKCModule** _Val)
+    internal static unsafe void ConstructModuleWithRollback4(std.ModuleAllocator* allocator, AppFrame.HKCModule** _Ptr, AppFrame.HKCModule** _Val)
     {
         AppFrame.HKCModule** ptr = _Ptr;
         bool constructed = false;
@@ -653,7 +653,7 @@ internal partial class Module1
         return (AppFrame.HKCRSBlock**)(byteCount + (byte*)_Dest);
     }
 
-    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocksAllocator(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, std.CopyAssignableCursor* _Al)
+    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocksAllocator(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, std.RSBlockAllocator* _Al)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         return (AppFrame.HKCRSBlock**)((byte*)Module1.memmove(_Dest, _First, byteCount) + byteCount);
@@ -685,17 +685,17 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe AppFrame.HKCModule** CopyModulesAllocator(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Dest, std.CopyAssignableIterator* _Al)
+    internal static unsafe AppFrame.HKCModule** CopyModulesAllocator(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Dest, std.ModuleAllocator* _Al)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         return (AppFrame.HKCModule**)((byte*)Module1.memmove(_Dest, _First, byteCount) + byteCount);
     }
 
-    internal static unsafe void ReleaseModuleRange(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, std.CopyAssignableIterator* _Al, std._Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe void ReleaseModuleRange(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, std.ModuleAllocator* _Al, std._Scalar_ptr_iterator_tag __unnamed003)
     {
     }
 
-    internal static unsafe void FillCodeWordsN(AppFrame.HKCCodeWord** _First, System.UInt32 _Count, AppFrame.HKCCodeWord** _Pval, std.CopyAssignableMarker* __unnamed003, AppFrame.HKCCodeWord** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe void FillCodeWordsN(AppFrame.HKCCodeWord** _First, System.UInt32 _Count, AppFrame.HKCCodeWord** _Pval, std.CodeWordAllocator* __unnamed003, AppFrame.HKCCodeWord** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
     {
         uint remaining = _Count;
         AppFrame.HKCCodeWord** ptr = (AppFrame.HKCCodeWord**)_First;
@@ -711,7 +711,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ReleaseRSRange(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, std.CopyAssignableCursor* _Al, std._Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe void ReleaseRSRange(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, std.RSBlockAllocator* _Al, std._Scalar_ptr_iterator_tag __unnamed003)
     {
     }
 
@@ -720,7 +720,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe void FillRSBlocksN(AppFrame.HKCRSBlock** _First, System.UInt32 _Count, AppFrame.HKCRSBlock** _Pval, std.CopyAssignableCursor* __unnamed003, AppFrame.HKCRSBlock** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe void FillRSBlocksN(AppFrame.HKCRSBlock** _First, System.UInt32 _Count, AppFrame.HKCRSBlock** _Pval, std.RSBlockAllocator* __unnamed003, AppFrame.HKCRSBlock** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
     {
         uint remaining = _Count;
         AppFrame.HKCRSBlock** ptr = (AppFrame.HKCRSBlock**)_First;
@@ -776,13 +776,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocksTagged(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, std.CopyAssignableCursor* __unnamed003, AppFrame.HKCRSBlock** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocksTagged(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, std.RSBlockAllocator* __unnamed003, AppFrame.HKCRSBlock** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         return (AppFrame.HKCRSBlock**)((byte*)Module1.memmove(_Dest, _First, byteCount) + byteCount);
     }
 
-    internal static unsafe AppFrame.HKCModule** CopyModulesTagged(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Dest, std.CopyAssignableIterator* __unnamed003, AppFrame.HKCModule** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe AppFrame.HKCModule** CopyModulesTagged(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Dest, std.ModuleAllocator* __unnamed003, AppFrame.HKCModule** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         return (AppFrame.HKCModule**)((byte*)Module1.memmove(_Dest, _First, byteCount) + byteCount);
@@ -932,7 +932,7 @@ internal partial class Module1
         if (*(int*)vector != 0)
         {
             Module1.OrphanAll((std._Container_base0*)vector);
-            Module1.DestroyVertexRange((stored_vertex*)*(int*)vector, (stored_vertex*)*(int*)((byte*)vector + 4), (std.CopyAssignableTag*)((byte*)vector + 12), default(std._Nonscalar_ptr_iterator_tag));
+            Module1.DestroyVertexRange((stored_vertex*)*(int*)vector, (stored_vertex*)*(int*)((byte*)vector + 4), (std.VertexAllocator*)((byte*)vector + 12), default(std._Nonscalar_ptr_iterator_tag));
             Module1.delete((void*)*(int*)vector);
         }
         *(int*)vector = 0;
@@ -999,7 +999,7 @@ internal partial class Module1
         if (*(int*)vector != 0)
         {
             Module1.OrphanAll((std._Container_base0*)vector);
-            Module1.DestroyVertexRange((stored_vertex*)*(int*)vector, (stored_vertex*)*(int*)((byte*)vector + 4), (std.CopyAssignableTag*)((byte*)vector + 12), default(std._Nonscalar_ptr_iterator_tag));
+            Module1.DestroyVertexRange((stored_vertex*)*(int*)vector, (stored_vertex*)*(int*)((byte*)vector + 4), (std.VertexAllocator*)((byte*)vector + 12), default(std._Nonscalar_ptr_iterator_tag));
             Module1.delete((void*)*(int*)vector);
         }
         *(int*)vector = 0;
@@ -1032,7 +1032,7 @@ internal partial class Module1
         *(int*)((byte*)vector + 8) = 0;
     }
 
-    internal static unsafe std.RSBlockStorage* InitEmptyHolder(std.RSBlockStorage* storage, std.CopyAssignableCursor* _Al)
+    internal static unsafe std.RSBlockStorage* InitEmptyHolder(std.RSBlockStorage* storage, std.RSBlockAllocator* _Al)
     {
         *(int*)storage = 0;
         *(int*)((byte*)storage + 4) = 0;
@@ -1044,7 +1044,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.CopyAssignableCursor* ReturnAllocator(std.CopyAssignableCursor* allocator)
+    internal static unsafe std.RSBlockAllocator* ReturnAllocator(std.RSBlockAllocator* allocator)
     {
         return allocator;
     }
@@ -1061,7 +1061,7 @@ internal partial class Module1
         *(int*)((byte*)buffer + 8) = 0;
     }
 
-    internal static unsafe std.SlotStorage* InitEmptyHolder(std.SlotStorage* storage, std.CopyAssignableSlot* _Al)
+    internal static unsafe std.SlotStorage* InitEmptyHolder(std.SlotStorage* storage, std.PatternAllocator* _Al)
     {
         *(int*)storage = 0;
         *(int*)((byte*)storage + 4) = 0;
@@ -1073,7 +1073,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.CopyAssignableSlot* ReturnAllocator(std.CopyAssignableSlot* allocator)
+    internal static unsafe std.PatternAllocator* ReturnAllocator(std.PatternAllocator* allocator)
     {
         return allocator;
     }
@@ -1091,7 +1091,7 @@ internal partial class Module1
         return allocator;
     }
 
-    internal static unsafe std.VertexStorage* InitEmptyHolder(std.VertexStorage* storage, std.CopyAssignableTag* _Al)
+    internal static unsafe std.VertexStorage* InitEmptyHolder(std.VertexStorage* storage, std.VertexAllocator* _Al)
     {
         *(int*)storage = 0;
         *(int*)((byte*)storage + 4) = 0;
@@ -1099,7 +1099,7 @@ internal partial class Module1
         return storage;
     }
 
-    internal static unsafe std.CopyAssignableTag* ReturnAllocator(std.CopyAssignableTag* allocator)
+    internal static unsafe std.VertexAllocator* ReturnAllocator(std.VertexAllocator* allocator)
     {
         return allocator;
     }

@@ -7,7 +7,7 @@ internal partial class Module1
 	/// The four bytes are copied one at a time into _Pdest. A null _Pdest writes nothing and is not
 	/// an error.
 	/// </summary>
-	internal unsafe static void CopyElementChecked(std.Allocator2* _Alval, osg.ColorBytes* _Pdest, osg.ColorBytes* _Src)
+	internal unsafe static void CopyElementChecked(std.ColorBytesAllocator* _Alval, osg.ColorBytes* _Pdest, osg.ColorBytes* _Src)
 	{
 		osg.ColorBytes* ptr = _Pdest;
 		bool flag = false;
@@ -42,7 +42,7 @@ internal partial class Module1
 	/// This method behaves the same as CopyElementChecked: a null _Pdest skips the copy, and
 	/// cleanup runs only if the copy throws.
 	/// </summary>
-	internal unsafe static void AssignElementChecked(std.Allocator2* _Alval, osg.ColorBytes* _Pdest, osg.ColorBytes* _Src)
+	internal unsafe static void AssignElementChecked(std.ColorBytesAllocator* _Alval, osg.ColorBytes* _Pdest, osg.ColorBytes* _Src)
 	{
 		void* ptr = _Pdest;
 		osg.ColorBytes* ptr2 = _Pdest;
@@ -71,16 +71,16 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static osg.ColorBytes* CopyRangeWithAllocator(std.ByteBuffer* a, osg.ColorBytes* _First, osg.ColorBytes* _Last, osg.ColorBytes* _Ptr)
+	internal unsafe static osg.ColorBytes* CopyRangeWithAllocator(std.ColorBytesVector* a, osg.ColorBytes* _First, osg.ColorBytes* _Last, osg.ColorBytes* _Ptr)
 	{
 		// The allocator passed on is the one stored at +12 of the buffer.
-		return CopyColorBytesTagged(_First, _Last, _Ptr, (std.Allocator2*)((byte*)a + 12), 0, default(std._Nonscalar_ptr_iterator_tag));
+		return CopyColorBytesTagged(_First, _Last, _Ptr, (std.ColorBytesAllocator*)((byte*)a + 12), 0, default(std._Nonscalar_ptr_iterator_tag));
 	}
 
 	/// <summary>
 	/// A null _Ptr is a no-op. Otherwise the four bytes of _Val are copied in place.
 	/// </summary>
-	internal unsafe static void AssignElementAt(std.Allocator2* a, osg.ColorBytes* _Ptr, osg.ColorBytes* _Val)
+	internal unsafe static void AssignElementAt(std.ColorBytesAllocator* a, osg.ColorBytes* _Ptr, osg.ColorBytes* _Val)
 	{
 		void* ptr = _Ptr;
 		osg.ColorBytes* ptr2 = _Ptr;
@@ -117,7 +117,7 @@ internal partial class Module1
 	/// <summary>
 	/// This has the same null-skip and copy-failure cleanup as the other checked element copies.
 	/// </summary>
-	internal unsafe static void AssignValueChecked(std.Allocator2* a, osg.ColorBytes* _Ptr, osg.ColorBytes* _Val)
+	internal unsafe static void AssignValueChecked(std.ColorBytesAllocator* a, osg.ColorBytes* _Ptr, osg.ColorBytes* _Val)
 	{
 		osg.ColorBytes* ptr = _Ptr;
 		bool flag = false;
@@ -150,7 +150,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static osg.ColorBytes* CopyRangeUnchecked(osg.ColorBytes* _First, osg.ColorBytes* _Last, osg.ColorBytes* _Dest, std.Allocator2* _Al)
+	internal unsafe static osg.ColorBytes* CopyRangeUnchecked(osg.ColorBytes* _First, osg.ColorBytes* _Last, osg.ColorBytes* _Dest, std.ColorBytesAllocator* _Al)
 	{
 		return CopyColorBytesTagged(_First, _Last, _Dest, _Al, 0, default(std._Nonscalar_ptr_iterator_tag));
 	}
@@ -195,7 +195,7 @@ internal partial class Module1
 	/// <summary>
 	/// This is the same guarded four-byte copy as CopyElementChecked.
 	/// </summary>
-	internal unsafe static void CopyElementGuarded(std.Allocator2* _Alval, osg.ColorBytes* _Pdest, osg.ColorBytes* _Src)
+	internal unsafe static void CopyElementGuarded(std.ColorBytesAllocator* _Alval, osg.ColorBytes* _Pdest, osg.ColorBytes* _Src)
 	{
 		osg.ColorBytes* ptr = _Pdest;
 		bool flag = false;
@@ -226,7 +226,7 @@ internal partial class Module1
 	/// <summary>
 	/// This is the same guarded four-byte copy, with a null _Ptr ignored.
 	/// </summary>
-	internal unsafe static void StoreElementGuarded(std.Allocator2* a, osg.ColorBytes* _Ptr, osg.ColorBytes* _Val)
+	internal unsafe static void StoreElementGuarded(std.ColorBytesAllocator* a, osg.ColorBytes* _Ptr, osg.ColorBytes* _Val)
 	{
 		osg.ColorBytes* ptr = _Ptr;
 		bool flag = false;
@@ -263,7 +263,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void FreeBlock(std.Allocator2* a, osg.ColorBytes* _Ptr, uint count)
+	internal unsafe static void FreeBlock(std.ColorBytesAllocator* a, osg.ColorBytes* _Ptr, uint count)
 	{
 		delete(_Ptr);
 	}
@@ -272,7 +272,7 @@ internal partial class Module1
 	/// The buffer is freed only when the begin pointer is non-null. All three pointers are then
 	/// reset in every case, so calling this twice frees nothing the second time.
 	/// </summary>
-	internal unsafe static void ResetVectorBase(std.ByteBuffer* a)
+	internal unsafe static void ResetVectorBase(std.ColorBytesVector* a)
 	{
 		if (*(sbyte**)a != null)
 		{
@@ -289,7 +289,7 @@ internal partial class Module1
 	/// This does the same as ResetVectorBase: it frees the storage if present, then leaves the
 	/// vector empty.
 	/// </summary>
-	internal unsafe static void ClearVectorBase(std.ByteBuffer* a)
+	internal unsafe static void ClearVectorBase(std.ColorBytesVector* a)
 	{
 		if (*(sbyte**)a != null)
 		{
@@ -389,15 +389,15 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void DestroyElement(std.Allocator2* a, osg.ColorBytes* _Ptr)
+	internal unsafe static void DestroyElement(std.ColorBytesAllocator* a, osg.ColorBytes* _Ptr)
 	{
 	}
 
-	internal unsafe static void DestroyAt(std.Allocator2* _Alval, osg.ColorBytes* _Pdest)
+	internal unsafe static void DestroyAt(std.ColorBytesAllocator* _Alval, osg.ColorBytes* _Pdest)
 	{
 	}
 
-	internal unsafe static void DestroyRange(osg.ColorBytes* _First, osg.ColorBytes* _Last, std.Allocator2* _Al, std._Nonscalar_ptr_iterator_tag tag)
+	internal unsafe static void DestroyRange(osg.ColorBytes* _First, osg.ColorBytes* _Last, std.ColorBytesAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag)
 	{
 	}
 
@@ -406,18 +406,18 @@ internal partial class Module1
 		return default(std._Nonscalar_ptr_iterator_tag);
 	}
 
-	internal unsafe static void DestroyRange(osg.ColorBytes* _First, osg.ColorBytes* _Last, std.Allocator2* _Al)
+	internal unsafe static void DestroyRange(osg.ColorBytes* _First, osg.ColorBytes* _Last, std.ColorBytesAllocator* _Al)
 	{
 	}
 
-	internal unsafe static void ClearRange(std.ByteBuffer* a, osg.ColorBytes* _First, osg.ColorBytes* _Last)
+	internal unsafe static void ClearRange(std.ColorBytesVector* a, osg.ColorBytes* _First, osg.ColorBytes* _Last)
 	{
 	}
 
 	/// <summary>
 	/// The end iterator is a copy of the pointer slot at +4 of the vector.
 	/// </summary>
-	internal unsafe static std.IteratorHolder* GetEndIterator(std.ByteBuffer* a, std.IteratorHolder* b)
+	internal unsafe static std.IteratorHolder* GetEndIterator(std.ColorBytesVector* a, std.IteratorHolder* b)
 	{
 		*(int*)b = *(int*)((byte*)a + 4);
 		return b;
@@ -438,7 +438,7 @@ internal partial class Module1
 	/// <summary>
 	/// The begin iterator is a copy of the pointer slot at +0 of the vector.
 	/// </summary>
-	internal unsafe static std.IteratorHolder* GetBeginIterator(std.ByteBuffer* a, std.IteratorHolder* b)
+	internal unsafe static std.IteratorHolder* GetBeginIterator(std.ColorBytesVector* a, std.IteratorHolder* b)
 	{
 		*(int*)b = *(int*)a;
 		return b;
@@ -446,7 +446,7 @@ internal partial class Module1
 
 	internal unsafe static void ResetInnerContainer(HKUtils.ProjectorHolder* a)
 	{
-		cul((std.ByteBuffer*)((byte*)a + 4));
+		cul((std.ColorBytesVector*)((byte*)a + 4));
 	}
 
 	/// <summary>
@@ -540,13 +540,13 @@ internal partial class Module1
 		return viewport;
 	}
 
-	internal unsafe static std.IteratorCursor* CopyIteratorFromBase(std.BaseIterator* a, std.IteratorCursor* b)
+	internal unsafe static std.IteratorCursor* CopyIteratorFromBase(std.ModuleVector* a, std.IteratorCursor* b)
 	{
 		*(int*)b = *(int*)a;
 		return b;
 	}
 
-	internal unsafe static std.IteratorCursor* GetSecondIteratorSlot(std.BaseIterator* a, std.IteratorCursor* b)
+	internal unsafe static std.IteratorCursor* GetSecondIteratorSlot(std.ModuleVector* a, std.IteratorCursor* b)
 	{
 		*(int*)b = *(int*)((byte*)a + 4);
 		return b;
@@ -579,22 +579,22 @@ internal partial class Module1
 		return *(sbyte**)a != *(sbyte**)_Right;
 	}
 
-	internal unsafe static std.CopyAssignableIterator* AssignOperatorIterator(std.CopyAssignableIterator* a, std.CopyAssignableIterator* b)
+	internal unsafe static std.ModuleAllocator* AssignOperatorIterator(std.ModuleAllocator* a, std.ModuleAllocator* b)
 	{
 		return a;
 	}
 
-	internal unsafe static std.CopyAssignableMarker* AssignOperatorMarker(std.CopyAssignableMarker* a, std.CopyAssignableMarker* b)
+	internal unsafe static std.CodeWordAllocator* AssignOperatorMarker(std.CodeWordAllocator* a, std.CodeWordAllocator* b)
 	{
 		return a;
 	}
 
-	internal unsafe static std.CopyAssignableCursor* AssignOperatorCursor(std.CopyAssignableCursor* a, std.CopyAssignableCursor* b)
+	internal unsafe static std.RSBlockAllocator* AssignOperatorCursor(std.RSBlockAllocator* a, std.RSBlockAllocator* b)
 	{
 		return a;
 	}
 
-	internal unsafe static std.CopyAssignableSlot* AssignOperatorSlot(std.CopyAssignableSlot* a, std.CopyAssignableSlot* b)
+	internal unsafe static std.PatternAllocator* AssignOperatorSlot(std.PatternAllocator* a, std.PatternAllocator* b)
 	{
 		return a;
 	}
@@ -637,7 +637,7 @@ internal partial class Module1
 		return a;
 	}
 
-	internal unsafe static std.CopyAssignableTag* AssignOperatorTag(std.CopyAssignableTag* a, std.CopyAssignableTag* b)
+	internal unsafe static std.VertexAllocator* AssignOperatorTag(std.VertexAllocator* a, std.VertexAllocator* b)
 	{
 		return a;
 	}

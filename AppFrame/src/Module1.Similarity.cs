@@ -201,23 +201,23 @@ internal partial class Module1
     }
 
     // STL and boost template code linked into the original, declared with no DllImport: a call throws.
-    internal static extern unsafe cv.Mat* CopyMatsTagged(cv.Mat* first, cv.Mat* last, cv.Mat* dest, std.ei* al, uint p4, std._Nonscalar_ptr_iterator_tag tag);
+    internal static extern unsafe cv.Mat* CopyMatsTagged(cv.Mat* first, cv.Mat* last, cv.Mat* dest, std.MatAllocator* al, uint p4, std._Nonscalar_ptr_iterator_tag tag);
     internal static extern unsafe void dle(std.im* a);
     internal static extern unsafe void dnm(std.io* a, std.io* right);
     internal static extern unsafe void dql(boost.detail.hy.config.rand_stored_vertex* a, boost.detail.hy.config.rand_stored_vertex* b);
-    internal static extern unsafe void FillVerticesTagged(boost.detail.hy.config.stored_vertex* first, uint count, boost.detail.hy.config.stored_vertex* value, std.CopyAssignableTag* al, uint p4, std._Nonscalar_ptr_iterator_tag tag);
+    internal static extern unsafe void FillVerticesTagged(boost.detail.hy.config.stored_vertex* first, uint count, boost.detail.hy.config.stored_vertex* value, std.VertexAllocator* al, uint p4, std._Nonscalar_ptr_iterator_tag tag);
     internal static extern unsafe std.ip._Node* dsq(std.iq* a, boost.detail.ir* value);
     internal static extern unsafe void dtg(AppFrame.HKCCodeWord** first, AppFrame.HKCCodeWord** last, AppFrame.HKCCodeWord.Priority_GreatThan pred, uint p3, uint p4);
     internal static extern unsafe void dth(AppFrame.HKCCodeWord** first, AppFrame.HKCCodeWord** last, AppFrame.HKCCodeWord.Priority_GreatThan pred);
     internal static extern unsafe void dti(AppFrame.HKCCodeWord** first, AppFrame.HKCCodeWord** last, AppFrame.HKCCodeWord.Priority_GreatThan pred, uint p3);
-    internal static extern unsafe boost.detail.hy.config.stored_vertex* CopyVerticesTagged(boost.detail.hy.config.stored_vertex* first, boost.detail.hy.config.stored_vertex* last, boost.detail.hy.config.stored_vertex* dest, std.CopyAssignableTag* al, uint p4, std._Nonscalar_ptr_iterator_tag tag);
+    internal static extern unsafe boost.detail.hy.config.stored_vertex* CopyVerticesTagged(boost.detail.hy.config.stored_vertex* first, boost.detail.hy.config.stored_vertex* last, boost.detail.hy.config.stored_vertex* dest, std.VertexAllocator* al, uint p4, std._Nonscalar_ptr_iterator_tag tag);
     internal static extern unsafe void dtx(std.io* a, std.ly* result, boost.detail.ir* value, bool p3);
     internal static extern unsafe std.gv* dub(std.io* a, std.gv* result, bool addLeft, std.ip._Node* where, std.ip._Node* node);
     internal static extern unsafe void dui(std.iv* a);
     internal static extern unsafe void dur(AppFrame.HKCCodeWord** first, AppFrame.HKCCodeWord** mid, AppFrame.HKCCodeWord** last, AppFrame.HKCCodeWord.Priority_GreatThan pred);
     internal static extern unsafe void duw(AppFrame.HKCCodeWord** first, int hole, int top, AppFrame.HKCCodeWord** value, AppFrame.HKCCodeWord.Priority_GreatThan pred);
-    internal static extern unsafe void dwr(std.BaseIterator* a);
-    internal static extern unsafe void ReserveVector(std.BaseIterator* a, uint count);
+    internal static extern unsafe void dwr(std.ModuleVector* a);
+    internal static extern unsafe void ReserveVector(std.ModuleVector* a, uint count);
     internal static extern unsafe void dyn(std.hd* a);
     internal static extern unsafe void ezx(std.pw* a, std.pw* right, uint pos, uint count);
     internal static extern unsafe void fam(std.rx* a, uint p1, int p2, uint p3);
@@ -231,7 +231,7 @@ internal partial class Module1
     internal static extern unsafe std.ByteString* AllocateStringArray(uint count, int hint);
     internal static extern unsafe std.TreeNodeTraits._Node* AllocateTreeNodeArray(uint count, int hint);
     internal static extern unsafe std.ValueNode* AllocateValueNodeArray(uint count, int hint);
-    internal static extern unsafe void FillMatsTagged(cv.Mat* first, uint count, cv.Mat* value, std.ei* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
+    internal static extern unsafe void FillMatsTagged(cv.Mat* first, uint count, cv.Mat* value, std.MatAllocator* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
     internal static extern unsafe void FillValuesTagged(std.ValueNode* first, uint count, std.ValueNode* value, std.ValueAllocator* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
     internal static extern unsafe std.HashNode._Node* AllocateHashNodeArray(uint count, void* hint);
     internal static extern unsafe std.ListAllocator._Node* AllocateListNodeArray(uint count, void* hint);
@@ -240,7 +240,7 @@ internal partial class Module1
     internal static extern unsafe std.ByteString* AssignString(std.ByteString* text, std.ByteString* right, uint pos, uint count);
     internal static extern unsafe void AssignVectorCount(std.Vector* vector, uint count, std.HashIterator* value);
     internal static extern unsafe int CompareTo(std.ByteString* left, uint pos, uint count, sbyte* right, uint rightSize);
-    internal static extern unsafe std.ByteString* CopyStringsTagged(std.ByteString* first, std.ByteString* last, std.ByteString* dest, std.Allocator3* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
+    internal static extern unsafe std.ByteString* CopyStringsTagged(std.ByteString* first, std.ByteString* last, std.ByteString* dest, std.StringAllocator* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
     internal static extern unsafe std.ValueNode* CopyValuesTagged(std.ValueNode* first, std.ValueNode* last, std.ValueNode* dest, std.ValueAllocator* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
     internal static extern unsafe std.HashIterator* CopyVectorRangeTagged(std.HashIterator* first, std.HashIterator* last, std.HashIterator* dest, std.VectorAllocator* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
     internal static extern unsafe void DestroyHashTable(std.HashTable* table);

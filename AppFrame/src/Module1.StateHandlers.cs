@@ -374,13 +374,13 @@ internal partial class Module1
   /// These copy the range's first (offset 0) or second (offset 4) int into an iterator slot; no
   /// bounds are checked.
   /// </summary>
-  internal static unsafe IntIterator* LoadFirstValue(IntRange* range, IntIterator* result)
+  internal static unsafe IntIterator* LoadFirstValue(IntVector* range, IntIterator* result)
   {
     *(int*) result = *(int*) range;
     return result;
   }
 
-  internal static unsafe IntIterator* LoadSecondValue(IntRange* range, IntIterator* result)
+  internal static unsafe IntIterator* LoadSecondValue(IntVector* range, IntIterator* result)
   {
     *(int*) result = *(int*) ((IntPtr) range + 4);
     return result;
@@ -507,7 +507,7 @@ internal partial class Module1
   /// The buffer's first field is a pointer to 4-byte RGBA elements, so position 5 addresses byte 20
   /// of that storage.
   /// </summary>
-  internal static unsafe ColorBytes* GetElementAt(ByteBuffer* buffer, uint _Pos) => (ColorBytes*) ((int) (_Pos * 4U) + *(int*) buffer);
+  internal static unsafe ColorBytes* GetElementAt(ColorBytesVector* buffer, uint _Pos) => (ColorBytes*) ((int) (_Pos * 4U) + *(int*) buffer);
 
   internal static unsafe byte GetAlphaByte(ColorBytes* color) => *(byte*) ((IntPtr) color + 3);
 
@@ -607,7 +607,7 @@ internal partial class Module1
   /// The destination's three pointers are zeroed before the move, so the move's free step sees an
   /// empty buffer and nothing is released twice.
   /// </summary>
-  internal static unsafe IntVector* MoveConstructVector(IntVector* vector, IntVector* _Right)
+  internal static unsafe Vector3Vector* MoveConstructVector(Vector3Vector* vector, Vector3Vector* _Right)
   {
     *(int*) vector = 0;
     *(int*) ((IntPtr) vector + 4) = 0;
@@ -620,7 +620,7 @@ internal partial class Module1
   /// The layout is three 32-bit pointers: first at 0, last at 4, end of storage at 8. After this
   /// call all three are zero, so calling it again is harmless.
   /// </summary>
-  internal static unsafe void FreeVectorBuffer(IntVector* vector)
+  internal static unsafe void FreeVectorBuffer(Vector3Vector* vector)
   {
     if (*(int*) vector != 0)
     {
@@ -635,13 +635,13 @@ internal partial class Module1
   /// <summary>
   /// Elements are 24 bytes, three doubles each, so position 2 is byte 48 from the start.
   /// </summary>
-  internal static unsafe Vector3* GetVectorElementAt(IntVector* vector, uint _Pos) => (Vector3*) ((int) (_Pos * 24U) + *(int*) vector);
+  internal static unsafe Vector3* GetVectorElementAt(Vector3Vector* vector, uint _Pos) => (Vector3*) ((int) (_Pos * 24U) + *(int*) vector);
 
   /// <summary>
   /// Self-move returns early; without this check the buffer would be freed and then adopted. The
   /// source is left empty and owns nothing afterwards.
   /// </summary>
-  internal static unsafe void MoveAssignVector(IntVector* vector, IntVector* _Right)
+  internal static unsafe void MoveAssignVector(Vector3Vector* vector, Vector3Vector* _Right)
   {
     if (vector == _Right)
       return;
@@ -662,7 +662,7 @@ internal partial class Module1
     *(int*) ((IntPtr) _Right + 8) = 0;
   }
 
-  internal static unsafe void ClearVectorBuffer(IntVector* vector)
+  internal static unsafe void ClearVectorBuffer(Vector3Vector* vector)
   {
     if (*(int*) vector != 0)
     {
@@ -674,7 +674,7 @@ internal partial class Module1
     *(int*) ((IntPtr) vector + 8) = 0;
   }
 
-  internal static unsafe ne* InitEmptyVector(ne* vector, ByteAllocator* _Al)
+  internal static unsafe ne* InitEmptyVector(ne* vector, Vector3Allocator* _Al)
   {
     *(int*) vector = 0;
     *(int*) ((IntPtr) vector + 4) = 0;
@@ -687,13 +687,13 @@ internal partial class Module1
   }
 
   [SpecialName]
-  internal static unsafe ByteAllocator* IdentityAllocator(ByteAllocator* allocator, ByteAllocator* other) => allocator;
+  internal static unsafe Vector3Allocator* IdentityAllocator(Vector3Allocator* allocator, Vector3Allocator* other) => allocator;
 
   /// <summary>
   /// When _Val points into this vector's own storage, its index is saved first, because growing can
   /// move the buffer and leave _Val dangling. The copy is then re-read from the new storage.
   /// </summary>
-  internal static unsafe void PushBackElement(IntVector* vector, Vector3* _Val)
+  internal static unsafe void PushBackElement(Vector3Vector* vector, Vector3* _Val)
   {
     uint last = (uint) *(int*) ((IntPtr) vector + 4);
     bool inside = (uint) _Val < last && (uint) *(int*) vector <= (uint) _Val;
@@ -748,25 +748,25 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe ElementIterator* GetVectorBeginIter(IntVector* vector, ElementIterator* result)
+  internal static unsafe ElementIterator* GetVectorBeginIter(Vector3Vector* vector, ElementIterator* result)
   {
     *(int*) result = *(int*) vector;
     return result;
   }
 
-  internal static unsafe ElementIterator* GetVectorEndIter(IntVector* vector, ElementIterator* result)
+  internal static unsafe ElementIterator* GetVectorEndIter(Vector3Vector* vector, ElementIterator* result)
   {
     *(int*) result = *(int*) ((IntPtr) vector + 4);
     return result;
   }
 
-  internal static unsafe ByteAllocator* GetAllocator(IntVector* vector, ByteAllocator* result) => result;
+  internal static unsafe Vector3Allocator* GetAllocator(Vector3Vector* vector, Vector3Allocator* result) => result;
 
-  internal static unsafe void NoOpRangeDelete(IntVector* vector, Vector3* _First, Vector3* _Last)
+  internal static unsafe void NoOpRangeDelete(Vector3Vector* vector, Vector3* _First, Vector3* _Last)
   {
   }
 
-  internal static unsafe void DeallocateElement(ByteAllocator* allocator, Vector3* _Ptr, uint count) => Module1.delete(_Ptr);
+  internal static unsafe void DeallocateElement(Vector3Allocator* allocator, Vector3* _Ptr, uint count) => Module1.delete(_Ptr);
 
   internal static unsafe Vector3* GetIteratorPointer(ElementIterator* iter) => (Vector3*) *(int*) iter;
 
@@ -780,12 +780,12 @@ internal partial class Module1
   internal static unsafe bool IsIteratorNotEqual(ElementRawIterator* iter, ElementRawIterator* _Right) => *(int*) iter != *(int*) _Right;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool IsPointerInRange(IntVector* vector, Vector3* _Ptr)
+  internal static unsafe bool IsPointerInRange(Vector3Vector* vector, Vector3* _Ptr)
   {
     return !((uint) _Ptr >= (uint) *(int*) ((IntPtr) vector + 4)) && !((uint) *(int*) vector > (uint) _Ptr);
   }
 
-  internal static unsafe void NoOpRangeFill(IntVector* vector, Vector3* first, Vector3* last)
+  internal static unsafe void NoOpRangeFill(Vector3Vector* vector, Vector3* first, Vector3* last)
   {
   }
 
@@ -810,21 +810,21 @@ internal partial class Module1
   /// Capacity and size are byte spans divided by 24. For example, a span of 240 bytes gives 10
   /// elements.
   /// </summary>
-  internal static unsafe uint GetVectorCapacity(IntVector* vector) => (uint) ((*(int*) ((IntPtr) vector + 8) - *(int*) vector) / 24);
+  internal static unsafe uint GetVectorCapacity(Vector3Vector* vector) => (uint) ((*(int*) ((IntPtr) vector + 8) - *(int*) vector) / 24);
 
-  internal static unsafe uint GetVectorSize(IntVector* vector) => (uint) ((*(int*) ((IntPtr) vector + 4) - *(int*) vector) / 24);
+  internal static unsafe uint GetVectorSize(Vector3Vector* vector) => (uint) ((*(int*) ((IntPtr) vector + 4) - *(int*) vector) / 24);
 
   /// <summary>
   /// 178956970 is the 32-bit address range divided by the 24-byte element size, and it is the
   /// ceiling used for all growth.
   /// </summary>
-  internal static unsafe uint GetMaxVectorSize(IntVector* vector) => 178956970U;
+  internal static unsafe uint GetMaxVectorSize(Vector3Vector* vector) => 178956970U;
 
   /// <summary>
   /// Capacity grows by half. Capacity 10 becomes 15, or _Count when that is larger: 10 with _Count
   /// 20 gives 20. If adding half would pass the ceiling, the grown value is 0, so _Count decides.
   /// </summary>
-  internal static unsafe uint GetGrowthCapacity(IntVector* vector, uint _Count)
+  internal static unsafe uint GetGrowthCapacity(Vector3Vector* vector, uint _Count)
   {
     uint capacity = (uint) ((*(int*) ((IntPtr) vector + 8) - *(int*) vector) / 24);
     uint half = capacity >> 1;
@@ -845,14 +845,14 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe Vector3* AllocateElements(ByteAllocator* allocator, uint _Count) => Module1.AllocateVector3Array(_Count, 0);
+  internal static unsafe Vector3* AllocateElements(Vector3Allocator* allocator, uint _Count) => Module1.AllocateVector3Array(_Count, 0);
 
-  internal static unsafe uint GetMaxAllocatableCount(ByteAllocator* allocator) => 178956970U;
+  internal static unsafe uint GetMaxAllocatableCount(Vector3Allocator* allocator) => 178956970U;
 
-  internal static unsafe IntVector* PassThroughAddress(IntVector* _Arg) => _Arg;
+  internal static unsafe Vector3Vector* PassThroughAddress(Vector3Vector* _Arg) => _Arg;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool AlwaysFalse(ByteAllocator* _Left, ByteAllocator* _Right) => false;
+  internal static unsafe bool AlwaysFalse(Vector3Allocator* _Left, Vector3Allocator* _Right) => false;
 
   internal static unsafe Vector3* PassThroughPointer(Vector3* _Arg) => _Arg;
 
@@ -862,7 +862,7 @@ internal partial class Module1
   /// Copies three doubles into the slot; a null destination is skipped. The slot is released only
   /// when the copy does not complete.
   /// </summary>
-  internal static unsafe void ConstructElementAt(ByteAllocator* _Alval, Vector3* _Pdest, Vector3* _Src)
+  internal static unsafe void ConstructElementAt(Vector3Allocator* _Alval, Vector3* _Pdest, Vector3* _Src)
   {
     Vector3* buf = _Pdest;
     bool constructed = false;
@@ -883,7 +883,7 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe void DestroyRange(Vector3* _First, Vector3* _Last, ByteAllocator* _Al)
+  internal static unsafe void DestroyRange(Vector3* _First, Vector3* _Last, Vector3Allocator* _Al)
   {
   }
 
@@ -907,13 +907,13 @@ internal partial class Module1
     return dest;
   }
 
-  internal static unsafe Vector3* UninitCopyRangeAt(IntVector* vector, Vector3* _First, Vector3* _Last, Vector3* _Ptr)
+  internal static unsafe Vector3* UninitCopyRangeAt(Vector3Vector* vector, Vector3* _First, Vector3* _Last, Vector3* _Ptr)
   {
     // The allocator is taken from byte 12 of the vector object, past its three pointers.
-    return CopyVector3Tagged(_First, _Last, _Ptr, (ByteAllocator*) ((IntPtr) vector + 12), 0, new _Nonscalar_ptr_iterator_tag());
+    return CopyVector3Tagged(_First, _Last, _Ptr, (Vector3Allocator*) ((IntPtr) vector + 12), 0, new _Nonscalar_ptr_iterator_tag());
   }
 
-  internal static unsafe void ConstructElement(ByteAllocator* allocator, Vector3* _Ptr, Vector3* _Val)
+  internal static unsafe void ConstructElement(Vector3Allocator* allocator, Vector3* _Ptr, Vector3* _Val)
   {
     Vector3* buf = _Ptr;
     bool constructed = false;
@@ -935,11 +935,11 @@ internal partial class Module1
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool AlwaysTrue(ByteAllocator* left, ByteAllocator* right) => true;
+  internal static unsafe bool AlwaysTrue(Vector3Allocator* left, Vector3Allocator* right) => true;
 
   internal static unsafe _Nonscalar_ptr_iterator_tag CreateIteratorTag(Vector3* first, Vector3* last) => new _Nonscalar_ptr_iterator_tag();
 
-  internal static unsafe void DestroyRange(Vector3* _First, Vector3* _Last, ByteAllocator* _Al, _Nonscalar_ptr_iterator_tag tag)
+  internal static unsafe void DestroyRange(Vector3* _First, Vector3* _Last, Vector3Allocator* _Al, _Nonscalar_ptr_iterator_tag tag)
   {
   }
 
@@ -964,7 +964,7 @@ internal partial class Module1
     return _Dest;
   }
 
-  internal static unsafe Vector3* UninitCopyRange(Vector3* _First, Vector3* _Last, Vector3* _Dest, ByteAllocator* _Al)
+  internal static unsafe Vector3* UninitCopyRange(Vector3* _First, Vector3* _Last, Vector3* _Dest, Vector3Allocator* _Al)
   {
     return CopyVector3Tagged(_First, _Last, _Dest, _Al, 0, new _Nonscalar_ptr_iterator_tag());
   }
@@ -978,7 +978,7 @@ internal partial class Module1
     return target;
   }
 
-  internal static unsafe void NoOpDeallocate(ByteAllocator* _Alval, Vector3* _Pdest)
+  internal static unsafe void NoOpDeallocate(Vector3Allocator* _Alval, Vector3* _Pdest)
   {
   }
 
@@ -994,7 +994,7 @@ internal partial class Module1
 
   internal static unsafe Vector3* GetNullElement(Vector3* element) => (Vector3*) null;
 
-  internal static unsafe void NoOpFreeElement(ByteAllocator* allocator, Vector3* _Ptr)
+  internal static unsafe void NoOpFreeElement(Vector3Allocator* allocator, Vector3* _Ptr)
   {
   }
 

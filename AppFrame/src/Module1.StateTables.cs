@@ -236,24 +236,24 @@ internal partial class Module1
     }
 
     internal static extern unsafe HKCColorTable_GRAY* ConstructGrayColorTable(HKCColorTable_GRAY* a);
-    internal static extern unsafe osg.ColorBytes* CopyColorBytesTagged(osg.ColorBytes* first, osg.ColorBytes* last, osg.ColorBytes* dest, std.Allocator2* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
-    internal static extern unsafe void cul(std.ByteBuffer* a);
+    internal static extern unsafe osg.ColorBytes* CopyColorBytesTagged(osg.ColorBytes* first, osg.ColorBytes* last, osg.ColorBytes* dest, std.ColorBytesAllocator* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
+    internal static extern unsafe void cul(std.ColorBytesVector* a);
     internal static extern unsafe void cyd(AppFrame.HKCPattern* a);
     internal static extern unsafe void ReserveVector(std.PatternVector* a, uint count);
     internal static extern unsafe AppFrame.HKCPattern** AllocatePatternPointerArray(uint count, void* hint);
     internal static extern unsafe int* AllocateIntArray(uint count, void* hint);
     internal static extern unsafe Vector3* AllocateVector3Array(uint count, int hint);
-    internal static extern unsafe void ReserveVector(std.IntRange* a, uint count);
+    internal static extern unsafe void ReserveVector(std.IntVector* a, uint count);
     internal static extern unsafe void ReserveVector(std.MatVector* a, uint count);
     internal static extern unsafe void ReserveVector(std.CodeWordPointerVector* a, uint count);
     internal static extern unsafe void dgv(boost.ScopedHandleBase* a);
-    internal static extern unsafe void ReserveVector(IntVector* a, uint count);
-    internal static extern unsafe Vector3* CopyVector3Tagged(Vector3* first, Vector3* last, Vector3* dest, ByteAllocator* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
+    internal static extern unsafe void ReserveVector(Vector3Vector* a, uint count);
+    internal static extern unsafe Vector3* CopyVector3Tagged(Vector3* first, Vector3* last, Vector3* dest, Vector3Allocator* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
     internal static extern unsafe AppFrame.HKCModule** AllocateModuleArray(uint count, void* hint);
     internal static extern unsafe AppFrame.HKCRSBlock** AllocateRSBlockArray(uint count, void* hint);
     internal static extern unsafe void ConstructMat(cv.Mat* a);
     internal static extern unsafe void DestroyCodeWordMembers(AppFrame.HKCCodeWord* a);
-    internal static extern unsafe void DestroyVertexRange(stored_vertex* first, stored_vertex* last, std.CopyAssignableTag* al, std._Nonscalar_ptr_iterator_tag tag);
+    internal static extern unsafe void DestroyVertexRange(stored_vertex* first, stored_vertex* last, std.VertexAllocator* al, std._Nonscalar_ptr_iterator_tag tag);
     internal static extern unsafe void InitFlagVector(std.PatternVector* a);
     internal static extern unsafe void InitPointVector(std.PatternVector* a);
 }

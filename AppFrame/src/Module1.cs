@@ -1278,7 +1278,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static extern unsafe bool imwrite(std.ByteString* p0, cv._InputArray* p1, std.IntRange* p2);
+    internal static extern unsafe bool imwrite(std.ByteString* p0, cv._InputArray* p1, std.IntVector* p2);
 
     [DllImport("OPENCV_413_X86/opencv_world413_x86.dll", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]

@@ -296,11 +296,11 @@ namespace std
     {
     }
 
-    public struct Allocator2
+    public struct ColorBytesAllocator
     {
     }
 
-    public struct Allocator3
+    public struct StringAllocator
     {
     }
 
@@ -316,7 +316,7 @@ namespace std
     {
     }
 
-    public struct BaseIterator
+    public struct ModuleVector
     {
     }
 
@@ -324,7 +324,7 @@ namespace std
     {
     }
 
-    public struct ByteBuffer
+    public struct ColorBytesVector
     {
     }
 
@@ -336,15 +336,15 @@ namespace std
     {
     }
 
-    public struct CopyAssignableCursor
+    public struct RSBlockAllocator
     {
     }
 
-    public struct CopyAssignableIterator
+    public struct ModuleAllocator
     {
     }
 
-    public struct CopyAssignableMarker
+    public struct CodeWordAllocator
     {
     }
 
@@ -352,7 +352,7 @@ namespace std
     {
     }
 
-    public struct CopyAssignableTag
+    public struct VertexAllocator
     {
     }
 
@@ -419,7 +419,7 @@ namespace std
     {
     }
 
-    public struct IntRange
+    public struct IntVector
     {
     }
 
@@ -593,7 +593,7 @@ namespace std
     {
     }
 
-    public struct ei
+    public struct MatAllocator
     {
     }
 
@@ -835,7 +835,7 @@ namespace cv
     }
 }
 
-public struct ByteAllocator
+public struct Vector3Allocator
 {
 }
 
@@ -935,7 +935,7 @@ public struct IntIteratorAlt
 {
 }
 
-public struct IntVector
+public struct Vector3Vector
 {
 }
 

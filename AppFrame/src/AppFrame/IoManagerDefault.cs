@@ -67,7 +67,7 @@ namespace AppFrame
 			std.ByteString* path = Module1.MakeString(filePath);
 			cv._InputArray* input = (cv._InputArray*)Module1.calloc(1u, 16u);
 			cv.Mat* colour = (cv.Mat*)Module1.calloc(1u, 56u);
-			std.IntRange* noParams = (std.IntRange*)Module1.calloc(1u, 12u);
+			std.IntVector* noParams = (std.IntVector*)Module1.calloc(1u, 12u);
 			try
 			{
 				if (!video)
