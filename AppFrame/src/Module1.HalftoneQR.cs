@@ -243,7 +243,7 @@ internal partial class Module1
             outW = io.New_Size.Width;
             outH = io.New_Size.Height;
         }
-        Module1.CreateMat(result, outH, outW, 0);
+        Module1.CreateMat(result, outH, outW, CV_8UC1);
         byte* pixels = (byte*)*(int*)((byte*)result + 16);
         int step = *(int*)((byte*)result + 48);
         for (int y = 0; y < outH; y++)
@@ -291,7 +291,7 @@ internal partial class Module1
         {
             item.Param.ZBar.estimatedReliability = Module1.EstimateReliability(cells, n, item.Param.PDB.PSize, item.Param.QRCode.Text, item.Param.ZBar);
         }
-        Module1.CreateMat(code, n, n, 0);
+        Module1.CreateMat(code, n, n, CV_8UC1);
         byte* pixels = (byte*)*(int*)((byte*)code + 16);
         int step = *(int*)((byte*)code + 48);
         for (int i = 0; i < n * n; i++)

@@ -15,7 +15,7 @@ internal partial class Module1
     {
         *(int*)a = 0;
         Module1.InitTextureParams((TelriTix.HKCTexParam*)((byte*)a + 4));
-        *(int*)((byte*)a + 28) = 1;
+        *(int*)((byte*)a + 28) = (int)TelriTix.HKEColorT.COLOR;
         *(sbyte*)((byte*)a + 32) = 0;
         *(sbyte*)((byte*)a + 33) = 1;
         return a;

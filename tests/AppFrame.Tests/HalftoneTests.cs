@@ -23,7 +23,7 @@ namespace AppFrame.Tests
         /// <summary>A rows x cols Mat (type 0 CV_8U or 6 CV_64F) in the arena, filled row by row.</summary>
         private static cv.Mat* NewMat(int rows, int cols, int type, params double[] values)
         {
-            cv.Mat* m = (cv.Mat*)Alloc(56);
+            cv.Mat* m = (cv.Mat*)Alloc((uint)sizeof(cv.Mat));
             int* sizes = stackalloc int[] { rows, cols };
             Call("CreateMat", (IntPtr)m, 2, (IntPtr)sizes, type);
             for (int i = 0; i < values.Length; i++)

@@ -43,7 +43,7 @@ namespace AppFrame.Tests
             string file = Path.Combine(Path.GetTempPath(), "player-" + Guid.NewGuid().ToString("N") + ".avi");
             // MSVC std::string with its characters in a block of their own, as the stub reads it.
             byte[] name = System.Text.Encoding.UTF8.GetBytes(file);
-            byte* path = hk_new(24), chars = hk_new((uint)name.Length + 1), writer = hk_new(4), mat = hk_new(56);
+            byte* path = hk_new(24), chars = hk_new((uint)name.Length + 1), writer = hk_new(4), mat = hk_new((uint)sizeof(cv.Mat));
             Marshal.Copy(name, 0, (IntPtr)chars, name.Length);
             chars[name.Length] = 0;
             *(long*)path = (long)chars;
@@ -51,7 +51,7 @@ namespace AppFrame.Tests
             *(uint*)(path + 20) = (uint)Math.Max(name.Length, 16);
             ConstructVideoWriter(writer);
             Assert.Equal(1, hkcv_VideoWriter_open(writer, path, 0x47504A4D, 10.0, 32, 24, 1));
-            for (int i = 0; i < 56; i++) mat[i] = 0;
+            for (int i = 0; i < sizeof(cv.Mat); i++) mat[i] = 0;
             int* sizes = stackalloc int[] { 24, 32 };
             CreateMat(mat, 2, sizes, 16);
             byte* array = stackalloc byte[16];

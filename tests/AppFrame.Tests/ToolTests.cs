@@ -29,7 +29,7 @@ namespace AppFrame.Tests
 
         static unsafe byte* Pixel(FormEdit edit, int mat, int x, int y)
         {
-            byte* m = (byte*)edit.AppItem.Data + 56 * mat;
+            byte* m = (byte*)edit.AppItem.Data + sizeof(cv.Mat) * mat;
             return (byte*)*(int*)(m + 16) + y * *(int*)(m + 48) + x * *(int*)(m + 52);
         }
 

@@ -248,7 +248,7 @@ namespace AppFrame
         private void Form_InitComponent()
         {
             // Set check button image according to state
-            QRCVerCombo.SelectedIndex = 4; QRCECLCombo.SelectedIndex = 3;
+            QRCVerCombo.SelectedIndex = 4; QRCECLCombo.SelectedIndex = (int)HKEECL.ECL_H;
             // Image index 0 is keyed LOCK and 1 is UNLOCK in imageList1.
             QRCVerLock.ImageIndex = (QRCVerLock.Checked == false) ? 1 /* UNLOCK */ : 0 /* LOCK */;
         }

@@ -31,7 +31,7 @@ namespace AppFrame
 				return true;
 			}
 			int cells = size * size;
-			Module1.CreateMat((cv.Mat*)(database + 56), 1 << cells, cells, 0);
+			Module1.CreateMat((cv.Mat*)(database + 56), 1 << cells, cells, Module1.CV_8UC1);
 			byte* patterns = (byte*)*(int*)(database + 56 + 16);
 			int step = *(int*)(database + 56 + 48);
 			for (int pattern = 0; pattern < 1 << cells; pattern++)

@@ -72,7 +72,7 @@ namespace AppFrame
 				*(int*)((byte*)data + 4) = width;
 				*(int*)((byte*)data + 8) = (int)param.ECLvl;
 				cv.Mat* image = (cv.Mat*)((byte*)data + 96);
-				Module1.CreateMat(image, width * cell, width * cell, 0);
+				Module1.CreateMat(image, width * cell, width * cell, Module1.CV_8UC1);
 				byte* pixels = (byte*)*(int*)((byte*)image + 16);
 				int step = *(int*)((byte*)image + 48);
 				for (int y = 0; y < width * cell; y++)
