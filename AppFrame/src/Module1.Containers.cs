@@ -213,7 +213,7 @@ internal unsafe partial class Module1
         b[_Newsize] = '\0';
     }
 
-    internal static void DeallocateChars(std.sg* a, char* _Ptr, uint __unnamed001)
+    internal static void DeallocateChars(std.sg* a, char* _Ptr, uint count)
     {
         delete(_Ptr);
     }
@@ -222,7 +222,7 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static void DeallocateFloats(std.sp* a, float* _Ptr, uint __unnamed001)
+    internal static void DeallocateFloats(std.sp* a, float* _Ptr, uint count)
     {
         delete(_Ptr);
     }
@@ -311,7 +311,7 @@ internal unsafe partial class Module1
         return default(std._Scalar_ptr_iterator_tag);
     }
 
-    internal static void DestroyFloats(float* _First, float* _Last, std.sp* _Al, std._Scalar_ptr_iterator_tag __unnamed003)
+    internal static void DestroyFloats(float* _First, float* _Last, std.sp* _Al, std._Scalar_ptr_iterator_tag tag)
     {
     }
 
@@ -727,7 +727,7 @@ internal unsafe partial class Module1
         return e;
     }
 
-    internal static void DeallocateStrings(std.StringAllocator* a, std.ByteString* _Ptr, uint __unnamed001)
+    internal static void DeallocateStrings(std.StringAllocator* a, std.ByteString* _Ptr, uint count)
     {
         delete(_Ptr);
     }
@@ -768,7 +768,7 @@ internal unsafe partial class Module1
         return (std.TreeNodeTraits._Node**)((byte*)_Pnode + 4);
     }
 
-    internal static void DeallocateNodes(std.aab* a, std.TreeNodeTraits._Node* _Ptr, uint __unnamed001)
+    internal static void DeallocateNodes(std.aab* a, std.TreeNodeTraits._Node* _Ptr, uint count)
     {
         delete(_Ptr);
     }
@@ -872,7 +872,7 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static void DeallocateValues(std.ValueAllocator* a, std.ValueNode* _Ptr, uint __unnamed001)
+    internal static void DeallocateValues(std.ValueAllocator* a, std.ValueNode* _Ptr, uint count)
     {
         delete(_Ptr);
     }

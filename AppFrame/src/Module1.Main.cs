@@ -111,7 +111,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DeallocateBuffer(std.ModuleAllocator* allocator, AppFrame.HKCModule** _Ptr, System.UInt32 __unnamed001)
+    internal static unsafe void DeallocateBuffer(std.ModuleAllocator* allocator, AppFrame.HKCModule** _Ptr, System.UInt32 count)
     {
         Module1.delete(_Ptr);
     }
@@ -197,7 +197,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DeallocateRSBuffer(std.RSBlockAllocator* allocator, AppFrame.HKCRSBlock** _Ptr, System.UInt32 __unnamed001)
+    internal static unsafe void DeallocateRSBuffer(std.RSBlockAllocator* allocator, AppFrame.HKCRSBlock** _Ptr, System.UInt32 count)
     {
         Module1.delete(_Ptr);
     }
@@ -606,14 +606,14 @@ internal partial class Module1
     /// The tag parameter only selects this overload; the copy is the same memmove as the untagged
     /// form.
     /// </summary>
-    internal static unsafe AppFrame.HKCModule** CopyModules(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Dest, std._Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe AppFrame.HKCModule** CopyModules(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Dest, std._Scalar_ptr_iterator_tag tag)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         Module1.memmove(_Dest, _First, byteCount);
         return (AppFrame.HKCModule**)(byteCount + (byte*)_Dest);
     }
 
-    internal static unsafe AppFrame.HKCCodeWord** CopyCodeWords(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, AppFrame.HKCCodeWord** _Dest, std._Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe AppFrame.HKCCodeWord** CopyCodeWords(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, AppFrame.HKCCodeWord** _Dest, std._Scalar_ptr_iterator_tag tag)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         Module1.memmove(_Dest, _First, byteCount);
@@ -633,7 +633,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe AppFrame.HKCCodeWord** CopyCodeWordsBackward(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, AppFrame.HKCCodeWord** _Dest, std._Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe AppFrame.HKCCodeWord** CopyCodeWordsBackward(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, AppFrame.HKCCodeWord** _Dest, std._Scalar_ptr_iterator_tag tag)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         AppFrame.HKCCodeWord** ptr = (AppFrame.HKCCodeWord**)((byte*)_Dest - byteCount);
@@ -646,7 +646,7 @@ internal partial class Module1
         return default(std._Scalar_ptr_iterator_tag);
     }
 
-    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocks(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, std._Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocks(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, std._Scalar_ptr_iterator_tag tag)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         Module1.memmove(_Dest, _First, byteCount);
@@ -677,7 +677,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocksBackward(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, std._Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocksBackward(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, std._Scalar_ptr_iterator_tag tag)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         AppFrame.HKCRSBlock** ptr = (AppFrame.HKCRSBlock**)((byte*)_Dest - byteCount);
@@ -691,11 +691,11 @@ internal partial class Module1
         return (AppFrame.HKCModule**)((byte*)Module1.memmove(_Dest, _First, byteCount) + byteCount);
     }
 
-    internal static unsafe void ReleaseModuleRange(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, std.ModuleAllocator* _Al, std._Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe void ReleaseModuleRange(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, std.ModuleAllocator* _Al, std._Scalar_ptr_iterator_tag tag)
     {
     }
 
-    internal static unsafe void FillCodeWordsN(AppFrame.HKCCodeWord** _First, System.UInt32 _Count, AppFrame.HKCCodeWord** _Pval, std.CodeWordAllocator* __unnamed003, AppFrame.HKCCodeWord** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe void FillCodeWordsN(AppFrame.HKCCodeWord** _First, System.UInt32 _Count, AppFrame.HKCCodeWord** _Pval, std.CodeWordAllocator* allocator, AppFrame.HKCCodeWord** typeHint, std._Scalar_ptr_iterator_tag tag)
     {
         uint remaining = _Count;
         AppFrame.HKCCodeWord** ptr = (AppFrame.HKCCodeWord**)_First;
@@ -711,7 +711,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ReleaseRSRange(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, std.RSBlockAllocator* _Al, std._Scalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe void ReleaseRSRange(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, std.RSBlockAllocator* _Al, std._Scalar_ptr_iterator_tag tag)
     {
     }
 
@@ -720,7 +720,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe void FillRSBlocksN(AppFrame.HKCRSBlock** _First, System.UInt32 _Count, AppFrame.HKCRSBlock** _Pval, std.RSBlockAllocator* __unnamed003, AppFrame.HKCRSBlock** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe void FillRSBlocksN(AppFrame.HKCRSBlock** _First, System.UInt32 _Count, AppFrame.HKCRSBlock** _Pval, std.RSBlockAllocator* allocator, AppFrame.HKCRSBlock** typeHint, std._Scalar_ptr_iterator_tag tag)
     {
         uint remaining = _Count;
         AppFrame.HKCRSBlock** ptr = (AppFrame.HKCRSBlock**)_First;
@@ -776,13 +776,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocksTagged(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, std.RSBlockAllocator* __unnamed003, AppFrame.HKCRSBlock** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe AppFrame.HKCRSBlock** CopyRSBlocksTagged(AppFrame.HKCRSBlock** _First, AppFrame.HKCRSBlock** _Last, AppFrame.HKCRSBlock** _Dest, std.RSBlockAllocator* allocator, AppFrame.HKCRSBlock** typeHint, std._Scalar_ptr_iterator_tag tag)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         return (AppFrame.HKCRSBlock**)((byte*)Module1.memmove(_Dest, _First, byteCount) + byteCount);
     }
 
-    internal static unsafe AppFrame.HKCModule** CopyModulesTagged(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Dest, std.ModuleAllocator* __unnamed003, AppFrame.HKCModule** __unnamed004, std._Scalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe AppFrame.HKCModule** CopyModulesTagged(AppFrame.HKCModule** _First, AppFrame.HKCModule** _Last, AppFrame.HKCModule** _Dest, std.ModuleAllocator* allocator, AppFrame.HKCModule** typeHint, std._Scalar_ptr_iterator_tag tag)
     {
         uint byteCount = (uint)((byte*)_Last - (byte*)_First >> 2) * 4u;
         return (AppFrame.HKCModule**)((byte*)Module1.memmove(_Dest, _First, byteCount) + byteCount);
