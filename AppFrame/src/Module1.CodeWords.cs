@@ -714,7 +714,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static uint GetMaxSizeGy(std.gy* self)
+    internal static uint GetMaxSize(std.gy* self)
     {
         // A fixed capacity limit. It equals 0xFFFFFFFF/24 in 32-bit arithmetic, matching the
         // 24-byte element size.
@@ -727,12 +727,12 @@ internal unsafe partial class Module1
         return (uint)(*(int*)self) < (uint)(*(int*)x);
     }
 
-    internal static uint GetMaxSizeIb(std.CopyAssignableRange* self)
+    internal static uint GetMaxSize(std.CopyAssignableRange* self)
     {
         return 178956970u;
     }
 
-    internal static uint GetMaxCount(std.io* self)
+    internal static uint GetMaxSize(std.io* self)
     {
         // A fixed capacity limit. It equals 0xFFFFFFFF/8 in 32-bit arithmetic.
         return 536870911u;
@@ -743,7 +743,7 @@ internal unsafe partial class Module1
         return ((uint*)self);
     }
 
-    internal static uint GetMaxSizeIw(std.iw* self)
+    internal static uint GetMaxSize(std.iw* self)
     {
         return 536870911u;
     }

@@ -92,35 +92,35 @@ internal unsafe partial class Module1
         return (boost.exception_detail.error_info_container*)*(int*)a;
     }
 
-    internal static std.tb* InitAllocatorTb(std.tb* a, std.sg* _Al)
+    internal static std.tb* InitAllocator(std.tb* a, std.sg* _Al)
     {
         return a;
     }
 
-    internal static void ReleaseAllocatorTb(std.tb* a)
+    internal static void ReleaseAllocator(std.tb* a)
     {
     }
 
     [SpecialName]
-    internal static std.sg* CopyAllocatorSg(std.sg* a, std.sg* b)
-    {
-        return a;
-    }
-
-    [SpecialName]
-    internal static std.si* CopyAllocatorSi(std.si* a, std.si* b)
+    internal static std.sg* CopyAllocator(std.sg* a, std.sg* b)
     {
         return a;
     }
 
     [SpecialName]
-    internal static std.sk* CopyAllocatorSk(std.sk* a, std.sk* b)
+    internal static std.si* CopyAllocator(std.si* a, std.si* b)
     {
         return a;
     }
 
     [SpecialName]
-    internal static std.StringAllocator* CopyAllocator3(std.StringAllocator* a, std.StringAllocator* b)
+    internal static std.sk* CopyAllocator(std.sk* a, std.sk* b)
+    {
+        return a;
+    }
+
+    [SpecialName]
+    internal static std.StringAllocator* CopyAllocator(std.StringAllocator* a, std.StringAllocator* b)
     {
         return a;
     }
@@ -161,13 +161,13 @@ internal unsafe partial class Module1
     }
 
     [SpecialName]
-    internal static std.sr* CopyAllocatorSr(std.sr* a, std.sr* b)
+    internal static std.sr* CopyAllocator(std.sr* a, std.sr* b)
     {
         return a;
     }
 
     [SpecialName]
-    internal static std.st* CopyAllocatorSt(std.st* a, std.st* b)
+    internal static std.st* CopyAllocator(std.st* a, std.st* b)
     {
         return a;
     }
@@ -190,7 +190,7 @@ internal unsafe partial class Module1
     }
 
     [SpecialName]
-    internal static std.sv* CopyAllocatorSv(std.sv* a, std.sv* b)
+    internal static std.sv* CopyAllocator(std.sv* a, std.sv* b)
     {
         return a;
     }
@@ -622,7 +622,7 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static std.StringAllocator* InitAllocator3(std.StringAllocator* a)
+    internal static std.StringAllocator* InitAllocator(std.StringAllocator* a)
     {
         return a;
     }
@@ -633,7 +633,7 @@ internal unsafe partial class Module1
         return b;
     }
 
-    internal static std.zs* InitAllocatorZs(std.zs* a)
+    internal static std.zs* InitAllocator(std.zs* a)
     {
         return a;
     }
@@ -838,7 +838,7 @@ internal unsafe partial class Module1
     }
 
     [SpecialName]
-    internal static std.zs* AssignZs(std.zs* a, std.zs* b)
+    internal static std.zs* CopyAllocator(std.zs* a, std.zs* b)
     {
         return a;
     }
@@ -886,7 +886,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// The iterator advances by _Off elements of 56 bytes each. A negative _Off moves it back.
     /// </summary>
-    internal static std.ku* OffsetKuIterator(std.ku* a, int _Off)
+    internal static std.ku* OffsetMatIterator(std.ku* a, int _Off)
     {
         *(int*)a = *(int*)a + _Off * 56;
         return a;
@@ -930,7 +930,7 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static std.kg* OffsetKgIterator(std.kg* a, int _Off)
+    internal static std.kg* OffsetMatIterator(std.kg* a, int _Off)
     {
         *(int*)a = *(int*)a + _Off * 56;
         return a;
@@ -1189,17 +1189,17 @@ internal unsafe partial class Module1
         return *(uint*)((byte*)a + 8);
     }
 
-    internal static uint GetMaxStringSizeZw(std.zw* a)
+    internal static uint GetMaxListSize(std.zw* a)
     {
         return 536870911u;
     }
 
-    internal static uint GetMaxStringSizeZs(std.zs* a)
+    internal static uint GetAllocatorMaxSize(std.zs* a)
     {
         return 536870911u;
     }
 
-    internal static uint GetStringSizeZw(std.zw* a)
+    internal static uint GetListSize(std.zw* a)
     {
         return *(uint*)((byte*)a + 4);
     }

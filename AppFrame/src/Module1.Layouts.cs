@@ -491,9 +491,9 @@ internal partial class Module1
     /// Always runs the cleanup call first. The storage is freed only when bit 0 of flags is set.
     /// The pointer is returned either way, so after a freeing call it must not be dereferenced.
     /// </summary>
-    internal static unsafe void* ReleaseBlock(AppFrame.HKCPattern* pattern, uint flags)
+    internal static unsafe void* DestroyPattern(AppFrame.HKCPattern* pattern, uint flags)
     {
-        cyd(pattern);
+        DestroyPatternMembers(pattern);
         if ((flags & 1u) != 0u)
         {
             delete(pattern);

@@ -819,7 +819,7 @@ internal partial class Module1
     /// <summary>
     /// Reads the 32-bit word at byte offset 16 of the string object.
     /// </summary>
-    internal static unsafe System.UInt32 GetSizeField(std.ByteString* text)
+    internal static unsafe System.UInt32 GetStringSize(std.ByteString* text)
     {
         return (uint)(*(int*)((byte*)text + 16));
     }

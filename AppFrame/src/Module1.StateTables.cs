@@ -238,7 +238,7 @@ internal partial class Module1
     internal static extern unsafe HKCColorTable_GRAY* ConstructGrayColorTable(HKCColorTable_GRAY* a);
     internal static extern unsafe osg.ColorBytes* CopyColorBytesTagged(osg.ColorBytes* first, osg.ColorBytes* last, osg.ColorBytes* dest, std.ColorBytesAllocator* al, int p4, std._Nonscalar_ptr_iterator_tag tag);
     internal static extern unsafe void cul(std.ColorBytesVector* a);
-    internal static extern unsafe void cyd(AppFrame.HKCPattern* a);
+    internal static extern unsafe void DestroyPatternMembers(AppFrame.HKCPattern* a);
     internal static extern unsafe void ReserveVector(std.PatternVector* a, uint count);
     internal static extern unsafe AppFrame.HKCPattern** AllocatePatternPointerArray(uint count, void* hint);
     internal static extern unsafe int* AllocateIntArray(uint count, void* hint);
