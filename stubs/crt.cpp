@@ -140,7 +140,8 @@ EXPORT(void*, "hk_new", crt_new, (uint32_t n))
     return p;
 }
 
-// operator delete(p). The C#'s two-argument delete is placement delete, managed in Module1.StateTables.cs.
+// operator delete(p). The C#'s two-argument delete is placement delete, managed in
+// Module1.StateTables.cs.
 EXPORT(void, "hk_delete", crt_delete, (void* p)) { arenaFree(p); }
 
 EXPORT(void*, "memmove", crt_memmove, (void* d, const void* s, uint32_t n)) { return __builtin_memmove(d, s, n); }

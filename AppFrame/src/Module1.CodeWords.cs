@@ -63,8 +63,8 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Copy-constructs a Mat into storage that is already allocated. A null target constructs
-    /// nothing. The flag is set only after ConstructMat returns, so if ConstructMat throws, the finally block
-    /// releases the storage.
+    /// nothing. The flag is set only after ConstructMat returns, so if ConstructMat throws, the
+    /// finally block releases the storage.
     /// </summary>
     internal static void AssignMatWithRollback(std.MatAllocator* allocator, cv.Mat* _Ptr, cv.Mat* _Val)
     {

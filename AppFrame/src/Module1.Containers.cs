@@ -48,8 +48,8 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// OrphanAll runs before the storage is freed. All three pointers are then zeroed, so a repeated call
-    /// is a no-op.
+    /// OrphanAll runs before the storage is freed. All three pointers are then zeroed, so a
+    /// repeated call is a no-op.
     /// </summary>
     internal static void ReleaseVector(std.rr* a)
     {
@@ -259,8 +259,8 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Both words of the handle are copied. The counter at offset 4 is passed to AtomicAdd only when it
-    /// is non-zero, so an empty handle copies without touching any counter.
+    /// Both words of the handle are copied. The counter at offset 4 is passed to AtomicAdd only
+    /// when it is non-zero, so an empty handle copies without touching any counter.
     /// </summary>
     [SpecialName]
     internal static cv.tz* CopySharedHandle(cv.tz* a, cv.tz* ptr)
@@ -291,8 +291,8 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// AtomicAdd takes one from the counter only when a counter is present. A handle with a zero counter
-    /// word needs no release.
+    /// AtomicAdd takes one from the counter only when a counter is present. A handle with a zero
+    /// counter word needs no release.
     /// </summary>
     internal static void ReleaseSharedHandle(cv.tz* a)
     {

@@ -454,61 +454,61 @@ internal partial class Module1
 	/// Results therefore follow the state at the time of the call, and a current context is
 	/// required.
 	/// </summary>
-	internal unsafe static void ProjectPoint(HKUtils.HKCOGLProjector* a, double b, double c, double d, double* e)
+	internal unsafe static void ProjectPoint(HKUtils.HKCOGLProjector* projector, double objX, double objY, double objZ, double* win)
 	{
 		// These offsets (+4 viewport, +24 and +152 matrices) are the same ones that GetViewport
 		// and the matrix getters return. The cached copies are overwritten here.
-		glGetIntegerv(2978u, (int*)((byte*)a + 4));
-		glGetDoublev(2983u, (double*)((byte*)a + 24));
-		glGetDoublev(2982u, (double*)((byte*)a + 152));
-		// The window coordinates x, y and z go to e[0], e[1] and e[2], so e must have room for
-		// three doubles.
-		gluProject(b, c, d, (double*)((byte*)a + 152), (double*)((byte*)a + 24), (int*)((byte*)a + 4), e, e + 1, e + 2);
+		glGetIntegerv(2978u, (int*)((byte*)projector + 4));
+		glGetDoublev(2983u, (double*)((byte*)projector + 24));
+		glGetDoublev(2982u, (double*)((byte*)projector + 152));
+		// The window coordinates x, y and z go to win[0], win[1] and win[2], so win must have room
+		// for three doubles.
+		gluProject(objX, objY, objZ, (double*)((byte*)projector + 152), (double*)((byte*)projector + 24), (int*)((byte*)projector + 4), win, win + 1, win + 2);
 	}
 
 	/// <summary>
 	/// This is the same as the overload above, but the three outputs may point to separate
 	/// locations.
 	/// </summary>
-	internal unsafe static void ProjectPoint(HKUtils.HKCOGLProjector* a, double b, double c, double d, double* e, double* f, double* g)
+	internal unsafe static void ProjectPoint(HKUtils.HKCOGLProjector* projector, double objX, double objY, double objZ, double* winX, double* winY, double* winZ)
 	{
-		glGetIntegerv(2978u, (int*)((byte*)a + 4));
-		glGetDoublev(2983u, (double*)((byte*)a + 24));
-		glGetDoublev(2982u, (double*)((byte*)a + 152));
-		gluProject(b, c, d, (double*)((byte*)a + 152), (double*)((byte*)a + 24), (int*)((byte*)a + 4), e, f, g);
+		glGetIntegerv(2978u, (int*)((byte*)projector + 4));
+		glGetDoublev(2983u, (double*)((byte*)projector + 24));
+		glGetDoublev(2982u, (double*)((byte*)projector + 152));
+		gluProject(objX, objY, objZ, (double*)((byte*)projector + 152), (double*)((byte*)projector + 24), (int*)((byte*)projector + 4), winX, winY, winZ);
 	}
 
-	internal unsafe static void UnprojectPoint(HKUtils.HKCOGLProjector* a, double b, double c, double* d)
+	internal unsafe static void UnprojectPoint(HKUtils.HKCOGLProjector* projector, double winX, double winY, double* obj)
 	{
-		UnprojectPoint(a, b, c, d, d + 1, d + 2);
-	}
-
-	/// <summary>
-	/// A window position on the near plane; the object coordinates go to e, f and g.
-	/// </summary>
-	internal unsafe static void UnprojectPoint(HKUtils.HKCOGLProjector* a, double b, double c, double* e, double* f, double* g)
-	{
-		UnprojectPoint(a, b, c, 0.0, e, f, g);
+		UnprojectPoint(projector, winX, winY, obj, obj + 1, obj + 2);
 	}
 
 	/// <summary>
-	/// The input is a window position plus depth. The object coordinates are written to e[0] to
-	/// e[2].
+	/// A window position on the near plane; the object coordinates go to objX, objY and objZ.
 	/// </summary>
-	internal unsafe static void UnprojectPoint(HKUtils.HKCOGLProjector* a, double b, double c, double d, double* e)
+	internal unsafe static void UnprojectPoint(HKUtils.HKCOGLProjector* projector, double winX, double winY, double* objX, double* objY, double* objZ)
 	{
-		glGetIntegerv(2978u, (int*)((byte*)a + 4));
-		glGetDoublev(2983u, (double*)((byte*)a + 24));
-		glGetDoublev(2982u, (double*)((byte*)a + 152));
-		gluUnProject(b, c, d, (double*)((byte*)a + 152), (double*)((byte*)a + 24), (int*)((byte*)a + 4), e, e + 1, e + 2);
+		UnprojectPoint(projector, winX, winY, 0.0, objX, objY, objZ);
 	}
 
-	internal unsafe static void UnprojectPoint(HKUtils.HKCOGLProjector* a, double b, double c, double d, double* e, double* f, double* g)
+	/// <summary>
+	/// The input is a window position plus depth. The object coordinates are written to obj[0] to
+	/// obj[2].
+	/// </summary>
+	internal unsafe static void UnprojectPoint(HKUtils.HKCOGLProjector* projector, double winX, double winY, double winZ, double* obj)
 	{
-		glGetIntegerv(2978u, (int*)((byte*)a + 4));
-		glGetDoublev(2983u, (double*)((byte*)a + 24));
-		glGetDoublev(2982u, (double*)((byte*)a + 152));
-		gluUnProject(b, c, d, (double*)((byte*)a + 152), (double*)((byte*)a + 24), (int*)((byte*)a + 4), e, f, g);
+		glGetIntegerv(2978u, (int*)((byte*)projector + 4));
+		glGetDoublev(2983u, (double*)((byte*)projector + 24));
+		glGetDoublev(2982u, (double*)((byte*)projector + 152));
+		gluUnProject(winX, winY, winZ, (double*)((byte*)projector + 152), (double*)((byte*)projector + 24), (int*)((byte*)projector + 4), obj, obj + 1, obj + 2);
+	}
+
+	internal unsafe static void UnprojectPoint(HKUtils.HKCOGLProjector* projector, double winX, double winY, double winZ, double* objX, double* objY, double* objZ)
+	{
+		glGetIntegerv(2978u, (int*)((byte*)projector + 4));
+		glGetDoublev(2983u, (double*)((byte*)projector + 24));
+		glGetDoublev(2982u, (double*)((byte*)projector + 152));
+		gluUnProject(winX, winY, winZ, (double*)((byte*)projector + 152), (double*)((byte*)projector + 24), (int*)((byte*)projector + 4), objX, objY, objZ);
 	}
 
 	/// <summary>

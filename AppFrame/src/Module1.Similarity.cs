@@ -200,7 +200,7 @@ internal partial class Module1
             }
     }
 
-    // STL and boost template code linked into the original, declared with no DllImport: a call throws.
+    // STL and boost template code linked into the original, with no DllImport: a call throws.
     internal static extern unsafe cv.Mat* CopyMatsTagged(cv.Mat* first, cv.Mat* last, cv.Mat* dest, std.MatAllocator* al, uint p4, std._Nonscalar_ptr_iterator_tag tag);
     internal static extern unsafe void dle(std.im* a);
     internal static extern unsafe void dnm(std.io* a, std.io* right);

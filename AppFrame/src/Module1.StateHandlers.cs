@@ -24,8 +24,8 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// The constant alpha float sits at byte offset 8 of the render parameter block; the blend flag is at 4 and the
-  /// colours at 12 and 24.
+  /// The constant alpha float sits at byte offset 8 of the render parameter block; the blend flag
+  /// is at 4 and the colours at 12 and 24.
   /// </summary>
   internal static unsafe float* GetRenderConstAlphaPtr(HKCIRndrParam* param) => (float*) ((IntPtr) param + 8);
 

@@ -184,8 +184,8 @@ namespace AppFrame
 		}
 
 		/// <summary>
-		/// ReleaseGrabCut runs before the painter's cleanup. The base is disposed in finally, even if ReleaseGrabCut
-		/// throws.
+		/// ReleaseGrabCut runs before the painter's cleanup. The base is disposed in finally, even
+		/// if ReleaseGrabCut throws.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -400,8 +400,8 @@ namespace TelriTix
             HKCIIOParam* param;
             // 0x24 is 36 bytes, enough for the fields read at offsets up to 33.
             HKCIIOParam* mem = (HKCIIOParam*) Module1.@new(0x24);
-            // flag turns true only after InitImageIOParams returns, so the finally deletes mem only when that
-            // call throws.
+            // flag turns true only after InitImageIOParams returns, so the finally deletes mem only
+            // when that call throws.
             bool flag = false;
             try {
                 if (mem != null) {
@@ -541,8 +541,8 @@ namespace TelriTix
             // 0x1c is 28 bytes: Blend at 4, ConstAlpha 8, Back_Color 12, Rect 16, Line_Width 20,
             // Rect_Color 24 to 27.
             HKCIRndrParam* mem = (HKCIRndrParam*) Module1.@new(0x1c);
-            // flag turns true only after InitImageRenderParams returns, so the finally deletes mem only when that
-            // call throws.
+            // flag turns true only after InitImageRenderParams returns, so the finally deletes mem
+            // only when that call throws.
             bool flag = false;
             try {
                 if (mem != null) {
