@@ -548,18 +548,18 @@ internal unsafe partial class Module1
             int step = (int)((count + 1u) / 8u);
             AppFrame.HKCCodeWord** first = (AppFrame.HKCCodeWord**)((int)_First + step * 4);
             int doubleStep = (int)((uint)step * 8u);
-            dur(_First, first, (AppFrame.HKCCodeWord**)((int)_First + doubleStep), _Pred);
+            MedianOfThree(_First, first, (AppFrame.HKCCodeWord**)((int)_First + doubleStep), _Pred);
             int singleStep = (int)((uint)step * 4u);
-            dur((AppFrame.HKCCodeWord**)((int)_Mid - singleStep), _Mid, (AppFrame.HKCCodeWord**)((int)_Mid + singleStep), _Pred);
+            MedianOfThree((AppFrame.HKCCodeWord**)((int)_Mid - singleStep), _Mid, (AppFrame.HKCCodeWord**)((int)_Mid + singleStep), _Pred);
             AppFrame.HKCCodeWord** last = (AppFrame.HKCCodeWord**)((int)_Last - singleStep);
-            dur((AppFrame.HKCCodeWord**)((int)_Last - doubleStep), last, _Last, _Pred);
+            MedianOfThree((AppFrame.HKCCodeWord**)((int)_Last - doubleStep), last, _Last, _Pred);
             // The final median of the three group medians lands in _Mid, where the partition step
             // expects the pivot.
-            dur(first, _Mid, last, _Pred);
+            MedianOfThree(first, _Mid, last, _Pred);
         }
         else
         {
-            dur(_First, _Mid, _Last, _Pred);
+            MedianOfThree(_First, _Mid, _Last, _Pred);
         }
     }
 
@@ -838,13 +838,13 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The first element is copied out to _Dest before duw rearranges [_First,_Last) from index 0.
+    /// The first element is copied out to _Dest before AdjustHeap rearranges [_First,_Last) from index 0.
     /// The rearrangement then places _Val.
     /// </summary>
     internal static void InsertCodeWordFront(AppFrame.HKCCodeWord** _First, AppFrame.HKCCodeWord** _Last, AppFrame.HKCCodeWord** _Dest, AppFrame.HKCCodeWord** _Val, AppFrame.HKCCodeWord.Priority_GreatThan _Pred, int* _)
     {
         *(int*)_Dest = *(int*)_First;
-        duw(_First, 0, (int)((uint)_Last - (uint)_First) / 4, _Val, _Pred);
+        AdjustHeap(_First, 0, (int)((uint)_Last - (uint)_First) / 4, _Val, _Pred);
     }
 
     internal static int ForwardInt(int v)

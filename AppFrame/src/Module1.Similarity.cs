@@ -214,8 +214,8 @@ internal partial class Module1
     internal static extern unsafe void dtx(std.io* a, std.ly* result, boost.detail.ir* value, bool p3);
     internal static extern unsafe std.gv* dub(std.io* a, std.gv* result, bool addLeft, std.ip._Node* where, std.ip._Node* node);
     internal static extern unsafe void dui(std.iv* a);
-    internal static extern unsafe void dur(AppFrame.HKCCodeWord** first, AppFrame.HKCCodeWord** mid, AppFrame.HKCCodeWord** last, AppFrame.HKCCodeWord.Priority_GreatThan pred);
-    internal static extern unsafe void duw(AppFrame.HKCCodeWord** first, int hole, int top, AppFrame.HKCCodeWord** value, AppFrame.HKCCodeWord.Priority_GreatThan pred);
+    internal static extern unsafe void MedianOfThree(AppFrame.HKCCodeWord** first, AppFrame.HKCCodeWord** mid, AppFrame.HKCCodeWord** last, AppFrame.HKCCodeWord.Priority_GreatThan pred);
+    internal static extern unsafe void AdjustHeap(AppFrame.HKCCodeWord** first, int hole, int top, AppFrame.HKCCodeWord** value, AppFrame.HKCCodeWord.Priority_GreatThan pred);
     internal static extern unsafe void dwr(std.ModuleVector* a);
     internal static extern unsafe void ReserveVector(std.ModuleVector* a, uint count);
     internal static extern unsafe void dyn(std.hd* a);

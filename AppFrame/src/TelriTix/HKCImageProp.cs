@@ -41,7 +41,7 @@ namespace TelriTix
         [Category("Render Parameters")]
         public virtual HKCRndrProp Render { get { return mp_Render; } }
         [Browsable(false)]
-        public virtual new HKCMediaParam* Param { get { return (HKCMediaParam*)mp_IParam; } }
+        public virtual HKCMediaParam* Param { get { return (HKCMediaParam*)mp_IParam; } }
 
         #endregion
         #region Report
