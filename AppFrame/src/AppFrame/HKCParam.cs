@@ -336,10 +336,10 @@ namespace AppFrame
 			}
 			set
 			{
-				double rOTX_MAX = this._ROTX_MAX;
+				double max = this._ROTX_MAX;
 				// Both ends must lie in [-3, 3] and min must not exceed max. This setter enforces
 				// -3 to 3 whatever the text above says.
-				if (!(value < -3.0) && !(value > 3.0) && !(rOTX_MAX < -3.0) && !(rOTX_MAX > 3.0) && !(value > rOTX_MAX))
+				if (!(value < -3.0) && !(value > 3.0) && !(max < -3.0) && !(max > 3.0) && !(value > max))
 				{
 					this._ROTX_MIN = value;
 				}
@@ -356,9 +356,9 @@ namespace AppFrame
 			}
 			set
 			{
-				double rOTX_MIN = this._ROTX_MIN;
+				double min = this._ROTX_MIN;
 				// Mirror of ROTX_MIN: with min at 2, a new max of 1 is rejected.
-				if (!(rOTX_MIN < -3.0) && !(rOTX_MIN > 3.0) && !(value < -3.0) && !(value > 3.0) && !(rOTX_MIN > value))
+				if (!(min < -3.0) && !(min > 3.0) && !(value < -3.0) && !(value > 3.0) && !(min > value))
 				{
 					this._ROTX_MAX = value;
 				}
@@ -375,9 +375,9 @@ namespace AppFrame
 			}
 			set
 			{
-				double rOTY_MAX = this._ROTY_MAX;
+				double max = this._ROTY_MAX;
 				// Same [-3, 3] and min <= max rule as the x-axis rotation.
-				if (!(value < -3.0) && !(value > 3.0) && !(rOTY_MAX < -3.0) && !(rOTY_MAX > 3.0) && !(value > rOTY_MAX))
+				if (!(value < -3.0) && !(value > 3.0) && !(max < -3.0) && !(max > 3.0) && !(value > max))
 				{
 					this._ROTY_MIN = value;
 				}
@@ -394,8 +394,8 @@ namespace AppFrame
 			}
 			set
 			{
-				double rOTY_MIN = this._ROTY_MIN;
-				if (!(rOTY_MIN < -3.0) && !(rOTY_MIN > 3.0) && !(value < -3.0) && !(value > 3.0) && !(rOTY_MIN > value))
+				double min = this._ROTY_MIN;
+				if (!(min < -3.0) && !(min > 3.0) && !(value < -3.0) && !(value > 3.0) && !(min > value))
 				{
 					this._ROTY_MAX = value;
 				}
@@ -412,9 +412,9 @@ namespace AppFrame
 			}
 			set
 			{
-				int tRSX_MAX = this._TRSX_MAX;
+				int max = this._TRSX_MAX;
 				// Integer shift limited to -1, 0 or 1, with min <= max.
-				if (value >= -1 && value <= 1 && tRSX_MAX >= -1 && tRSX_MAX <= 1 && value <= tRSX_MAX)
+				if (value >= -1 && value <= 1 && max >= -1 && max <= 1 && value <= max)
 				{
 					this._TRSX_MIN = value;
 				}
@@ -431,8 +431,8 @@ namespace AppFrame
 			}
 			set
 			{
-				int tRSX_MIN = this._TRSX_MIN;
-				if (tRSX_MIN >= -1 && tRSX_MIN <= 1 && value >= -1 && value <= 1 && tRSX_MIN <= value)
+				int min = this._TRSX_MIN;
+				if (min >= -1 && min <= 1 && value >= -1 && value <= 1 && min <= value)
 				{
 					this._TRSX_MAX = value;
 				}
@@ -449,8 +449,8 @@ namespace AppFrame
 			}
 			set
 			{
-				int tRSY_MAX = this._TRSY_MAX;
-				if (value >= -1 && value <= 1 && tRSY_MAX >= -1 && tRSY_MAX <= 1 && value <= tRSY_MAX)
+				int max = this._TRSY_MAX;
+				if (value >= -1 && value <= 1 && max >= -1 && max <= 1 && value <= max)
 				{
 					this._TRSY_MIN = value;
 				}
@@ -467,8 +467,8 @@ namespace AppFrame
 			}
 			set
 			{
-				int tRSY_MIN = this._TRSY_MIN;
-				if (tRSY_MIN >= -1 && tRSY_MIN <= 1 && value >= -1 && value <= 1 && tRSY_MIN <= value)
+				int min = this._TRSY_MIN;
+				if (min >= -1 && min <= 1 && value >= -1 && value <= 1 && min <= value)
 				{
 					this._TRSY_MAX = value;
 				}
